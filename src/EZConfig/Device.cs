@@ -1,0 +1,540 @@
+/*
+ * Holds one scanner's configuration state: a list of DeviceSetting objects, per-table
+ * prefix/suffix and data-format entry lists, single lists for the auxiliary port, and name tables
+ * for symbologies, code IDs and terminals. Most queries scan m_ObArraySettings for a command
+ * string to detect a capability, such as the aux port or wizard support, or to find terminal IDs.
+ * The per-table setters and the clearing method use m_nCurrentTable as their index, so the current
+ * table must be set before they run. Other helpers map baud indices, drop data-edit commands
+ * before printing, compare firmware base numbers and forward firmware loading, while several
+ * virtual members return fixed values in this class.
+ */
+using EZConfig;
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.Runtime.InteropServices;
+namespace EZConfig
+{
+	[Serializable]
+	public partial class Device
+	{
+		public Hashtable m_pTerminalID;
+
+		public string m_strResponse_All;
+
+		public string m_strResponse_Range;
+
+		public string m_strResponse_Default;
+
+		public int m_nDongleDeviceCount;
+
+		protected string m_strCommPort;
+
+		private unsafe CDeviceConfigurationSettings* deviceConfigurationSettings;
+
+		private string m_strInterfaceCommand;
+
+		private string m_strError;
+
+		private bool m_bIsWriteThreadFinished;
+
+		private bool m_bIsProgressThreadFinished;
+
+		private int m_nDSMPushRet;
+
+		public FormConfigureProgressBar m_progressCtrl;
+
+		public ArrayList m_ObArraySettings;
+
+		public bool m_bSyncBeforeWrite;
+
+		/// <summary>
+		/// One entry list per table, indexed by table number. DefaultDataEditCmds always walks
+		/// indices 0 through 8, so the array must hold at least nine non-null lists.
+		/// </summary>
+		public ArrayList[] m_ObArrayPrefixSuffix;
+
+		/// <summary>
+		/// The auxiliary lists are not kept per table, and DefaultDataEditCmds clears them on every
+		/// call, whichever table is current.
+		/// </summary>
+		public ArrayList m_ObArrayAuxPrefixSuffix;
+
+		public ArrayList[] m_ObArrayFormat;
+
+		public ArrayList m_ObArrayAuxFormat;
+
+		public ArrayList m_strarrayTerminalNumber;
+
+		public string m_strEORCharacter;
+
+		public StringCollection m_strarraySymbolName;
+
+		public StringCollection m_strarrayCodeID;
+
+		public StringCollection m_strarrayTerminalName;
+
+		/// <summary>
+		/// Used both as the index into the per-table arrays and as the insert position in each
+		/// setting's m_strarrayCurrent.
+		/// </summary>
+		public int m_nCurrentTable;
+
+		public int m_nTables;
+
+		public bool m_bDataEditWizardMode;
+
+		public bool m_bNewCodeIdSupport;
+
+		public bool m_bDataFormatStatus;
+
+		public bool m_bPostal;
+
+		public int m_nHubConnectionFound;
+
+		/// <summary>
+		/// Static, so shared by every Device instance rather than kept per device.
+		/// </summary>
+		public static string m_bPrefixStatus;
+
+		public static string m_bSufixStatus;
+
+		public static string m_bFormatStatus;
+
+		public static string m_bAuxFormatStatus;
+
+		public int m_nDeviceType;
+
+		public DeviceName m_pDeviceName;
+
+		/// <summary>
+		/// Left out of serialization, so a serialized Device keeps no reference to this form.
+		/// SetFocus needs it to be non-null.
+		/// </summary>
+		[NonSerialized]
+		public FormConfigureProgressBar m_pDownloadPrgBar;
+
+		protected uint m_nSynSpecRev;
+
+		protected bool m_bUseCts;
+
+		public void SetCommPort(string f_strCommPort)
+		{
+			m_strCommPort = f_strCommPort;
+		}
+
+		public int GetCurrentTable()
+		{
+			return m_nCurrentTable;
+		}
+
+		static Device()
+		{
+		}
+
+		public string GetCommPort()
+		{
+			return m_strCommPort;
+		}
+
+		public uint GetNumberOfTables()
+		{
+			return (uint)m_nTables;
+		}
+
+		/// <summary>
+		/// With true, every entry in tables 0 through 8 is disposed and cleared. With false, only
+		/// m_nCurrentTable is handled. The auxiliary lists are always emptied, and then
+		/// LoadDataEditDefaults runs with the same flag.
+		/// </summary>
+		public void DefaultDataEditCmds([MarshalAs(UnmanagedType.U1)] bool f_bAllTables)
+		{
+			if (f_bAllTables)
+			{
+				// The table count is fixed at 9 here and does not come from m_nTables.
+				for (int num = 0; num < 9; num++)
+				{
+					for (int i = 0; i < m_ObArrayPrefixSuffix[num].Count; i++)
+					{
+						PreSufEntry preSufEntry = m_ObArrayPrefixSuffix[num][i] as PreSufEntry;
+						// Items that are not a PreSufEntry are skipped by the as-cast but are
+						// still removed by the Clear that follows.
+						if (preSufEntry != null)
+						{
+							preSufEntry.DisposePreSufEntry();
+						}
+					}
+					// Clearing after the dispose loop keeps disposed entries from staying in the
+					// list.
+					m_ObArrayPrefixSuffix[num].Clear();
+					for (int j = 0; j < m_ObArrayFormat[num].Count; j++)
+					{
+						FormatKeyEntry formatKeyEntry = m_ObArrayFormat[num][j] as FormatKeyEntry;
+						if (formatKeyEntry != null)
+						{
+							formatKeyEntry.DisposeKeyEntry();
+						}
+					}
+					m_ObArrayFormat[num].Clear();
+				}
+			}
+			else
+			{
+				for (int i = 0; i < m_ObArrayPrefixSuffix[m_nCurrentTable].Count; i++)
+				{
+					PreSufEntry preSufEntry2 = m_ObArrayPrefixSuffix[m_nCurrentTable][i] as PreSufEntry;
+					if (preSufEntry2 != null)
+					{
+						preSufEntry2.DisposePreSufEntry();
+					}
+				}
+				m_ObArrayPrefixSuffix[m_nCurrentTable].Clear();
+				for (int j = 0; j < m_ObArrayFormat[m_nCurrentTable].Count; j++)
+				{
+					FormatKeyEntry formatKeyEntry2 = m_ObArrayFormat[m_nCurrentTable][j] as FormatKeyEntry;
+					if (formatKeyEntry2 != null)
+					{
+						formatKeyEntry2.DisposeKeyEntry();
+					}
+				}
+				m_ObArrayFormat[m_nCurrentTable].Clear();
+			}
+			for (int k = 0; k < m_ObArrayAuxPrefixSuffix.Count; k++)
+			{
+				PreSufEntry preSufEntry3 = m_ObArrayAuxPrefixSuffix[k] as PreSufEntry;
+				if (preSufEntry3 != null)
+				{
+					preSufEntry3.DisposePreSufEntry();
+				}
+			}
+			m_ObArrayAuxPrefixSuffix.Clear();
+			for (int l = 0; l < m_ObArrayAuxFormat.Count; l++)
+			{
+				FormatKeyEntry formatKeyEntry3 = m_ObArrayAuxFormat[l] as FormatKeyEntry;
+				if (formatKeyEntry3 != null)
+				{
+					formatKeyEntry3.DisposeKeyEntry();
+				}
+			}
+			m_ObArrayAuxFormat.Clear();
+			// Defaults are loaded only after all clearing is done, so they never mix with the old
+			// entries.
+			LoadDataEditDefaults(f_bAllTables);
+		}
+
+		/// <summary>
+		/// Returns the same fixed escape string for every device of this class.
+		/// </summary>
+		public string GetPrefixSuffixCodeIDString()
+		{
+			return "\\[0x80]";
+		}
+
+		/// <summary>
+		/// Inserts the format states into the DFM_EN and AXD_EN settings at position
+		/// m_nCurrentTable. Insert moves later values up by one rather than replacing a value, and
+		/// it needs m_nCurrentTable to be no greater than that list's count.
+		/// </summary>
+		public void SetFormatterCommands(ref string f_pStrFormatState, ref string f_pStrAuxFormatState)
+		{
+			for (int i = 0; i < m_ObArraySettings.Count; i++)
+			{
+				DeviceSetting deviceSetting = (DeviceSetting)m_ObArraySettings[i];
+				if (deviceSetting.m_strCmd == "DFM_EN")
+				{
+					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrFormatState);
+				}
+				if (deviceSetting.m_strCmd == "AXD_EN")
+				{
+					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrAuxFormatState);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Same insert-at-current-table rule as SetFormatterCommands, for four commands. Each
+		/// setting matches at most one branch, and the ref arguments are only read.
+		/// </summary>
+		public void SetPrefixCommands(ref string f_pStrPrefixOn, ref string f_pStrSuffixOn, ref string f_pStrCodeIDState, ref string f_pStrAimIDState)
+		{
+			for (int num = 0; num < m_ObArraySettings.Count; num++)
+			{
+				DeviceSetting deviceSetting = (DeviceSetting)m_ObArraySettings[num];
+				if (deviceSetting.m_strCmd == "PRE_EN")
+				{
+					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrPrefixOn);
+				}
+				else if (deviceSetting.m_strCmd == "SUF_EN")
+				{
+					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrSuffixOn);
+				}
+				else if (deviceSetting.m_strCmd == "CODIDX")
+				{
+					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrCodeIDState);
+				}
+				else if (deviceSetting.m_strCmd == "AIMIDX")
+				{
+					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrAimIDState);
+				}
+			}
+		}
+
+		/// <summary>
+		/// True if any setting's command is AXPBK2. The loop runs to the end, but once the result
+		/// is true it stays true.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool IsAuxPortPresent()
+		{
+			bool result = false;
+			for (int num = 0; num < m_ObArraySettings.Count; num++)
+			{
+				if ((m_ObArraySettings[num] as DeviceSetting).m_strCmd == "AXPBK2")
+				{
+					result = true;
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Copies the file list of the first TERMID setting through ArrayList.Clone, which is a
+		/// shallow copy. If no such setting exists, the caller's reference is left unchanged.
+		/// </summary>
+		public void GetTerminalIDs(ref ArrayList f_pStrarrayTerminalIDs)
+		{
+			for (int num = 0; num < m_ObArraySettings.Count; num++)
+			{
+				DeviceSetting deviceSetting = m_ObArraySettings[num] as DeviceSetting;
+				if (deviceSetting.m_strCmd == "TERMID")
+				{
+					f_pStrarrayTerminalIDs = (deviceSetting.m_strarrayFileList.Clone() as ArrayList);
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Removes every command that starts with one of the listed strings, since IndexOf == 0
+		/// means a prefix match. PRE_EN1 is removed but PRE_EN0 is kept.
+		/// </summary>
+		public void FilterPSDFCommandsForPrint(ref ArrayList f_strarrayCommands)
+		{
+			for (int num = 0; num < f_strarrayCommands.Count; num++)
+			{
+				string text = f_strarrayCommands[num].ToString();
+				if (text.IndexOf("PRECA2") == 0 || text.IndexOf("SUFCA2") == 0 || text.IndexOf("AXPCA2") == 0 || text.IndexOf("AXSCA2") == 0 || text.IndexOf("DFMCA3") == 0 || text.IndexOf("AXDCA3") == 0 || text.IndexOf("PRE_EN1") == 0 || text.IndexOf("SUF_EN1") == 0 || text.IndexOf("AXP_EN1") == 0 || text.IndexOf("AXS_EN1") == 0 || text.IndexOf("DFM_EN1") == 0 || text.IndexOf("AXD_EN1") == 0 || text.IndexOf("DFMRQD1") == 0 || text.IndexOf("AIMIDX0") == 0 || text.IndexOf("CODIDX0") == 0)
+				{
+					f_strarrayCommands.RemoveAt(num);
+					// Stepping back re-checks the item that RemoveAt moved into this slot. For
+					// example, ["PRE_EN1","SUF_EN1","X"] removes both of the first two and leaves
+					// ["X"].
+					num--;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Reports success without changing m_nCurrentTable in this class.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool SetCurrentTableIndex(uint f_nTable, [MarshalAs(UnmanagedType.U1)] bool f_bOffline)
+		{
+			return true;
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool DisplayTableBox()
+		{
+			return false;
+		}
+
+		/// <summary>
+		/// Indices 0 to 9 map to 300 through 115200, so 5 gives 9600. Any other value, including
+		/// negatives, falls to the initial 115200.
+		/// </summary>
+		public int MapBaudRate(int f_nBaudRateNo)
+		{
+			int result = 115200;
+			switch (f_nBaudRateNo)
+			{
+			case 0:
+				result = 300;
+				break;
+			case 1:
+				result = 600;
+				break;
+			case 2:
+				result = 1200;
+				break;
+			case 3:
+				result = 2400;
+				break;
+			case 4:
+				result = 4800;
+				break;
+			case 5:
+				result = 9600;
+				break;
+			case 6:
+				result = 19200;
+				break;
+			case 7:
+				result = 38400;
+				break;
+			case 8:
+				result = 57600;
+				break;
+			case 9:
+				result = 115200;
+				break;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Acts only when the lookup through Module1 returns a non-null wrapper pointer. Otherwise
+		/// it does nothing.
+		/// </summary>
+		public unsafe void CancelWriteSettingsOperation()
+		{
+			CDSMWrapper* ptr = Module1.fcm(Module1.fcb());
+			if (ptr != null)
+			{
+				Module1.fcl(ptr);
+			}
+		}
+
+		/// <summary>
+		/// Returns one header command string for linear devices and a different one for all others.
+		/// </summary>
+		public virtual string GetRequiredHeaderCommandsToPrint()
+		{
+			if (m_pDeviceName.IsDeviceLinear())
+			{
+				return "~DEFALT.\u0082";
+			}
+			return "DEFALT;";
+		}
+
+		public virtual void DisableMenuCommandUpdates()
+		{
+		}
+
+		public virtual void EnableMenuCommandUpdates()
+		{
+		}
+
+		/// <summary>
+		/// True when the base numbers are equal or the pair is one of the listed combinations. The
+		/// list is not symmetric for 31204826: with current 31205082 and other 31204826 the result
+		/// is false. The ref argument is only read.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool IsRevisionCompatible(ref DeviceName f_pDevName)
+		{
+			bool result;
+			string strBaseNumber = f_pDevName.m_strBaseNumber;
+			if (m_pDeviceName.m_strBaseNumber == strBaseNumber)
+			{
+				result = true;
+			}
+			else if ((m_pDeviceName.m_strBaseNumber == "31204826" && f_pDevName.m_strBaseNumber == "31205082") || (m_pDeviceName.m_strBaseNumber == "31204826" && f_pDevName.m_strBaseNumber == "31204983") || (m_pDeviceName.m_strBaseNumber == "31204983" && f_pDevName.m_strBaseNumber == "31205082") || (m_pDeviceName.m_strBaseNumber == "31205082" && f_pDevName.m_strBaseNumber == "31204983"))
+			{
+				result = true;
+			}
+			else if ((m_pDeviceName.m_strBaseNumber == "31204984" && f_pDevName.m_strBaseNumber == "31205087") || (m_pDeviceName.m_strBaseNumber == "31205087" && f_pDevName.m_strBaseNumber == "31204984") || (m_pDeviceName.m_strBaseNumber == "31204988" && f_pDevName.m_strBaseNumber == "31205088") || (m_pDeviceName.m_strBaseNumber == "31205088" && f_pDevName.m_strBaseNumber == "31204988"))
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+			return result;
+		}
+
+		public virtual int ReportProgress(int f_iTransferType, int f_iEventType, int f_iNumberOfBytesSentSinceLastUpdate, int f_iTotalBytesTransmitted, int f_iTotalBytesToBeSent)
+		{
+			return 1;
+		}
+
+		/// <summary>
+		/// Passes every argument unchanged to SelectFirmWareFile, including the
+		/// DeviceRequiresReconnect pointer, and returns its result.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public unsafe bool OnLoadFirmware(ref string strResult, ref string strFileName, int CodeCompressionMode, bool* DeviceRequiresReconnect, [MarshalAs(UnmanagedType.U1)] bool WaitForSecondACK, [MarshalAs(UnmanagedType.U1)] bool WriteToFlash)
+		{
+			return SelectFirmWareFile(ref strResult, ref strFileName, CodeCompressionMode, DeviceRequiresReconnect, WaitForSecondACK, WriteToFlash);
+		}
+
+		/// <summary>
+		/// In this class only the file name and the result string reach WriteMemory; the
+		/// compression mode and both flags are not used.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		public virtual bool FlashFirmWareFile(ref string strResult, string strFilename, int CodeCompressionMode, [MarshalAs(UnmanagedType.U1)] bool WaitForSecondACK, [MarshalAs(UnmanagedType.U1)] bool WriteToFlash)
+		{
+			return WriteMemory(strFilename, ref strResult);
+		}
+
+		[return: MarshalAs(UnmanagedType.U1)]
+		public bool WriteMemory(string strFile, ref string strResult)
+		{
+			return true;
+		}
+
+		/// <summary>
+		/// Wizard mode is on only when all three commands DFMBK3, PREBK2 and SUFBK2 are present. If
+		/// any one is missing, the flag is reset to false.
+		/// </summary>
+		private void SetDataEditWizardMode()
+		{
+			bool flag = false;
+			bool flag2 = false;
+			bool flag3 = false;
+			for (int num = 0; num < m_ObArraySettings.Count; num++)
+			{
+				DeviceSetting deviceSetting = m_ObArraySettings[num] as DeviceSetting;
+				if (deviceSetting.m_strCmd == "DFMBK3")
+				{
+					flag = true;
+				}
+				else if (deviceSetting.m_strCmd == "PREBK2")
+				{
+					flag2 = true;
+				}
+				else if (deviceSetting.m_strCmd == "SUFBK2")
+				{
+					flag3 = true;
+				}
+			}
+			if (flag && flag2 && flag3)
+			{
+				m_bDataEditWizardMode = true;
+				return;
+			}
+			m_bDataEditWizardMode = false;
+		}
+
+		public string GetStringLiteral(string f_pStrLiteralId)
+		{
+			return CApplicationSettings.GetStringLiteral(f_pStrLiteralId);
+		}
+
+		/// <summary>
+		/// Moves focus to the download progress form, which must already be assigned.
+		/// </summary>
+		public void SetFocus()
+		{
+			m_pDownloadPrgBar.Focus();
+		}
+
+		public void ReleaseResources()
+		{
+			GC.SuppressFinalize(this);
+			Finalize();
+		}
+	}
+}

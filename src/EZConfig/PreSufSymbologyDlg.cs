@@ -1,0 +1,83 @@
+/*
+ * Dialog page that offers a list of symbology names in a combo box and keeps the chosen name in
+ * m_pStrSymbology for the caller to read after the dialog closes.
+ */
+using System;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+namespace EZConfig
+{
+	public class PreSufSymbologyDlg : DataFormatterPropertySheet
+	{
+		public string m_pStrSymbology;
+
+		private ComboBox m_ComboBxSymbologyList;
+
+		private Label label1;
+
+		/// <summary>
+		/// Must be filled before the page loads, because Load copies it into the combo box.
+		/// </summary>
+		private StringCollection m_pStrarrSymbologyStrings;
+
+		private Container components;
+
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				Container container = components;
+				if (container != null)
+				{
+					container.Dispose();
+				}
+			}
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// Copies every string into the combo, selects the first and also sets m_pStrSymbology to
+		/// it directly. With an empty list nothing is selected and m_pStrSymbology keeps its
+		/// earlier value.
+		/// </summary>
+		private void OnSymbologySelectionPage_Load(object sender, EventArgs e)
+		{
+			for (int num = 0; num < m_pStrarrSymbologyStrings.Count; num++)
+			{
+				m_ComboBxSymbologyList.Items.Add(m_pStrarrSymbologyStrings[num]);
+			}
+			if (m_ComboBxSymbologyList.Items.Count > 0)
+			{
+				m_ComboBxSymbologyList.SelectedIndex = 0;
+			}
+			if (m_pStrarrSymbologyStrings.Count > 0)
+			{
+				m_pStrSymbology = m_pStrarrSymbologyStrings[0];
+			}
+		}
+
+		private void OnSymbologySelectionPage_Activated(object sender, EventArgs e)
+		{
+		}
+
+		/// <summary>
+		/// A negative index means nothing is selected, and in that case the previous choice is
+		/// kept.
+		/// </summary>
+		private void OnCmbBxSelection_Changed(object sender, EventArgs e)
+		{
+			int selectedIndex = m_ComboBxSymbologyList.SelectedIndex;
+			if (selectedIndex >= 0)
+			{
+				m_pStrSymbology = m_ComboBxSymbologyList.Items[selectedIndex].ToString();
+			}
+		}
+
+		private static string GetStringLiteral(string f_pStrLiteralId)
+		{
+			return CApplicationSettings.GetStringLiteral(f_pStrLiteralId);
+		}
+	}
+}
