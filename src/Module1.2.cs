@@ -22,7 +22,6 @@ partial class Module1
         System.Threading.Thread.Sleep(1000);
         System.Threading.Thread.Sleep(1000);
         EZConfig.AboutDlg.CloseForm();
-        System.Threading.Thread.CurrentThread.ApartmentState = System.Threading.ApartmentState.STA;
         System.Windows.Forms.Application.ThreadException += new System.Threading.ThreadExceptionEventHandler(EZConfig.frmApplicationWindow.ThreadExceptionEventHandlerFunction);
         System.AppDomain.CurrentDomain.UnhandledException += new System.UnhandledExceptionEventHandler(EZConfig.frmApplicationWindow.UnhandledExceptionEventHandlerFunction);
         System.Windows.Forms.Application.Run(new EZConfig.frmApplicationWindow());

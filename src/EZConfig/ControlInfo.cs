@@ -53,7 +53,6 @@ namespace EZConfig
 		public void ReleaseResources()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 }

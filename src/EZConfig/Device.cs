@@ -534,7 +534,6 @@ namespace EZConfig
 		public void ReleaseResources()
 		{
 			GC.SuppressFinalize(this);
-			Finalize();
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using EZConfig.Common;
 using System.Text;
 
 namespace EZConfig

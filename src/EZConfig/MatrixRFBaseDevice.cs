@@ -1,5 +1,4 @@
 using System;
-using EZConfig.Common;
 
 namespace EZConfig
 {

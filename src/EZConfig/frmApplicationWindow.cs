@@ -1024,7 +1024,7 @@ namespace EZConfig {
 
 			if(m_ImagingView != null) {
 				if(m_ImagingView.Visible == bIsImgViewActive) {
-					this.m_ImagingView.AdjustView();
+					m_ImagingView.AdjustView();
 				}
 			}
 		}

@@ -1,0 +1,10 @@
+using System;
+
+namespace EZConfig
+{
+	public partial class StringSetModifier
+	{
+		private void InitializeComponent() { throw new NotImplementedException("Main window"); }
+		private void SaveINIFile() { throw new NotImplementedException("Main window"); }
+	}
+}

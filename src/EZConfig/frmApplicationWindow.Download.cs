@@ -1,0 +1,12 @@
+/*
+ * The Download view.
+ */
+using System;
+
+namespace EZConfig
+{
+	public partial class frmApplicationWindow
+	{
+		private void AfterFirmWareDownLoadReconnectDevice() { throw new NotImplementedException("Firmware download"); }
+	}
+}
