@@ -46,6 +46,120 @@ namespace EZConfig
 		}
 
 		/// <summary>
+		/// With false the delimiters stay "[" and "]" and their boxes are hidden.
+		/// </summary>
+		public ControlCharSelectionDlg(bool f_bShowBrackets) : this()
+		{
+			m_bShowBrackets = f_bShowBrackets;
+		}
+
+		/// <summary>
+		/// Names of the characters 0x00 to 0x1F, then of 0x7F.
+		/// </summary>
+		public static string[] m_pStrCharNames = "NUL SOH STX ETX EOT ENQ ACK BEL BS HT LF VT FF CR SO SI DLE DC1 DC2 DC3 DC4 NAK SYN ETB CAN EM SUB ESC FS GS RS US DEL".Split(' ');
+
+		private void InitializeComponent()
+		{
+			this.label1 = new System.Windows.Forms.Label();
+			this.m_LstBxControlChar = new System.Windows.Forms.ListBox();
+			this.m_BtnHex = new System.Windows.Forms.Button();
+			this.m_BtnDec = new System.Windows.Forms.Button();
+			this.m_BtnName = new System.Windows.Forms.Button();
+			this.label2 = new System.Windows.Forms.Label();
+			this.m_TxtBxASCIIText = new System.Windows.Forms.TextBox();
+			this.label3 = new System.Windows.Forms.Label();
+			this.m_TxtBxLeftDelimit = new System.Windows.Forms.TextBox();
+			this.label4 = new System.Windows.Forms.Label();
+			this.m_TxtBxRightDelimit = new System.Windows.Forms.TextBox();
+			this.button6 = new System.Windows.Forms.Button();
+			this.button7 = new System.Windows.Forms.Button();
+			this.label1.Location = new System.Drawing.Point(8, 8);
+			this.label1.Size = new System.Drawing.Size(200, 16);
+			this.label1.Text = "Character (hex, decimal, name):";
+			this.m_LstBxControlChar.Location = new System.Drawing.Point(8, 28);
+			this.m_LstBxControlChar.Size = new System.Drawing.Size(200, 160);
+			this.m_LstBxControlChar.SelectedIndexChanged += new System.EventHandler(this.OnInsertAs_Click);
+			this.m_BtnHex.Location = new System.Drawing.Point(220, 28);
+			this.m_BtnHex.Text = "Hex";
+			this.m_BtnHex.Click += new System.EventHandler(this.OnInsertAs_Click);
+			this.m_BtnDec.Location = new System.Drawing.Point(220, 58);
+			this.m_BtnDec.Text = "Dec";
+			this.m_BtnDec.Click += new System.EventHandler(this.OnInsertAs_Click);
+			this.m_BtnName.Location = new System.Drawing.Point(220, 88);
+			this.m_BtnName.Text = "Name";
+			this.m_BtnName.Click += new System.EventHandler(this.OnInsertAs_Click);
+			this.label2.Location = new System.Drawing.Point(8, 196);
+			this.label2.Size = new System.Drawing.Size(80, 16);
+			this.label2.Text = "Inserted text:";
+			this.m_TxtBxASCIIText.Location = new System.Drawing.Point(92, 194);
+			this.m_TxtBxASCIIText.ReadOnly = true;
+			this.label3.Location = new System.Drawing.Point(220, 124);
+			this.label3.Size = new System.Drawing.Size(40, 16);
+			this.label3.Text = "Left:";
+			this.m_TxtBxLeftDelimit.Location = new System.Drawing.Point(264, 122);
+			this.m_TxtBxLeftDelimit.Size = new System.Drawing.Size(32, 20);
+			this.m_TxtBxLeftDelimit.Text = "[";
+			this.m_TxtBxLeftDelimit.TextChanged += delegate { OnLeftEdit_Change(); };
+			this.label4.Location = new System.Drawing.Point(220, 152);
+			this.label4.Size = new System.Drawing.Size(40, 16);
+			this.label4.Text = "Right:";
+			this.m_TxtBxRightDelimit.Location = new System.Drawing.Point(264, 150);
+			this.m_TxtBxRightDelimit.Size = new System.Drawing.Size(32, 20);
+			this.m_TxtBxRightDelimit.Text = "]";
+			this.m_TxtBxRightDelimit.TextChanged += delegate { OnRightEdit_Change(); };
+			this.button6.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.button6.Location = new System.Drawing.Point(140, 228);
+			this.button6.Text = "OK";
+			this.button6.Click += new System.EventHandler(this.OnOK_Click);
+			this.button7.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.button7.Location = new System.Drawing.Point(220, 228);
+			this.button7.Text = "Cancel";
+			this.button7.Click += new System.EventHandler(this.OnCancel_Click);
+			this.AcceptButton = this.button6;
+			this.CancelButton = this.button7;
+			this.ClientSize = new System.Drawing.Size(304, 260);
+			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_LstBxControlChar, this.m_BtnHex, this.m_BtnDec, this.m_BtnName,
+				this.label2, this.m_TxtBxASCIIText, this.label3, this.m_TxtBxLeftDelimit, this.label4, this.m_TxtBxRightDelimit, this.button6, this.button7 });
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "Control Characters";
+			this.Load += new System.EventHandler(this.OnControlCharForm_Load);
+		}
+
+		/// <summary>
+		/// Lists 0x00-0x1F, 0x7F and 0x80-0xFF (MAX_CHARS at most).
+		/// </summary>
+		private void OnControlCharForm_Load(object sender, System.EventArgs e)
+		{
+			label3.Visible = label4.Visible = m_TxtBxLeftDelimit.Visible = m_TxtBxRightDelimit.Visible = m_bShowBrackets;
+			OnLeftEdit_Change();
+			OnRightEdit_Change();
+			for (int nChar = 0; nChar < 256 && m_LstBxControlChar.Items.Count < MAX_CHARS; nChar = nChar == 31 ? 127 : nChar + 1)
+			{
+				m_LstBxControlChar.Items.Add("0x" + nChar.ToString("X2") + "   " + nChar + "   " + (nChar < 32 ? m_pStrCharNames[nChar] : nChar == 127 ? "DEL" : ""));
+			}
+		}
+
+		/// <summary>
+		/// Sets m_pStrExpandedAscii to the selected character between the delimiters, as hex (the
+		/// list selection and Hex), decimal (Dec) or name (Name, where it has one): "\[0x0D]",
+		/// "\[13]", "\[CR]".
+		/// </summary>
+		private void OnInsertAs_Click(object sender, System.EventArgs e)
+		{
+			int nIndex = m_LstBxControlChar.SelectedIndex;
+			if (nIndex < 0)
+			{
+				return;
+			}
+			int nChar = nIndex < 32 ? nIndex : nIndex + 95;
+			m_strData = sender == m_BtnDec ? nChar.ToString() : sender == m_BtnName && nIndex <= 32 ? m_pStrCharNames[nIndex] : "0x" + nChar.ToString("X2");
+			m_nLength = (uint)m_strData.Length;
+			m_pStrExpandedAscii = "\\" + m_pStrLeft + m_strData + m_pStrRight;
+			m_TxtBxASCIIText.Text = m_pStrExpandedAscii;
+		}
+
+		/// <summary>
 		/// Clean up any resources being used.
 		/// </summary>
 		protected override void Dispose( bool disposing )

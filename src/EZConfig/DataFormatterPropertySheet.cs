@@ -43,6 +43,33 @@ namespace EZConfig
 			base.Dispose( disposing );
 		}
 
+		/// <summary>
+		/// A wizard page: Back, Next and Cancel under a line; FormDataFormatter wires the buttons.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.label1 = new System.Windows.Forms.Label();
+			this.m_BtnBack = new System.Windows.Forms.Button();
+			this.m_BtnNext = new System.Windows.Forms.Button();
+			this.m_BtnCancel = new System.Windows.Forms.Button();
+			this.label1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.label1.Location = new System.Drawing.Point(8, 256);
+			this.label1.Size = new System.Drawing.Size(384, 2);
+			this.m_BtnBack.Location = new System.Drawing.Point(144, 268);
+			this.m_BtnBack.Text = "< Back";
+			this.m_BtnNext.Location = new System.Drawing.Point(224, 268);
+			this.m_BtnNext.Text = "Next >";
+			this.m_BtnCancel.Location = new System.Drawing.Point(312, 268);
+			this.m_BtnCancel.Text = "Cancel";
+			this.AcceptButton = this.m_BtnNext;
+			this.ClientSize = new System.Drawing.Size(400, 301);
+			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_BtnBack, this.m_BtnNext, this.m_BtnCancel });
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.ShowInTaskbar = false;
+		}
+
 		private static string GetStringLiteral(string f_pStrLiteralId)
 		{
 			return CApplicationSettings.GetStringLiteral(f_pStrLiteralId);

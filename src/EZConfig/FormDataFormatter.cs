@@ -82,8 +82,7 @@ namespace EZConfig
         private bool m_bAuxPresent;
 		private bool m_bAux;
 		/// <summary>
-		/// Passed to every PreSufDataSheetDlg and read by UpdateCheckBoxes to set the code ID
-		/// checkbox.
+		/// Passed to every PreSufDataSheetDlg, which inserts it as the code ID.
 		/// </summary>
 		private string m_pStrCodeID;
 		/// <summary>
@@ -359,15 +358,16 @@ namespace EZConfig
 			int nChildFormIndex = m_nCurrentChildFormIndex - 1;
 			if (nChildFormIndex != -1)
 			{
-				// Closing the active modal page ends its ShowDialog call.
-				Form.ActiveForm.Close();
+				// Closing the current modal page ends its ShowDialog call.
+				((Form)m_pDataFormatterChildForms[m_nCurrentChildFormIndex]).Close();
 				m_nCurrentChildFormIndex = nChildFormIndex;
 			}
 		}
 
 		/// <summary>
-		/// Closes every wizard page in the list, starting from index 0; with an empty list the
-		/// guard skips the loop.
+		/// Ends every wizard page in the list, starting from index 0, by setting its result; a
+		/// stacked modal page that is closed directly only closes when it is the top one. With an
+		/// empty list the guard skips the loop.
 		/// </summary>
 		public void OnCancel_Click(object sender, EventArgs e)
 		{
@@ -379,7 +379,7 @@ namespace EZConfig
 				{
 					Form ActiveFormName = m_pDataFormatterChildForms[nCount] as Form;
 
-					ActiveFormName.Close();
+					ActiveFormName.DialogResult = DialogResult.Cancel;
 
 					nCount++;
 				}while (nCount < m_pDataFormatterChildForms.Count);
@@ -805,7 +805,7 @@ namespace EZConfig
         /// <summary>
         /// Maps the first checked radio button, tested in this order, to a code: Off "0", Required
         /// "1", On "2", DFOn "3", DFRequired "4". If none is checked, the previous value is kept.
-        /// Only the main-port buttons are read.
+        /// The aux buttons give m_pStrAuxFormatState the same way: Off "0", Required "1", On "2".
         /// </summary>
         private void OnDataFormatterOK_Click(object sender, System.EventArgs e)
 		{
@@ -828,6 +828,19 @@ namespace EZConfig
 			else if(m_pRadioBtnDFRequired.Checked == true)
 			{
 				m_pStrFormatState = "4";
+			}
+
+			if (m_pRadioBtnAuxOff.Checked == true)
+			{
+				m_pStrAuxFormatState = "0";
+			}
+			else if (m_pRadioBtnAuxRequired.Checked == true)
+			{
+				m_pStrAuxFormatState = "1";
+			}
+			else if (m_pRadioBtnAuxOn.Checked == true)
+			{
+				m_pStrAuxFormatState = "2";
 			}
 
 			Close();
@@ -939,8 +952,7 @@ namespace EZConfig
 
 		/// <summary>
 		/// Pushes the state strings into the checkboxes: "1" checks a box, "HIDE_BUTTON" hides it,
-		/// and any other value leaves it as designed. The code ID box reads m_pStrCodeID rather
-		/// than m_pStrCodeIDState.
+		/// and any other value leaves it as designed.
 		/// </summary>
 		private void UpdateCheckBoxes()
 		{
@@ -978,12 +990,12 @@ namespace EZConfig
 				m_ChkBxAimId.Visible = false;
 			}
 
-			if (m_pStrCodeID == "1")
+			if (m_pStrCodeIDState == "1")
 			{
 				m_ChkBxCodeId.Checked = true;
 			}
 
-			else if (m_pStrCodeID == "HIDE_BUTTON")
+			else if (m_pStrCodeIDState == "HIDE_BUTTON")
 			{
 				m_ChkBxCodeId.Visible = false;
 			}
@@ -1336,9 +1348,10 @@ namespace EZConfig
 
 			if(m_nCurrentChildFormIndex > 0)//we only do this if we have a current child form
 			{
-				string strText = Form.ActiveForm.Text;
+				Form pActiveForm = m_pDataFormatterChildForms[m_nCurrentChildFormIndex] as Form;
+				string strText = pActiveForm.Text;
 
-				pSize = Form.ActiveForm.Size;
+				pSize = pActiveForm.Size;
 
 				// An X of 0 is read as no previous point recorded yet.
 				if(m_prevPoint.X == 0)

@@ -27,6 +27,63 @@ namespace EZConfig
 			m_pStrarraySymbology = f_pStrarrSymbologyStrings;
 		}
 
+		public FormatCommandDlg()
+		{
+			m_pFormatCommands = new FormatCommands();
+			InitializeComponent();
+		}
+
+		private void InitializeComponent()
+		{
+			this.label1 = new System.Windows.Forms.Label();
+			this.m_LstBxFormatCmd = new System.Windows.Forms.ListBox();
+			this.button1 = new System.Windows.Forms.Button();
+			this.button2 = new System.Windows.Forms.Button();
+			this.label1.Location = new System.Drawing.Point(8, 8);
+			this.label1.Size = new System.Drawing.Size(320, 16);
+			this.label1.Text = "Select a format command:";
+			this.m_LstBxFormatCmd.Location = new System.Drawing.Point(8, 28);
+			this.m_LstBxFormatCmd.Size = new System.Drawing.Size(320, 199);
+			this.m_LstBxFormatCmd.DoubleClick += new System.EventHandler(this.OnLstBxFormatCmdSel_DblClick);
+			this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.button1.Location = new System.Drawing.Point(172, 236);
+			this.button1.Text = "OK";
+			this.button1.Click += new System.EventHandler(this.OnOK_Click);
+			this.button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.button2.Location = new System.Drawing.Point(252, 236);
+			this.button2.Text = "Cancel";
+			this.button2.Click += new System.EventHandler(this.OnCancel_Click);
+			this.AcceptButton = this.button1;
+			this.CancelButton = this.button2;
+			this.ClientSize = new System.Drawing.Size(336, 268);
+			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_LstBxFormatCmd, this.button1, this.button2 });
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "Format Commands";
+			this.Load += new System.EventHandler(this.OnFormatCmdForm_Load);
+		}
+
+		/// <summary>
+		/// Asks for the selected command's parameters and, on OK, sets m_pStrTotalData to the
+		/// command in curly braces followed by its parameters, e.g. "{F2}05".
+		/// </summary>
+		private bool SetFormatCommand()
+		{
+			if (m_LstBxFormatCmd.SelectedIndex < 0)
+			{
+				return false;
+			}
+			DataFormatCmdDlg dlg = new DataFormatCmdDlg();
+			string strCommand = null;
+			m_pFormatCommands.GetCommand(m_LstBxFormatCmd.SelectedIndex, dlg, ref strCommand);
+			if (dlg.ShowDialog() != DialogResult.OK)
+			{
+				return false;
+			}
+			m_pStrTotalData = "{" + strCommand + "}" + dlg.m_pStrData1 + dlg.m_pStrData2;
+			return true;
+		}
+
 		protected override void Dispose(System.Boolean disposing)
 		{
 			if (disposing)

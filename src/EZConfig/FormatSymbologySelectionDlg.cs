@@ -20,6 +20,12 @@ namespace EZConfig
 		#endregion
 
 
+		public FormatSymbologySelectionDlg(StringCollection f_pStrarraySymbology)
+		{
+			m_pStrarraySymbology = f_pStrarraySymbology;
+			this.InitializeComponent();
+		}
+
 		protected override void Dispose(System.Boolean disposing)
 		{
 			if (disposing)

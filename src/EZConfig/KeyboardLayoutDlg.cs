@@ -475,6 +475,194 @@ namespace EZConfig
 		private System.ComponentModel.Container components = null;
 
 		/// <summary>
+		/// Key rows by key position number (hex): "kk" is a key one unit wide, "kk:w" w quarter
+		/// units, "kk:w:2" two rows high, "-w" a gap. Rows 2 to 4 differ between the 104-key and
+		/// the 105-key keyboard.
+		/// </summary>
+		private static string[] m_pStrKeyRows = {
+			"6E -4 70 71 72 73 -2 74 75 76 77 -2 78 79 7A 7B -2 7C 7D 7E",
+			"01 02 03 04 05 06 07 08 09 0A 0B 0C 0D 0F:8 -2 4B 50 55 -2 5A 5F 64 69",
+			"10:6 11 12 13 14 15 16 17 18 19 1A 1B 1C 1D:6 -2 4C 51 56 -2 5B 60 65 6A:4:2",
+			"1E:7 1F 20 21 22 23 24 25 26 27 28 29 2B:9 -16 5C 61 66",
+			"2C:9 2E 2F 30 31 32 33 34 35 36 37 39:11 -6 53 -6 5D 62 67 6C:4:2",
+			"3A:6 3B:5 3C:5 3D:28 3E:5 3F:5 40:6 -2 4F 54 59 -2 63:8 68",
+			"10:6 11 12 13 14 15 16 17 18 19 1A 1B 1C 2B:6 -2 4C 51 56 -2 5B 60 65 6A:4:2",
+			"1E:7 1F 20 21 22 23 24 25 26 27 28 29 2A -21 5C 61 66",
+			"2C:5 2D 2E 2F 30 31 32 33 34 35 36 37 39:11 -6 53 -6 5D 62 67 6C:4:2" };
+
+		/// <summary>
+		/// Captions of the keys that send no character of their own or show none.
+		/// </summary>
+		private static string m_pStrKeyNames = "6E Esc 0F Bksp 10 Tab 1E Caps 2B Enter 2C Shift 39 Shift 3A Ctrl 3B Win 3C Alt 3E AltGr 3F Win 40 Ctrl 4B Ins 4C Del "
+			+ "4F \u2190 50 Home 51 End 53 \u2191 54 \u2193 55 PgUp 56 PgDn 59 \u2192 5A Num 6C Ent 7C Prt 7D Scr 7E Pse";
+
+		public KeyboardLayoutDlg()
+		{
+			m_pHtUSKeyValuses = new Hashtable();
+			AddKeyValues(m_pHtUSKeyValuses, 0x01, "`1234567890-=", "~!@#$%^&*()_+");
+			AddKeyValues(m_pHtUSKeyValuses, 0x11, "qwertyuiop[]\\", "QWERTYUIOP{}|");
+			AddKeyValues(m_pHtUSKeyValuses, 0x1F, "asdfghjkl;'", "ASDFGHJKL:\"");
+			AddKeyValues(m_pHtUSKeyValuses, 0x2E, "zxcvbnm,./", "ZXCVBNM<>?");
+			AddKeyValues(m_pHtUSKeyValuses, 0x5B, "741", "741");
+			AddKeyValues(m_pHtUSKeyValuses, 0x5F, "/8520*963.-+", "/8520*963.-+");
+			AddKeyValues(m_pHtUSKeyValuses, 0x0F, "\b\t", "\b\t");
+			AddKeyValues(m_pHtUSKeyValuses, 0x2B, "\r", "\r");
+			AddKeyValues(m_pHtUSKeyValuses, 0x3D, " ", " ");
+			AddKeyValues(m_pHtUSKeyValuses, 0x4C, "\x7F", "\x7F");
+			AddKeyValues(m_pHtUSKeyValuses, 0x6C, "\r\x00\x1B", "\r\x00\x1B");
+			m_pHtEUKeyValuses = (Hashtable)m_pHtUSKeyValuses.Clone();
+			AddKeyValues(m_pHtEUKeyValuses, 0x2A, "#", "~");
+			AddKeyValues(m_pHtEUKeyValuses, 0x2D, "\\", "|");
+			InitializeComponent();
+			m_bInitialized = true;
+		}
+
+		/// <summary>
+		/// Key f_nFirstKey and the ones after it send the characters of f_strNormal, or of
+		/// f_strShifted with Shift; a NUL character skips a key.
+		/// </summary>
+		private static void AddKeyValues(Hashtable f_pHtKeyValues, int f_nFirstKey, string f_strNormal, string f_strShifted)
+		{
+			for (int i = 0; i < f_strNormal.Length; i++)
+			{
+				if (f_strNormal[i] != '\0')
+				{
+					f_pHtKeyValues[f_nFirstKey + i] = f_strNormal.Substring(i, 1) + f_strShifted[i];
+				}
+			}
+		}
+
+		private void InitializeComponent()
+		{
+			this.tabControl1 = new System.Windows.Forms.TabControl();
+			this.m_tabPage104Keys = new System.Windows.Forms.TabPage("104 Keys (US)");
+			this.m_tabPage105Keys = new System.Windows.Forms.TabPage("105 Keys (European)");
+			this.label1 = new System.Windows.Forms.Label();
+			this.m_txtKeytext = new System.Windows.Forms.TextBox();
+			this.m_btnUndoLastKey = new System.Windows.Forms.Button();
+			this.messageLabel = new System.Windows.Forms.Label();
+			this.m_btnOK = new System.Windows.Forms.Button();
+			this.m_btnCancel = new System.Windows.Forms.Button();
+			this.tabControl1.SetBounds(8, 8, 682, 226);
+			this.tabControl1.TabPages.AddRange(new System.Windows.Forms.TabPage[] { this.m_tabPage104Keys, this.m_tabPage105Keys });
+			AddKeys(this.m_tabPage104Keys, "104", m_pHtUSKeyValuses, 2);
+			AddKeys(this.m_tabPage105Keys, "105", m_pHtEUKeyValuses, 6);
+			this.label1.SetBounds(8, 246, 80, 16);
+			this.label1.Text = "Entered keys:";
+			this.m_txtKeytext.SetBounds(92, 244, 416, 20);
+			this.m_txtKeytext.ReadOnly = true;
+			this.m_btnUndoLastKey.SetBounds(516, 243, 100, 23);
+			this.m_btnUndoLastKey.Text = "Undo Last Key";
+			this.m_btnUndoLastKey.Click += new System.EventHandler(this.m_btnUndoLastKey_Click);
+			this.messageLabel.SetBounds(8, 276, 500, 16);
+			this.messageLabel.Text = "Click the keys to enter them. Shift and Ctrl apply to the next key.";
+			this.m_btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.m_btnOK.Location = new System.Drawing.Point(532, 300);
+			this.m_btnOK.Text = "OK";
+			this.m_btnOK.Click += new System.EventHandler(this.m_btnOK_Click);
+			this.m_btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.m_btnCancel.Location = new System.Drawing.Point(614, 300);
+			this.m_btnCancel.Text = "Cancel";
+			this.m_btnCancel.Click += new System.EventHandler(this.m_btnCancel_Click);
+			this.CancelButton = this.m_btnCancel;
+			this.ClientSize = new System.Drawing.Size(698, 332);
+			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.tabControl1, this.label1, this.m_txtKeytext, this.m_btnUndoLastKey, this.messageLabel, this.m_btnOK, this.m_btnCancel });
+			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Text = "Keyboard";
+		}
+
+		/// <summary>
+		/// Lays out one keyboard from m_pStrKeyRows (its rows 2 to 4 from f_nRow2): the modifiers
+		/// are sticky check boxes, the keys that send nothing are disabled. Each key goes into its
+		/// m_btnKB104_xx or m_btnKB105_xx field.
+		/// </summary>
+		private void AddKeys(System.Windows.Forms.TabPage f_pTabPage, string f_strKeyboard, Hashtable f_pHtKeyValues, int f_nRow2)
+		{
+			for (int nRow = 0; nRow < 6; nRow++)
+			{
+				int nX = 0;
+				foreach (string strKey in m_pStrKeyRows[nRow >= 2 && nRow <= 4 ? f_nRow2 + nRow - 2 : nRow].Split(' '))
+				{
+					string[] pStrParts = strKey.Split(':');
+					int nWidth = pStrParts.Length > 1 ? int.Parse(pStrParts[1]) : 4;
+					if (strKey[0] == '-')
+					{
+						nX -= int.Parse(strKey);
+						continue;
+					}
+					int nKey = Convert.ToInt32(pStrParts[0], 16);
+					bool bModifier = "2C 39 3A 3C 3E 40".Contains(pStrParts[0]);
+					System.Windows.Forms.ButtonBase pKey = bModifier ? (System.Windows.Forms.ButtonBase)new System.Windows.Forms.CheckBox() : new System.Windows.Forms.Button();
+					int nName = m_pStrKeyNames.IndexOf(pStrParts[0] + " ");
+					string strValue = f_pHtKeyValues[nKey] as string;
+					pKey.Text = nKey >= 0x70 && nKey <= 0x7B ? "F" + (nKey - 0x6F) : nName >= 0 ? m_pStrKeyNames.Substring(nName + 3).Split(' ')[0] : strValue == null ? "" : strValue.Substring(0, 1).ToUpper();
+					pKey.Tag = nKey;
+					pKey.SetBounds(8 + nX * 7, 8 + nRow * 30 + (nRow > 0 ? 8 : 0), nWidth * 7 - 2, pStrParts.Length > 2 ? 58 : 28);
+					pKey.Enabled = bModifier || strValue != null;
+					if (bModifier)
+					{
+						((System.Windows.Forms.CheckBox)pKey).Appearance = System.Windows.Forms.Appearance.Button;
+					}
+					else
+					{
+						pKey.Click += new System.EventHandler(this.OnKey_Click);
+					}
+					f_pTabPage.Controls.Add(pKey);
+					System.Reflection.FieldInfo pField = typeof(KeyboardLayoutDlg).GetField("m_btnKB" + f_strKeyboard + "_" + pStrParts[0], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+					if (pField != null)
+					{
+						pField.SetValue(this, pKey);
+					}
+					nX += nWidth;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Appends the key's character, shifted with a Shift key down, as a control character
+		/// (Ctrl+A is 0x01) with a Ctrl key down; characters that can't be shown are written
+		/// "\[0xNN]". Then the modifiers are released.
+		/// </summary>
+		private void OnKey_Click(object sender, System.EventArgs e)
+		{
+			bool bShift = false, bCtrl = false;
+			foreach (System.Windows.Forms.Control pControl in ((System.Windows.Forms.Control)sender).Parent.Controls)
+			{
+				System.Windows.Forms.CheckBox pModifier = pControl as System.Windows.Forms.CheckBox;
+				if (pModifier != null && pModifier.Checked)
+				{
+					bShift |= (int)pModifier.Tag == 0x2C || (int)pModifier.Tag == 0x39;
+					bCtrl |= (int)pModifier.Tag == 0x3A || (int)pModifier.Tag == 0x40;
+					pModifier.Checked = false;
+				}
+			}
+			bool bEU = ((System.Windows.Forms.Control)sender).Parent == m_tabPage105Keys;
+			m_bLeftShiftKey_104 = m_bRightShiftKey_104 = m_bLeftShiftKey_105 = m_bRightShiftKey_105 = false;
+			string strValue = (string)(bEU ? m_pHtEUKeyValuses : m_pHtUSKeyValuses)[((System.Windows.Forms.Control)sender).Tag];
+			int nChar = strValue[bShift ? 1 : 0];
+			if (bCtrl && char.IsLetter((char)nChar))
+			{
+				nChar = char.ToUpper((char)nChar) - 0x40;
+			}
+			m_txtKeytext.Text += Device.HexToData(nChar.ToString("X2"));
+			m_nNoOfKeystrokes++;
+		}
+
+		/// <summary>
+		/// Removes the last key: a "\[0xNN]" character or a plain one.
+		/// </summary>
+		private void m_btnUndoLastKey_Click(object sender, System.EventArgs e)
+		{
+			string strText = m_txtKeytext.Text;
+			if (strText.Length > 0)
+			{
+				m_txtKeytext.Text = strText.Substring(0, strText.EndsWith("]") && strText.LastIndexOf("\\[0x") == strText.Length - 7 ? strText.Length - 7 : strText.Length - 1);
+				m_nNoOfKeystrokes--;
+			}
+		}
+
+		/// <summary>
 		/// This method return the entered text in the member variable
 		/// <seealso cref="string"/>  m_txtKeytext.Text
 		/// to the client window.

@@ -68,6 +68,30 @@ namespace EZConfig
 			StartPosition = FormStartPosition.CenterScreen;
 		}
 
+		private void InitializeComponent()
+		{
+			this.label1 = new Label();
+			this.groupBox1 = new GroupBox();
+			this.m_RadioBtnPrefix = new RadioButton();
+			this.m_RadioBtnSuffix = new RadioButton();
+			this.label1.ForeColor = SystemColors.ActiveCaption;
+			this.label1.Location = new Point(8, 8);
+			this.label1.Size = new Size(376, 32);
+			this.label1.Text = "Send the data before the bar code data (prefix) or after it (suffix)?";
+			this.groupBox1.Location = new Point(16, 48);
+			this.groupBox1.Size = new Size(200, 76);
+			this.m_RadioBtnPrefix.Checked = true;
+			this.m_RadioBtnPrefix.Location = new Point(16, 20);
+			this.m_RadioBtnPrefix.Text = "Prefix";
+			this.m_RadioBtnPrefix.CheckedChanged += new EventHandler(this.OnPrefixSuffixCheck_Changed);
+			this.m_RadioBtnSuffix.Location = new Point(16, 44);
+			this.m_RadioBtnSuffix.Text = "Suffix";
+			this.groupBox1.Controls.AddRange(new Control[] { this.m_RadioBtnPrefix, this.m_RadioBtnSuffix });
+			this.Controls.AddRange(new Control[] { this.label1, this.groupBox1 });
+			this.Text = "Prefix or Suffix";
+			this.LocationChanged += new EventHandler(this.PerSufSelect_LocationChanged);
+		}
+
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)

@@ -24,6 +24,29 @@ namespace EZConfig
 
 		private Container components;
 
+		public PreSufSymbologyDlg(StringCollection f_pStrarrSymbologyStrings)
+		{
+			m_pStrarrSymbologyStrings = f_pStrarrSymbologyStrings;
+			InitializeComponent();
+		}
+
+		private void InitializeComponent()
+		{
+			label1 = new Label();
+			m_ComboBxSymbologyList = new ComboBox();
+			label1.ForeColor = System.Drawing.SystemColors.ActiveCaption;
+			label1.Location = new System.Drawing.Point(8, 8);
+			label1.Size = new System.Drawing.Size(376, 32);
+			label1.Text = "Choose the symbology that the prefix or suffix is added to.";
+			m_ComboBxSymbologyList.DropDownStyle = ComboBoxStyle.DropDownList;
+			m_ComboBxSymbologyList.Location = new System.Drawing.Point(16, 48);
+			m_ComboBxSymbologyList.Size = new System.Drawing.Size(360, 21);
+			m_ComboBxSymbologyList.SelectedIndexChanged += new EventHandler(OnCmbBxSelection_Changed);
+			Controls.AddRange(new Control[] { label1, m_ComboBxSymbologyList });
+			Text = "Symbology Selection";
+			Load += new EventHandler(OnSymbologySelectionPage_Load);
+		}
+
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)

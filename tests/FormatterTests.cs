@@ -1,0 +1,203 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Reflection;
+using System.Windows.Forms;
+using EZConfig;
+using Xunit;
+
+public class FormatterTests
+{
+	/// <summary>
+	/// One action on a modal form of a type, run once that form is on top.
+	/// </summary>
+	class Step
+	{
+		public Type m_Type;
+		public Action<Form> m_pAction;
+	}
+
+	static Step On<T>(Action<T> f_pAction) where T : Form
+	{
+		return new Step { m_Type = typeof(T), m_pAction = f => f_pAction((T)f) };
+	}
+
+	/// <summary>
+	/// Runs f_pStart (which shows a modal form) while a timer plays the steps on the forms
+	/// that come on top; fails when a step throws or the steps don't all run.
+	/// </summary>
+	static void Drive(Action f_pStart, params Step[] f_pSteps)
+	{
+		Queue<Step> pSteps = new Queue<Step>(f_pSteps);
+		Exception pError = null;
+		DateTime tEnd = DateTime.Now.AddSeconds(30);
+		Timer pTimer = new Timer();
+		pTimer.Interval = 50;
+		pTimer.Tick += delegate
+		{
+			Form pTop = null;
+			foreach (Form pForm in Application.OpenForms)
+			{
+				pTop = pForm.Visible ? pForm : pTop;
+			}
+			if (pTop != null && (pError != null || DateTime.Now > tEnd))
+			{
+				pTop.DialogResult = DialogResult.Cancel;
+			}
+			else if (pTop != null && pSteps.Count > 0 && pSteps.Peek().m_Type.IsInstanceOfType(pTop))
+			{
+				Step pStep = pSteps.Dequeue();
+				pTop.BeginInvoke((MethodInvoker)delegate
+				{
+					try { pStep.m_pAction(pTop); }
+					catch (Exception e) { pError = pError ?? e; }
+				});
+			}
+		};
+		pTimer.Start();
+		try { f_pStart(); }
+		finally { pTimer.Stop(); }
+		if (pError != null)
+			throw new Exception("step failed", pError);
+		Assert.Empty(pSteps);
+	}
+
+	static T Get<T>(object f_pObject, string f_strField)
+	{
+		for (Type t = f_pObject.GetType(); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(f_strField, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+			if (f != null)
+				return (T)f.GetValue(f_pObject);
+		}
+		throw new MissingFieldException(f_strField);
+	}
+
+	static void Click(object f_pForm, string f_strButton)
+	{
+		Get<Button>(f_pForm, f_strButton).PerformClick();
+	}
+
+	static void Select(FormDataFormatter f_pFormatter, string f_strTab)
+	{
+		TabControl pTabs = Get<TabControl>(f_pFormatter, "m_TabCntrlDataFormatter");
+		foreach (TabPage pPage in pTabs.TabPages)
+			if (pPage.Text == f_strTab)
+				pTabs.SelectedTab = pPage;
+	}
+
+	static string[] Rows(FormDataFormatter f_pFormatter, string f_strListBox)
+	{
+		ListBox pListBox = Get<ListBox>(f_pFormatter, f_strListBox);
+		string[] pRows = new string[pListBox.Items.Count];
+		pListBox.Items.CopyTo(pRows, 0);
+		return pRows;
+	}
+
+	static DeviceSetting Setting(string f_strCmd, string f_strValue)
+	{
+		DeviceSetting pSetting = new DeviceSetting();
+		pSetting.m_strCmd = f_strCmd;
+		pSetting.m_strDefault = f_strValue;
+		pSetting.m_strarrayCurrent = new ArrayList(new string[] { f_strValue });
+		return pSetting;
+	}
+
+	/// <summary>
+	/// A one-table device with the data-edit settings (no AIMIDX), two terminals and three
+	/// symbologies; the values hold one Code 128 suffix and one data format.
+	/// </summary>
+	static Device NewDevice()
+	{
+		Device pDevice = new Device();
+		pDevice.m_nTables = 1;
+		pDevice.m_ObArrayPrefixSuffix = new ArrayList[9];
+		pDevice.m_ObArrayFormat = new ArrayList[9];
+		for (int i = 0; i < 9; i++)
+		{
+			pDevice.m_ObArrayPrefixSuffix[i] = new ArrayList();
+			pDevice.m_ObArrayFormat[i] = new ArrayList();
+		}
+		pDevice.m_ObArrayAuxPrefixSuffix = new ArrayList();
+		pDevice.m_ObArrayAuxFormat = new ArrayList();
+		pDevice.m_strarraySymbolName = new StringCollection();
+		pDevice.m_strarraySymbolName.AddRange(new string[] { "All Symbologies", "Code 128", "EAN-13" });
+		pDevice.m_strarrayCodeID = new StringCollection();
+		pDevice.m_strarrayCodeID.AddRange(new string[] { "99", "6A", "64" });
+		pDevice.m_ObArraySettings = new ArrayList();
+		foreach (string strSetting in new string[] { "PRE_EN=1", "SUF_EN=0", "CODIDX=1", "DFM_EN=3", "AXD_EN=2", "PREBK2=", "SUFBK2=6A0D",
+			"DFMBK3=0099999999F1", "AXPBK2=", "AXSBK2=", "AXDBK3=" })
+		{
+			string[] pParts = strSetting.Split('=');
+			pDevice.m_ObArraySettings.Add(Setting(pParts[0], pParts[1]));
+		}
+		DeviceSetting pTermID = Setting("TERMID", "0");
+		pTermID.m_strarrayList = new ArrayList(new string[] { "0", "130" });
+		pTermID.m_strarrayFileList = new ArrayList(new string[] { "RS232", "USB Keyboard" });
+		pDevice.m_ObArraySettings.Add(pTermID);
+		return pDevice;
+	}
+
+	static string Value(Device f_pDevice, string f_strCmd)
+	{
+		foreach (DeviceSetting pSetting in f_pDevice.m_ObArraySettings)
+			if (pSetting.m_strCmd == f_strCmd)
+				return pSetting.GetCurrentValue(f_pDevice);
+		return null;
+	}
+
+	/// <summary>
+	/// Opens the formatter the way the toolbar's data formatter button does.
+	/// </summary>
+	static void OpenFormatter(Device f_pDevice, params Step[] f_pSteps)
+	{
+		frmApplicationWindow.m_pDevice = f_pDevice;
+		frmApplicationWindow pMain = new frmApplicationWindow();
+		MethodInfo pOpen = typeof(frmApplicationWindow).GetMethod("DataFormatterFromToolbar", BindingFlags.Instance | BindingFlags.NonPublic);
+		Drive(() => pOpen.Invoke(pMain, new object[] { null, EventArgs.Empty }), f_pSteps);
+		pMain.Dispose();
+	}
+
+	[Fact]
+	public void OpeningShowsTheDeviceEntriesAndOKPutsStatesAndEntriesBack()
+	{
+		Device pDevice = NewDevice();
+		string[] pPrefixRows = null, pFormatRows = null;
+		OpenFormatter(pDevice, On<FormDataFormatter>(f =>
+		{
+			pPrefixRows = Rows(f, "m_LstBxPrefix");
+			pFormatRows = Rows(f, "m_pLstBxDataFormat");
+			Get<CheckBox>(f, "m_ChkBxSuffixOn").Checked = true;
+			Get<RadioButton>(f, "m_pRadioBtnRequired").Checked = true;
+			Get<RadioButton>(f, "m_pRadioBtnAuxOff").Checked = true;
+			Select(f, "Data Format");
+			Get<ListBox>(f, "m_pLstBxDataFormat").SelectedIndex = 0;
+			Click(f, "button20");
+			Click(f, "button9");
+		}));
+		Assert.Equal(new string[] { "Code 128    Suffix: \\[0x0D]" }, pPrefixRows);
+		Assert.Equal(new string[] { "Pri    Any Terminal    All Symbologies    Any length    {F1}" }, pFormatRows);
+		Assert.Equal("1", Value(pDevice, "SUF_EN"));
+		Assert.Equal("1", Value(pDevice, "DFM_EN"));
+		Assert.Equal("0", Value(pDevice, "AXD_EN"));
+		Assert.Single(((DeviceSetting)pDevice.m_ObArraySettings[3]).m_strarrayCurrent);
+		Assert.Equal("", Value(pDevice, "DFMBK3"));
+		Assert.Equal("6A0D", Value(pDevice, "SUFBK2"));
+	}
+
+	[Fact]
+	public void CheckBoxesAndStateButtonsShowTheDeviceStates()
+	{
+		FormDataFormatter pFormatter = new FormDataFormatter(new StringCollection(), new ArrayList(), new ArrayList(), new ArrayList(), new ArrayList(),
+			new ArrayList(), "\\[0x80]", "1", "0", "1", "HIDE_BUTTON", "3", "HIDE_BUTTON", false);
+		pFormatter.Show();
+		Assert.True(Get<CheckBox>(pFormatter, "m_ChkBxPrefixOn").Checked);
+		Assert.False(Get<CheckBox>(pFormatter, "m_ChkBxSuffixOn").Checked);
+		Assert.True(Get<CheckBox>(pFormatter, "m_ChkBxCodeId").Checked);
+		Assert.False(Get<CheckBox>(pFormatter, "m_ChkBxAimId").Visible);
+		Assert.True(Get<RadioButton>(pFormatter, "m_pRadioBtnDFOn").Checked);
+		Assert.Equal(2, Get<TabControl>(pFormatter, "m_TabCntrlDataFormatter").TabPages.Count);
+		pFormatter.Dispose();
+	}
+}
