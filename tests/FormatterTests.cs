@@ -57,7 +57,12 @@ public class FormatterTests
 		};
 		pTimer.Start();
 		try { f_pStart(); }
-		finally { pTimer.Stop(); }
+		finally
+		{
+			pTimer.Dispose();
+			foreach (Form pForm in new ArrayList(Application.OpenForms))
+				pForm.Dispose();
+		}
 		if (pError != null)
 			throw new Exception("step failed", pError);
 		Assert.Empty(pSteps);
@@ -199,5 +204,147 @@ public class FormatterTests
 		Assert.True(Get<RadioButton>(pFormatter, "m_pRadioBtnDFOn").Checked);
 		Assert.Equal(2, Get<TabControl>(pFormatter, "m_TabCntrlDataFormatter").TabPages.Count);
 		pFormatter.Dispose();
+	}
+	[Fact]
+	public void PrefixSuffixAddEditAndDeleteOnBothPorts()
+	{
+		Device pDevice = NewDevice();
+		string[] pAdded = null, pEdited = null, pDeleted = null, pAux = null;
+		OpenFormatter(pDevice,
+			On<FormDataFormatter>(f => Click(f, "m_BtnAddPrefix")),
+			On<PreSufSymbologyDlg>(p => { Get<ComboBox>(p, "m_ComboBxSymbologyList").SelectedIndex = 1; p.m_BtnNext.PerformClick(); }),
+			On<PreSufSelectDlg>(p => { Get<RadioButton>(p, "m_RadioBtnSuffix").Checked = true; p.m_BtnNext.PerformClick(); }),
+			On<PreSufSelectDataDlg>(p => { Get<TextBox>(p, "m_TxtBxPreSuf").Text = "AB"; Click(p, "button1"); Click(p, "button2"); }),
+			On<ControlCharSelectionDlg>(c => { Get<ListBox>(c, "m_LstBxControlChar").SelectedIndex = 13; Click(c, "m_BtnName"); Click(c, "button6"); }),
+			On<PreSufSelectDataDlg>(p => Click(p, "button3")),
+			On<KeyboardLayoutDlg>(k => { Get<CheckBox>(k, "m_btnKB104_2C").Checked = true; Click(k, "m_btnKB104_2E"); Click(k, "m_btnOK"); }),
+			On<PreSufSelectDataDlg>(p => p.m_BtnNext.PerformClick()),
+			On<FormDataFormatter>(f =>
+			{
+				pAdded = Rows(f, "m_LstBxPrefix");
+				Get<ListBox>(f, "m_LstBxPrefix").SelectedIndex = 1;
+				Click(f, "button5");
+			}),
+			On<PreSufDataSheetDlg>(d => { Get<TextBox>(d, "m_TxtBxPreSufData").Text = "P"; Click(d, "button3"); }),
+			On<FormDataFormatter>(f =>
+			{
+				pEdited = Rows(f, "m_LstBxPrefix");
+				Get<ListBox>(f, "m_LstBxPrefix").SelectedIndex = 0;
+				Click(f, "m_BtnDeletePrefix");
+				pDeleted = Rows(f, "m_LstBxPrefix");
+				Select(f, "Aux Prefix/Suffix");
+				Click(f, "m_BtnAuxAdd");
+			}),
+			On<PreSufSymbologyDlg>(p => p.m_BtnNext.PerformClick()),
+			On<PreSufSelectDlg>(p => p.m_BtnNext.PerformClick()),
+			On<PreSufSelectDataDlg>(p => { Get<TextBox>(p, "m_TxtBxPreSuf").Text = "X"; p.m_BtnNext.PerformClick(); }),
+			On<FormDataFormatter>(f =>
+			{
+				pAux = Rows(f, "m_pLstBxAuxSymbology");
+				Click(f, "button28");
+				Click(f, "button9");
+			}));
+		Assert.Equal(new string[] { "Code 128    Suffix: \\[0x0D]", "EAN-13    Suffix: AB\\[0x80]\\[CR]Z" }, pAdded);
+		Assert.Equal("EAN-13    Prefix: P    Suffix: AB\\[0x80]\\[CR]Z", pEdited[1]);
+		Assert.Equal(new string[] { pEdited[1] }, pDeleted);
+		Assert.Equal(new string[] { "All Symbologies    Prefix: X" }, pAux);
+		Assert.Equal("6450", Value(pDevice, "PREBK2"));
+		Assert.Equal("644142800D5A", Value(pDevice, "SUFBK2"));
+		Assert.Equal("", Value(pDevice, "AXPBK2"));
+	}
+
+	[Fact]
+	public void DataFormatAddMoveEditAndDelete()
+	{
+		Device pDevice = NewDevice();
+		string[] pAdded = null, pMoved = null, pEdited = null;
+		OpenFormatter(pDevice,
+			On<FormDataFormatter>(f => { Select(f, "Data Format"); Click(f, "button18"); }),
+			On<TermIdSelectionDlg>(p =>
+			{
+				Get<CheckBox>(p, "m_pChkBxApplyFormat").Checked = false;
+				Get<ComboBox>(p, "m_pCmbBxTermId").SelectedIndex = 1;
+				p.m_BtnNext.PerformClick();
+			}),
+			On<PrimAltSelectionDlg>(p => { Get<RadioButton>(p, "m_pRadioBtnAlt1").Checked = true; p.m_BtnNext.PerformClick(); }),
+			On<FormatSymbologySelectionDlg>(p => p.m_BtnNext.PerformClick()),
+			On<CodeLengthSelectionDlg>(p =>
+			{
+				Get<CheckBox>(p, "m_pChkBxApplyFormatToAnyLength").Checked = false;
+				Get<TextBox>(p, "m_pTxtBxCodeLength").Text = "12";
+				p.m_BtnNext.PerformClick();
+			}),
+			On<DataSelectionDlg>(p => Click(p, "m_BtnSelectCmd")),
+			On<FormatCommandDlg>(c => { Get<ListBox>(c, "m_LstBxFormatCmd").SelectedIndex = 1; Click(c, "button1"); }),
+			On<DataFormatCmdDlg>(c => { Get<TextBox>(c, "m_pTxtBxData1").Text = "5"; Click(c, "button1"); }),
+			On<DataSelectionDlg>(p => p.m_BtnNext.PerformClick()),
+			On<FormDataFormatter>(f =>
+			{
+				pAdded = Rows(f, "m_pLstBxDataFormat");
+				Get<ListBox>(f, "m_pLstBxDataFormat").SelectedIndex = 1;
+				Click(f, "button22");
+				pMoved = Rows(f, "m_pLstBxDataFormat");
+				Click(f, "button19");
+			}),
+			On<TermIdSelectionDlg>(p => p.m_BtnNext.PerformClick()),
+			On<PrimAltSelectionDlg>(p => p.m_BtnNext.PerformClick()),
+			On<FormatSymbologySelectionDlg>(p => p.m_BtnNext.PerformClick()),
+			On<CodeLengthSelectionDlg>(p => p.m_BtnNext.PerformClick()),
+			On<DataSelectionDlg>(p => { Click(p, "m_BtnEraseCurrSeq"); Get<TextBox>(p, "m_TxtBxCurrSeq").Text = "{M3}{F1}"; p.m_BtnNext.PerformClick(); }),
+			On<FormDataFormatter>(f =>
+			{
+				pEdited = Rows(f, "m_pLstBxDataFormat");
+				Get<ListBox>(f, "m_pLstBxDataFormat").SelectedIndex = 1;
+				Click(f, "button20");
+				Click(f, "button9");
+			}));
+		Assert.Equal("A1    RS232    All Symbologies    Length 12    {F2}05", pAdded[1]);
+		Assert.Equal(new string[] { pAdded[1], pAdded[0] }, pMoved);
+		Assert.Equal("A1    RS232    All Symbologies    Length 12    {M3}{F1}", pEdited[0]);
+		Assert.Equal("1000990012M3F1", Value(pDevice, "DFMBK3"));
+	}
+
+	[Fact]
+	public void WizardBackAndCancelCloseTheStackedPages()
+	{
+		Device pDevice = NewDevice();
+		string[] pRows = null;
+		int nPagesLeft = -1;
+		OpenFormatter(pDevice,
+			On<FormDataFormatter>(f => Click(f, "m_BtnAddPrefix")),
+			On<PreSufSymbologyDlg>(p => p.m_BtnNext.PerformClick()),
+			On<PreSufSelectDlg>(p => p.m_BtnBack.PerformClick()),
+			On<PreSufSymbologyDlg>(p => p.m_BtnNext.PerformClick()),
+			On<PreSufSelectDlg>(p => p.m_BtnNext.PerformClick()),
+			On<PreSufSelectDataDlg>(p => { Get<TextBox>(p, "m_TxtBxPreSuf").Text = "X"; p.m_BtnCancel.PerformClick(); }),
+			On<FormDataFormatter>(f =>
+			{
+				pRows = Rows(f, "m_LstBxPrefix");
+				nPagesLeft = 0;
+				foreach (Form pForm in Application.OpenForms)
+					nPagesLeft += pForm.Visible && pForm is DataFormatterPropertySheet ? 1 : 0;
+				Click(f, "button10");
+			}));
+		Assert.Single(pRows);
+		Assert.Equal(0, nPagesLeft);
+	}
+	[Fact]
+	public void DefaultsAndEntriesTurnIntoSettingValuesAndBack()
+	{
+		Device pDevice = NewDevice();
+		pDevice.DefaultDataEditCmds(false);
+		Assert.Equal("Code 128", ((PreSufEntry)pDevice.m_ObArrayPrefixSuffix[0][0]).m_pStrSymbology);
+		PreSufEntry pPrefix = new PreSufEntry();
+		pPrefix.SetIsAPrefix(true);
+		pPrefix.SetSymbology("EAN-13");
+		pPrefix.SetData("a\\b\\[13]\\[0x80]", null, null);
+		pDevice.m_ObArrayPrefixSuffix[0].Add(pPrefix);
+		((FormatKeyEntry)pDevice.m_ObArrayFormat[0][0]).SetTermID("USB Keyboard");
+		pDevice.StoreDataEditSettings();
+		Assert.Equal("64615C620D80", Value(pDevice, "PREBK2"));
+		Assert.Equal("0130999999F1", Value(pDevice, "DFMBK3"));
+		pDevice.ReadDataEditSettings();
+		Assert.Equal("a\\[0x5C]b\\[0x0D]\\[0x80]", ((PreSufEntry)pDevice.m_ObArrayPrefixSuffix[0][0]).m_pStrData);
+		Assert.Equal("USB Keyboard", ((FormatKeyEntry)pDevice.m_ObArrayFormat[0][0]).m_pStrTermID);
 	}
 }

@@ -71,6 +71,7 @@ namespace EZConfig
 			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_TxtBxCurrSeq, this.m_BtnSelectCmd, this.m_BtnEraseCurrSeq });
 			this.Text = "Data Format";
 			this.Activated += new System.EventHandler(this.OnDataSelectionForm_Activated);
+			this.Shown += new System.EventHandler(this.OnDataSelectionForm_Activated);
 			this.LocationChanged += new System.EventHandler(this.DataSelectionDlg_LocationChanged);
 		}
 

@@ -61,6 +61,7 @@ namespace EZConfig
 			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_TxtBxPreSuf, this.button1, this.button2, this.button3 });
 			this.Text = "Prefix/Suffix Data";
 			this.Activated += new System.EventHandler(this.OnForm_Active);
+			this.Shown += new System.EventHandler(this.OnForm_Active);
 			this.Load += new System.EventHandler(this.OnPreSufDataFrm_Load);
 			this.LocationChanged += new System.EventHandler(this.PreSufSelectDataDlg_LocationChanged);
 		}

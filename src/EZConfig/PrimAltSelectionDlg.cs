@@ -57,6 +57,7 @@ namespace EZConfig
 			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_pGrpBxPrimAlt });
 			this.Text = "Primary or Alternate Format";
 			this.Activated += new System.EventHandler(this.OnPrimAltSelectionForm_Activated);
+			this.Shown += new System.EventHandler(this.OnPrimAltSelectionForm_Activated);
 			this.LocationChanged += new System.EventHandler(this.PrimAltSelectionDlg_LocationChanged);
 		}
 
