@@ -543,6 +543,7 @@ namespace EZConfig
 			this.messageLabel = new System.Windows.Forms.Label();
 			this.m_btnOK = new System.Windows.Forms.Button();
 			this.m_btnCancel = new System.Windows.Forms.Button();
+			this.tabControl1.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.5f);
 			this.tabControl1.SetBounds(8, 8, 682, 226);
 			this.tabControl1.TabPages.AddRange(new System.Windows.Forms.TabPage[] { this.m_tabPage104Keys, this.m_tabPage105Keys });
 			AddKeys(this.m_tabPage104Keys, "104", m_pHtUSKeyValuses, 2);
