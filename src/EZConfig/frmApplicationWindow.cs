@@ -751,7 +751,9 @@ namespace EZConfig {
 					m_pnlLeftDockBar.Height = ClientSize.Height - m_SBScn.Height;
 					m_trvLeftDisplay.Height = ClientSize.Height - 94 - m_SBScn.Height - m_pnlDeviceInfo.Height;
 					m_pnlDeviceInfo.Location = new Point(8, m_trvLeftDisplay.Height + 30);
-					m_pnlDeviceInfo.Height = m_pnlDeviceInfo.Height + 58;
+					if (!m_bvalueChanged) {
+						m_pnlDeviceInfo.Height = m_pnlDeviceInfo.Height + 58;
+					}
 					m_bvalueChanged = true;
 				} else {
 					if (m_bvalueChanged) {
@@ -852,7 +854,7 @@ namespace EZConfig {
 			int nTotal = m_ModifierArray.Length;
 			int nColumns = m_ModifierArray.GetLength(m_ModifierArray.Rank - 1);
 			int nRow = 0;
-			for (int nDone = 0; nDone != nTotal; nDone += 12) {
+			for (int nDone = 0; nDone != nTotal; nDone += nColumns) {
 				for (int nCol = 0; nCol < nColumns; nCol++) {
 					ModifierEnum.MoveNext();
 					m_strModifierString[nRow, nCol] = ModifierEnum.Current as string;
@@ -2484,7 +2486,7 @@ namespace EZConfig {
 					m_sptCurrent.Dock = DockStyle.Left;
 					m_pImageSettings.BringToFront();
 					m_pImageAction.BringToFront();
-				} else if (m_pnlCurrent.Right + 5 >= this.Right) {
+				} else if (m_pnlCurrent.Right + 5 >= ClientSize.Width) {
 					m_sptCurrent.Visible = true;
 					m_pnlCurrent.Dock = DockStyle.Right;
 					m_sptCurrent.Dock = DockStyle.Right;
@@ -2755,11 +2757,14 @@ namespace EZConfig {
 			bool bIsImgViewActive = true;
 			if (m_pnlPortSettings.Visible) {
 				m_mnuScnViewPortSettings.Checked = true;
+				m_mnuScnCOMMUNICATIONS_PORTSETTINGS.Checked = true;
 				m_TBScnCommPort.Pushed = true;
 				if (m_ImagingView != null) {
 					m_ImagingView.m_bPortWindowVisible = true;
 				}
 			} else {
+				m_mnuScnViewPortSettings.Checked = false;
+				m_mnuScnCOMMUNICATIONS_PORTSETTINGS.Checked = false;
 				m_TBScnCommPort.Pushed = false;
 				if (m_ImagingView != null) {
 					m_ImagingView.m_bPortWindowVisible = false;
