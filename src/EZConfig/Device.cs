@@ -132,6 +132,29 @@ namespace EZConfig
 		{
 		}
 
+		/// <summary>
+		/// Allocates the lists, the per-table ones for the nine tables DefaultDataEditCmds walks.
+		/// </summary>
+		public Device()
+		{
+			m_ObArraySettings = new ArrayList();
+			m_ObArrayPrefixSuffix = new ArrayList[9];
+			m_ObArrayFormat = new ArrayList[9];
+			for (int i = 0; i < 9; i++)
+			{
+				m_ObArrayPrefixSuffix[i] = new ArrayList();
+				m_ObArrayFormat[i] = new ArrayList();
+			}
+			m_ObArrayAuxPrefixSuffix = new ArrayList();
+			m_ObArrayAuxFormat = new ArrayList();
+			m_strarrayTerminalNumber = new ArrayList();
+			m_strarraySymbolName = new StringCollection();
+			m_strarrayCodeID = new StringCollection();
+			m_strarrayTerminalName = new StringCollection();
+			m_pTerminalID = new Hashtable();
+			m_nTables = 1;
+		}
+
 		public string GetCommPort()
 		{
 			return m_strCommPort;

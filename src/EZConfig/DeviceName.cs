@@ -7,6 +7,9 @@
  */
 using System;
 using System.Collections;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
 
 namespace EZConfig
 {
@@ -14,6 +17,12 @@ namespace EZConfig
     public partial class DeviceName
     {
         private static MatrixDeviceDataFile m_pDeviceFile = null;
+        /// <summary>
+        /// Columns of the device list Data/Devices.txt, one model a line: product ID pattern ('?'
+        /// matches any character), device ID, linear flag, runtime class, number of tables, settings
+        /// definitions file and name.
+        /// </summary>
+        private static readonly string[] DEVICE_LIST_TITLES = { "ProductID", "DeviceID", "Linear", "Class", "Tables", "Settings", "Name" };
 
         protected uint m_nRevNumber;
         protected int m_nIndex;
@@ -61,6 +70,112 @@ namespace EZConfig
         }
 
 
+
+        /// <summary>
+        /// Reads an identity, "name: value" lines as the device answers the revision query (Product
+        /// ID, Base Number, Revision, ...), and takes the model of the device list row whose product
+        /// ID pattern matches best. Without a match the index stays -1 and the runtime class unknown.
+        /// </summary>
+        private void SetName(ref string f_pStrName)
+        {
+            m_pDeviceInfo = new Hashtable();
+            foreach (string strLine in f_pStrName.Split('\r', '\n'))
+            {
+                int nColon = strLine.IndexOf(':');
+                if (nColon > 0)
+                    m_pDeviceInfo[strLine.Substring(0, nColon).Trim()] = strLine.Substring(nColon + 1).Trim();
+            }
+            m_strProdID = GetDeviceInfo("Product ID");
+            m_strBaseNumber = GetDeviceInfo("Base Number");
+            m_nRevNumber = (uint)Module1.ConvertAToI(GetDeviceInfo("Revision"));
+            m_nIndex = -1;
+            int nBestMatch = (int)IS_PROD_ID_MATCH_RETURN_CODES.PRODUCT_ID_MISMATCH;
+            ArrayList pRow = new ArrayList();
+            for (int i = 0; m_strProdID != "" && GetDeviceFile().GetRow(i, ref pRow); i++, pRow.Clear())
+            {
+                int nMatch = IsProdIDMatch((string)pRow[0], m_strProdID);
+                if (nMatch > nBestMatch)
+                {
+                    nBestMatch = nMatch;
+                    SetDevice(i, pRow);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lets the user pick the model from the device list.
+        /// </summary>
+        /// <returns>true when a model was picked</returns>
+        private bool ChooseDevice()
+        {
+            Form pForm = new Form();
+            ListBox pList = new ListBox();
+            Button pOK = new Button();
+            Button pCancel = new Button();
+            ArrayList pRows = new ArrayList();
+            ArrayList pRow = new ArrayList();
+            for (int i = 0; GetDeviceFile().GetRow(i, ref pRow); i++, pRow = new ArrayList())
+            {
+                pRows.Add(pRow);
+                pList.Items.Add(pRow[6] + " (" + pRow[0] + ")");
+            }
+            pList.SetBounds(8, 8, 284, 150);
+            pList.SelectedIndex = m_nIndex >= 0 && m_nIndex < pRows.Count ? m_nIndex : 0;
+            pOK.SetBounds(136, 166, 75, 24);
+            pOK.Text = "OK";
+            pOK.DialogResult = DialogResult.OK;
+            pCancel.SetBounds(217, 166, 75, 24);
+            pCancel.Text = "Cancel";
+            pCancel.DialogResult = DialogResult.Cancel;
+            pForm.Controls.AddRange(new Control[] { pList, pOK, pCancel });
+            pForm.AcceptButton = pOK;
+            pForm.CancelButton = pCancel;
+            pForm.ClientSize = new Size(300, 198);
+            pForm.FormBorderStyle = FormBorderStyle.FixedDialog;
+            pForm.MaximizeBox = false;
+            pForm.MinimizeBox = false;
+            pForm.ShowInTaskbar = false;
+            pForm.StartPosition = FormStartPosition.CenterParent;
+            pForm.Text = GetStringLiteral("IDS_SELECT_DEVICE");
+            bool bChosen = pForm.ShowDialog() == DialogResult.OK && pList.SelectedIndex >= 0;
+            if (bChosen)
+                SetDevice(pList.SelectedIndex, (ArrayList)pRows[pList.SelectedIndex]);
+            pForm.Dispose();
+            return bChosen;
+        }
+
+        private void SetDevice(int f_nIndex, ArrayList f_pRow)
+        {
+            m_nIndex = f_nIndex;
+            m_pDeviceIndex = new Hashtable();
+            for (int i = 0; i < f_pRow.Count; i++)
+                m_pDeviceIndex[DEVICE_LIST_TITLES[i]] = f_pRow[i];
+            m_nDeviceID = Module1.ConvertAToI(GetDeviceInfo("DeviceID"));
+            m_bIsDeviceLinear = GetDeviceInfo("Linear") == "1";
+            m_strRuntimeClass = GetDeviceInfo("Class");
+            if (String.IsNullOrEmpty(m_strProdID))
+                m_strProdID = GetDeviceInfo("ProductID");
+        }
+
+        private static MatrixDeviceDataFile GetDeviceFile()
+        {
+            if (m_pDeviceFile == null)
+                m_pDeviceFile = new MatrixDeviceDataFile(Path.Combine(Path.GetDirectoryName(typeof(DeviceName).Assembly.Location), "Data", "Devices.txt"),
+                    new ArrayList(DEVICE_LIST_TITLES), "|");
+            return m_pDeviceFile;
+        }
+
+        /// <summary>
+        /// An entry of the identity ("Serial Number", ...) or of the model's device list row
+        /// ("Settings", "Tables", ...), or "" when there is none.
+        /// </summary>
+        public string GetDeviceInfo(string f_strKey)
+        {
+            object pValue = m_pDeviceInfo == null ? null : m_pDeviceInfo[f_strKey];
+            if (pValue == null && m_pDeviceIndex != null)
+                pValue = m_pDeviceIndex[f_strKey];
+            return pValue == null ? "" : pValue.ToString();
+        }
 
         public bool IsMatch( ref string f_strProductList )
         {

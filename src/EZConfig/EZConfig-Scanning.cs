@@ -934,7 +934,7 @@ namespace EZConfig
 			this.m_strarrayTitle.Clear();
 			this.m_strarrayTitle.Capacity = MatrixDeviceDataFile.MAX_NUM_COLUMNS;
 			this.m_strFileName = f_pStrFileName;
-			this.m_nNumColumns = f_strarrayTitle.Capacity;
+			this.m_nNumColumns = f_strarrayTitle.Count;
 			int nNumColumns = this.m_nNumColumns;
 			if (nNumColumns > MatrixDeviceDataFile.MAX_NUM_COLUMNS)
 			{
@@ -981,6 +981,37 @@ namespace EZConfig
 		public int GetNumTableEntries()
 		{
 			return this.m_nNumEntries;
+		}
+
+		/// <summary>
+		/// The item of a row in the column of that title. The file, a title line and then one record
+		/// a line, is read at the first call after SetupDataFile.
+		/// </summary>
+		[return: MarshalAs(UnmanagedType.U1)]
+		private unsafe bool GetItem(int f_nIndex, string f_pStrTitle, ref string f_pStrItem)
+		{
+			f_pStrItem = "";
+			if (this.m_strarrayData.Count == 0)
+			{
+				this.m_pRead = new StreamReader(this.m_strFileName);
+				this.m_pRead.ReadLine();
+				string strLine;
+				while ((strLine = this.m_pRead.ReadLine()) != null)
+				{
+					if (strLine.Trim().Length > 0)
+						this.m_strarrayData.Add(strLine);
+				}
+				this.m_pRead.Close();
+				this.m_nNumEntries = this.m_strarrayData.Count;
+			}
+			int nColumn = this.m_strarrayTitle.IndexOf(f_pStrTitle);
+			if (nColumn < 0 || f_nIndex < 0 || f_nIndex >= this.m_nNumEntries)
+				return false;
+			string strRow = (string)this.m_strarrayData[f_nIndex];
+			int nPosition = 0;
+			for (int i = 0; i < nColumn; i++)
+				this.SkipString(ref strRow, &nPosition);
+			return this.BuildString(ref strRow, &nPosition, nColumn == this.m_nNumColumns - 1, ref f_pStrItem, nColumn);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

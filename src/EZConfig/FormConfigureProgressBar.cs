@@ -62,6 +62,26 @@ namespace EZConfig
             }
         }
 
+        /// <summary>
+        /// A dialog of f_nNumberOfLabels step labels, and a progress bar unless f_bIsMsg. Escape
+        /// cancels the connection or settings transfer under way.
+        /// </summary>
+        public FormConfigureProgressBar(int f_nNumberOfLabels, [MarshalAs(UnmanagedType.U1)] bool f_bIsMsg)
+        {
+            components = new System.ComponentModel.Container();
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            StartPosition = FormStartPosition.CenterParent;
+            KeyPreview = true;
+            Width = 300;
+            CreateControls(f_nNumberOfLabels, f_bIsMsg);
+            KeyDown += new KeyEventHandler(FormConfigureProgressBar_KeyDown);
+            Closing += new CancelEventHandler(FormConfigureProgressBar_Closing);
+            m_pEventHandler_Cancel += new CancelConnection(CancelConnectionOperation);
+        }
+
         public bool EscKeyPress_Val
         {
             [return: MarshalAs(UnmanagedType.U1)]
