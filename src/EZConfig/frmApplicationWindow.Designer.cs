@@ -331,7 +331,7 @@ namespace EZConfig
 			this.m_pnlLeftDockBar.MouseDown += new MouseEventHandler(this.m_pnlLeftDockBar_MouseDown);
 			this.m_pnlLeftDockBar.MouseMove += new MouseEventHandler(this.MoveDockBarOnMouseMove);
 			this.m_pnlLeftDockBar.MouseUp += new MouseEventHandler(this.DockPanelOnMouseUp);
-			this.m_btnCloseDockBar.Bounds = new Rectangle(175, 3, 16, 16);
+			this.m_btnCloseDockBar.Bounds = new Rectangle(172, 0, 22, 22);
 			this.m_btnCloseDockBar.Text = "x";
 			this.m_btnCloseDockBar.Click += new EventHandler(this.btnCloseDockBar_Click);
 			this.m_trvLeftDisplay.Bounds = new Rectangle(8, 22, 185, 400);
@@ -394,7 +394,7 @@ namespace EZConfig
 			this.m_pnlPortSettings.MouseMove += new MouseEventHandler(this.MoveDockBarOnMouseMove);
 			this.m_pnlPortSettings.MouseUp += new MouseEventHandler(this.DockPanelOnMouseUp);
 			this.m_pnlPortSettings.VisibleChanged += new EventHandler(this.m_pnlPortSettings_VisibleChanged);
-			this.m_pBtnPortSettingClose.Bounds = new Rectangle(175, 3, 16, 16);
+			this.m_pBtnPortSettingClose.Bounds = new Rectangle(172, 0, 22, 22);
 			this.m_pBtnPortSettingClose.Text = "x";
 			this.m_pBtnPortSettingClose.Click += new EventHandler(this.PortSetting_Close);
 			this.m_lblPortNumber.Location = new Point(6, 30);
@@ -409,12 +409,12 @@ namespace EZConfig
 			this.m_lblStopBit.Text = "Stop bits:";
 			this.m_lblHandShaking.Location = new Point(6, 170);
 			this.m_lblHandShaking.Text = "Handshaking:";
-			this.ID_PORTNUMBERCombo.Bounds = new Rectangle(90, 26, 100, 21);
-			this.ID_BAUDRATECombo.Bounds = new Rectangle(90, 54, 100, 21);
-			this.ID_PARITYCombo.Bounds = new Rectangle(90, 82, 100, 21);
-			this.ID_DATABITSCombo.Bounds = new Rectangle(90, 110, 100, 21);
-			this.ID_STOPBITSCombo.Bounds = new Rectangle(90, 138, 100, 21);
-			this.ID_HANDSHAKINGCombo.Bounds = new Rectangle(90, 166, 100, 21);
+			this.ID_PORTNUMBERCombo.Bounds = new Rectangle(108, 26, 86, 21);
+			this.ID_BAUDRATECombo.Bounds = new Rectangle(108, 54, 86, 21);
+			this.ID_PARITYCombo.Bounds = new Rectangle(108, 82, 86, 21);
+			this.ID_DATABITSCombo.Bounds = new Rectangle(108, 110, 86, 21);
+			this.ID_STOPBITSCombo.Bounds = new Rectangle(108, 138, 86, 21);
+			this.ID_HANDSHAKINGCombo.Bounds = new Rectangle(108, 166, 86, 21);
 			this.ID_PORTNUMBERCombo.DropDownStyle = this.ID_BAUDRATECombo.DropDownStyle = this.ID_PARITYCombo.DropDownStyle
 				= this.ID_DATABITSCombo.DropDownStyle = this.ID_STOPBITSCombo.DropDownStyle = this.ID_HANDSHAKINGCombo.DropDownStyle
 				= ComboBoxStyle.DropDownList;

@@ -811,7 +811,9 @@ namespace EZConfig {
 				if (nCount < MdiChildren.Length) {
 					break;
 				}
-				nIndex = 2;
+				if (nCount == MdiChildren.Length) {
+					nIndex++;
+				}
 				nCount = MdiChildren.Length;
 			}
 		}
