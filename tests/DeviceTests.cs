@@ -1,5 +1,8 @@
 using System;
 using System.Collections;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using EZConfig;
 using Xunit;
@@ -12,37 +15,215 @@ public class DeviceTests : IDisposable
 	}
 
 	/// <summary>
-	/// Runs f_pAction on the first open form of type T once it shows, from a timer of this thread.
+	/// Runs f_pAction on the first shown dialog that f_pMatch accepts, from the returned timer of
+	/// this thread.
 	/// </summary>
-	internal static void OnDialog<T>(Action<T> f_pAction) where T : Form
+	internal static Timer OnDialog(Func<Form, bool> f_pMatch, Action<Form> f_pAction)
 	{
 		Timer pTimer = new Timer();
 		pTimer.Interval = 100;
 		pTimer.Tick += delegate
 		{
 			foreach (Form pForm in Application.OpenForms)
-				if (pForm is T && pForm.Visible)
+				if (pForm.Visible && !(pForm is frmApplicationWindow) && f_pMatch(pForm))
 				{
 					pTimer.Stop();
-					f_pAction((T)pForm);
+					f_pAction(pForm);
 					return;
 				}
 		};
 		pTimer.Start();
+		return pTimer;
+	}
+
+	internal static T Get<T>(object f_pObject, string f_strField)
+	{
+		return (T)typeof(frmApplicationWindow).GetField(f_strField, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(f_pObject);
+	}
+
+	private static void Click(frmApplicationWindow f_pMain, string f_strItem)
+	{
+		Get<MenuItem>(f_pMain, f_strItem).PerformClick();
+	}
+
+	/// <summary>
+	/// A shown main window, after Device > Connect on f_strPort at 115200 baud as if applied in the
+	/// port settings (without storing them).
+	/// </summary>
+	private static frmApplicationWindow Connect(string f_strPort)
+	{
+		frmApplicationWindow pMain = new frmApplicationWindow();
+		pMain.Show();
+		ComboBox pPorts = Get<ComboBox>(pMain, "ID_PORTNUMBERCombo");
+		if (!pPorts.Items.Contains(f_strPort))
+			pPorts.Items.Add(f_strPort);
+		FieldInfo pField = typeof(frmApplicationWindow).GetField("m_PortSettingConfigComm", BindingFlags.NonPublic | BindingFlags.Instance);
+		object pSettings = pField.GetValue(pMain);
+		pSettings.GetType().GetField("nPortNumber").SetValue(pSettings, pPorts.Items.IndexOf(f_strPort));
+		pSettings.GetType().GetField("nBaudRate").SetValue(pSettings, 9);
+		pField.SetValue(pMain, pSettings);
+		Click(pMain, "m_mnuScnDEVICE_CONNECT");
+		return pMain;
+	}
+
+	private static string Text(frmApplicationWindow f_pMain, string f_strField)
+	{
+		return Get<TextBox>(f_pMain, f_strField).Text;
 	}
 
 	[Fact]
-	public void ScannerIdentityNamesItsModelAndDeviceClass()
+	public void ConnectShowsTheScannersIdentity()
 	{
-		string strIdentity = DeviceHandler.Connect("COM1", 115200);
-		DeviceName pName = new DeviceName(ref strIdentity);
-		Assert.Equal("MX-310B1", pName.GetProductName());
-		Assert.Equal("31204790", pName.GetBaseNumberString());
-		Assert.Equal(12u, pName.GetRevNumber());
-		Assert.Equal("SB0123456789", pName.GetDeviceInfo("Serial Number"));
-		Assert.Equal(3, pName.GetDeviceIndex());
-		Assert.False(pName.IsDeviceLinear());
-		Assert.Equal(typeof(MatrixRFBaseDevice), pName.GetDeviceRuntimeClass());
+		using (frmApplicationWindow pMain = Connect("COM1"))
+		{
+			Assert.Equal("MX-310B1", Text(pMain, "m_pLblModelNumber_Text"));
+			Assert.Equal("31204790-12", Text(pMain, "m_pLblFirmwareRevision_Text"));
+			Assert.Equal("MX310-2.04", Text(pMain, "m_pLblFirmwareSoftware_Text"));
+			Assert.Equal("SB0123456789", Text(pMain, "m_pLblSerialNumber_Text"));
+			Assert.IsType<MatrixRFBaseDevice>(frmApplicationWindow.m_pDevice);
+			Assert.True(Module1.g_bDeviceStatus);
+			Assert.True(Get<MenuItem>(pMain, "m_mnuScnDEVICE_DISCONNECT").Enabled);
+			Device pDevice = frmApplicationWindow.m_pDevice;
+			ToolBar pToolBar = Get<ToolBar>(pMain, "m_TBScn");
+			typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pToolBar,
+				new object[] { new ToolBarButtonClickEventArgs(Get<ToolBarButton>(pMain, "m_TBScnCONNECT")) });
+			Assert.NotSame(pDevice, frmApplicationWindow.m_pDevice);
+			Assert.Equal("MX-310B1", Text(pMain, "m_pLblModelNumber_Text"));
+		}
+	}
+
+	[Fact]
+	public void ConnectOnAnotherPortReportsNoDevice()
+	{
+		bool bReported = false;
+		OnDialog(pForm => pForm.GetType().Name.Contains("MessageBox"), pForm => { bReported = true; pForm.Close(); });
+		using (frmApplicationWindow pMain = Connect("COM2"))
+		{
+			Assert.True(bReported);
+			Assert.False(Module1.g_bDeviceStatus);
+			Assert.Equal("", Text(pMain, "m_pLblModelNumber_Text"));
+		}
+	}
+
+	[Fact]
+	public void EscapeCancelsConnect()
+	{
+		bool bReported = false;
+		OnDialog(pForm => pForm is FormConfigureProgressBar, pForm =>
+			typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pForm, new object[] { new KeyEventArgs(Keys.Escape) }));
+		Timer pMessageWatch = OnDialog(pMessage => pMessage.GetType().Name.Contains("MessageBox"), pMessage => { bReported = true; pMessage.Close(); });
+		Stopwatch pWatch = Stopwatch.StartNew();
+		using (frmApplicationWindow pMain = Connect("COM2"))
+		{
+			pMessageWatch.Dispose();
+			Assert.True(pWatch.ElapsedMilliseconds < DeviceHandler.m_nAnswerTimeout);
+			Assert.False(bReported);
+			Assert.False(Module1.g_bDeviceStatus);
+		}
+	}
+
+	[Fact]
+	public unsafe void DisconnectClearsThePanel()
+	{
+		using (frmApplicationWindow pMain = Connect("COM1"))
+		{
+			Click(pMain, "m_mnuScnDEVICE_DISCONNECT");
+			Assert.Equal("", Text(pMain, "m_pLblModelNumber_Text"));
+			Assert.Equal("", Text(pMain, "m_pLblSerialNumber_Text"));
+			Assert.False(Module1.g_bDeviceStatus);
+			Assert.Equal(0, Module1.GetDeviceInterface()->m_nHandle);
+			Assert.False(Get<MenuItem>(pMain, "m_mnuScnDEVICE_DISCONNECT").Enabled);
+		}
+	}
+
+	/// <summary>
+	/// Device > Trigger On, then the data received until the scan data window's receiver ran.
+	/// </summary>
+	private static string Trigger(frmApplicationWindow f_pMain)
+	{
+		string strData = null;
+		frmApplicationWindow.m_pDelegate = () => strData = frmApplicationWindow.m_pStrDeviceData;
+		Click(f_pMain, "m_mnuScnDEVICE_TRIGGERON");
+		for (int i = 0; i < 200 && strData == null; i++)
+		{
+			Application.DoEvents();
+			System.Threading.Thread.Sleep(10);
+		}
+		frmApplicationWindow.m_pDelegate = null;
+		return strData;
+	}
+
+	[Fact]
+	public void TriggerOnDeliversTheNextFieldOfViewLine()
+	{
+		string[] strarrFieldOfView = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fieldofview.txt"));
+		using (frmApplicationWindow pMain = Connect("COM1"))
+		{
+			string strFirst = Trigger(pMain);
+			int nLine = Array.IndexOf(strarrFieldOfView, strFirst.TrimEnd());
+			Assert.True(nLine >= 0);
+			Click(pMain, "m_mnuScnDEVICE_TRIGGERON");
+			Assert.Equal(strarrFieldOfView[(nLine + 1) % strarrFieldOfView.Length] + "\r\n", Trigger(pMain));
+		}
+	}
+
+	[Fact]
+	public unsafe void HoldPowerReachesTheScanner()
+	{
+		using (frmApplicationWindow pMain = Connect("COM1"))
+		{
+			DeviceHandler pHandler = DeviceHandler.FromInterface(Module1.GetDeviceInterface());
+			Click(pMain, "m_mnuScnDEVICE_HOLDPOWER");
+			Assert.Equal("PWRHLD1\x06", pHandler.SendMenuCommand("PWRHLD?", '.')[0]);
+			Click(pMain, "m_mnuScnDEVICE_HOLDPOWER");
+			Assert.Equal("PWRHLD0\x06", pHandler.SendMenuCommand("PWRHLD?", '.')[0]);
+		}
+	}
+
+	[Fact]
+	public void StopReaderReleasesTheTrigger()
+	{
+		using (frmApplicationWindow pMain = Connect("COM1"))
+		{
+			Assert.NotNull(Trigger(pMain));
+			Click(pMain, "m_mnuScnStopReader");
+			Assert.False(Get<MenuItem>(pMain, "m_mnuScnDEVICE_TRIGGERON").Checked);
+			Assert.NotNull(Trigger(pMain));
+		}
+	}
+
+	[Fact]
+	public void SelectDeviceTakesTheChosenModel()
+	{
+		using (frmApplicationWindow pMain = new frmApplicationWindow())
+		{
+			pMain.Show();
+			OnDialog(pForm => pForm.Controls.Count == 3 && pForm.Controls[0] is ListBox, pForm =>
+			{
+				((ListBox)pForm.Controls[0]).SelectedIndex = 0;
+				((Button)pForm.AcceptButton).PerformClick();
+			});
+			Click(pMain, "m_mnuScnDEVICE_SELECT");
+			Assert.IsType<Device>(frmApplicationWindow.m_pDevice);
+			Assert.True(frmApplicationWindow.m_pDevice.m_pDeviceName.IsOffline());
+			Assert.Equal("LS-100??", Text(pMain, "m_pLblModelNumber_Text"));
+		}
+	}
+
+	[Fact]
+	public unsafe void InterfaceSelectSwitchesAutomaticDetection()
+	{
+		using (frmApplicationWindow pMain = Connect("COM1"))
+		{
+			StatusBarPanel pPanel = Get<StatusBarPanel>(pMain, "m_panelInterfaceConfigStatus");
+			Assert.Equal("Interface: automatic", pPanel.Text);
+			Click(pMain, "m_mnuScnDEVICE_INTERFACE_SELECT");
+			Assert.Equal("Interface: fixed", pPanel.Text);
+			DeviceHandler pHandler = DeviceHandler.FromInterface(Module1.GetDeviceInterface());
+			Assert.Equal("0", DeviceHandler.GetValue(pHandler.SendMenuCommand("CBLSNS?", '.')[0]));
+			Click(pMain, "m_mnuScnDEVICE_INTERFACE_SELECT");
+			Assert.Equal("Interface: automatic", pPanel.Text);
+		}
 	}
 
 	[Fact]
@@ -55,23 +236,6 @@ public class DeviceTests : IDisposable
 		Assert.Equal("Linear.txt", pName.GetDeviceInfo("Settings"));
 		strIdentity = "Product ID: IM-20001";
 		Assert.Equal(typeof(ImageDevice), new DeviceName(ref strIdentity).GetDeviceRuntimeClass());
-	}
-
-	[Fact]
-	public void UnknownModelIsChosenByTheUser()
-	{
-		string strIdentity = "Product ID: ZZ-999\r\nRevision: 999";
-		DeviceName pName = new DeviceName(ref strIdentity);
-		Assert.False(pName.IsValid());
-		OnDialog<Form>(pForm =>
-		{
-			ListBox pList = (ListBox)pForm.Controls[0];
-			pList.SelectedIndex = 2;
-			((Button)pForm.AcceptButton).PerformClick();
-		});
-		Assert.Equal(typeof(MatrixDevice), pName.GetDeviceRuntimeClass());
-		Assert.True(pName.IsOffline());
-		Assert.Equal(2, pName.GetDeviceIndex());
 	}
 
 	[Fact]
@@ -96,13 +260,5 @@ public class DeviceTests : IDisposable
 		string[] strarrAnswers = pHandler.SendMenuCommand("#1PRE_EN0;XYZXYZ1;PRE_EN7;PRE_EN?;TERMID*", '!');
 		Assert.Equal(new string[] { "PRE_EN0\x06", "XYZXYZ1\x05", "PRE_EN7\x15", "PRE_EN0\x06", "TERMID000,001,002\x06" }, strarrAnswers);
 		Assert.Equal("1", DeviceHandler.GetValue(pHandler.SendMenuCommand("PRE_EN?", '.')[0]));
-	}
-
-	[Fact]
-	public unsafe void NoScannerAnswersOnAnotherPort()
-	{
-		Assert.Null(DeviceHandler.Connect("COM2", 115200));
-		Assert.Null(DeviceHandler.Connect("COM1", 9600));
-		Assert.Equal(0, Module1.GetDeviceInterface()->m_nHandle);
 	}
 }

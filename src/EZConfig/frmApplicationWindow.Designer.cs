@@ -18,6 +18,7 @@ namespace EZConfig
 			GetIntialSettings();
 			StringSet1_Click(this, EventArgs.Empty);
 			LoadPortSettings();
+			LayoutOnDisconnectDevice(false);
 			m_trvLeftDisplay.SelectedNode = m_trvLeftDisplay.Nodes[0];
 		}
 
@@ -208,6 +209,8 @@ namespace EZConfig
 			this.m_mnuScnViewOnFullScreen.Click += new EventHandler(this.m_mnuScnViewOnFullScreen_Click);
 			this.m_mnuScnDEVICE_CONNECT.Click += new EventHandler(this.m_mnuScnDEVICE_CONNECT_Click);
 			this.m_mnuScnDEVICE_DISCONNECT.Click += new EventHandler(this.m_mnuScnDEVICE_DISCONNECT_Click);
+			this.m_mnuScnDEVICE_SELECT.Click += new EventHandler(this.m_mnuScnDEVICE_SELECT_Click);
+			this.m_mnuScnDEVICE_INTERFACE_SELECT.Click += new EventHandler(this.m_mnuScnDEVICE_INTERFACE_SELECT_Click);
 			this.mnuItemConfWriteSettings.Click += new EventHandler(this.mnuConfWriteSettingsToDevice_Click);
 			this.mnuItemConfWriteAllTables.Click += new EventHandler(this.mnuWriteAllTablesToDevice_Click);
 			this.m_mnuScnStopReader.Click += new EventHandler(this.m_mnuScnStopReader_Click);

@@ -22,7 +22,8 @@ namespace EZConfig
 				return;
 			}
 			m_bIsConnectionInProgress = true;
-			m_strCommPort = ID_PORTNUMBERCombo.Text;
+			int nPort = m_PortSettingConfigComm.nPortNumber;
+			m_strCommPort = nPort >= 0 && nPort < ID_PORTNUMBERCombo.Items.Count ? ID_PORTNUMBERCombo.Items[nPort].ToString() : "";
 			int nBaudRate = new Device().MapBaudRate(m_PortSettingConfigComm.nBaudRate);
 			Data_Delegate_Wrapper pDataCallback = new Data_Delegate_Wrapper();
 			unsafe {

@@ -264,7 +264,7 @@ namespace EZConfig
 		/// </summary>
 		private void LoadComports_PortSettings()
 		{
-			foreach (string strPort in System.IO.Ports.SerialPort.GetPortNames()) {
+			foreach (string strPort in ScannerStandIn.CommPort.GetPortNames()) {
 				if (!ID_PORTNUMBERCombo.Items.Contains(strPort)) {
 					ID_PORTNUMBERCombo.Items.Add(strPort);
 				}

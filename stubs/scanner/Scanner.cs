@@ -5,6 +5,7 @@
  * does all framing and parsing on its side.
  *
  * Calls:
+ *   CommPort.GetPortNames()        the scanner's port, then this machine's serial ports.
  *   CommPort.Open(port, baudRate)  opens a port. Only the port and baud rate of scanner.ini reach
  *                                  the scanner; on any other the port opens and nothing answers.
  *   CommPort.Write(bytes)          sends bytes to the scanner.
@@ -38,6 +39,13 @@ namespace ScannerStandIn
 		private Task m_pSending = Task.FromResult(0);
 
 		public event Action<byte[]> DataReceived;
+
+		public static string[] GetPortNames()
+		{
+			List<string> strarrPorts = new List<string>(System.IO.Ports.SerialPort.GetPortNames());
+			strarrPorts.Insert(0, Scanner.Attached.m_strPort);
+			return strarrPorts.ToArray();
+		}
 
 		public static CommPort Open(string f_strPort, int f_nBaudRate)
 		{
