@@ -116,21 +116,8 @@ public class FormatterTests
 	static Device NewDevice()
 	{
 		Device pDevice = new Device();
-		pDevice.m_nTables = 1;
-		pDevice.m_ObArrayPrefixSuffix = new ArrayList[9];
-		pDevice.m_ObArrayFormat = new ArrayList[9];
-		for (int i = 0; i < 9; i++)
-		{
-			pDevice.m_ObArrayPrefixSuffix[i] = new ArrayList();
-			pDevice.m_ObArrayFormat[i] = new ArrayList();
-		}
-		pDevice.m_ObArrayAuxPrefixSuffix = new ArrayList();
-		pDevice.m_ObArrayAuxFormat = new ArrayList();
-		pDevice.m_strarraySymbolName = new StringCollection();
 		pDevice.m_strarraySymbolName.AddRange(new string[] { "All Symbologies", "Code 128", "EAN-13" });
-		pDevice.m_strarrayCodeID = new StringCollection();
 		pDevice.m_strarrayCodeID.AddRange(new string[] { "99", "6A", "64" });
-		pDevice.m_ObArraySettings = new ArrayList();
 		foreach (string strSetting in new string[] { "PRE_EN=1", "SUF_EN=0", "CODIDX=1", "DFM_EN=3", "AXD_EN=2", "PREBK2=", "SUFBK2=6A0D",
 			"DFMBK3=0099999999F1", "AXPBK2=", "AXSBK2=", "AXDBK3=" })
 		{
@@ -159,8 +146,9 @@ public class FormatterTests
 	{
 		frmApplicationWindow.m_pDevice = f_pDevice;
 		frmApplicationWindow pMain = new frmApplicationWindow();
-		MethodInfo pOpen = typeof(frmApplicationWindow).GetMethod("DataFormatterFromToolbar", BindingFlags.Instance | BindingFlags.NonPublic);
-		Drive(() => pOpen.Invoke(pMain, new object[] { null, EventArgs.Empty }), f_pSteps);
+		ToolBar pToolBar = Get<ToolBar>(pMain, "m_TBScn");
+		MethodInfo pClick = typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic);
+		Drive(() => pClick.Invoke(pToolBar, new object[] { new ToolBarButtonClickEventArgs(pToolBar.Buttons[11]) }), f_pSteps);
 		pMain.Dispose();
 	}
 
