@@ -60,76 +60,76 @@ namespace EZConfig
 
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.m_LstBxControlChar = new System.Windows.Forms.ListBox();
-			this.m_BtnHex = new System.Windows.Forms.Button();
-			this.m_BtnDec = new System.Windows.Forms.Button();
-			this.m_BtnName = new System.Windows.Forms.Button();
-			this.label2 = new System.Windows.Forms.Label();
-			this.m_TxtBxASCIIText = new System.Windows.Forms.TextBox();
-			this.label3 = new System.Windows.Forms.Label();
-			this.m_TxtBxLeftDelimit = new System.Windows.Forms.TextBox();
-			this.label4 = new System.Windows.Forms.Label();
-			this.m_TxtBxRightDelimit = new System.Windows.Forms.TextBox();
-			this.button6 = new System.Windows.Forms.Button();
-			this.button7 = new System.Windows.Forms.Button();
-			this.label1.Location = new System.Drawing.Point(8, 8);
-			this.label1.Size = new System.Drawing.Size(200, 16);
+			this.label1 = new Label();
+			this.m_LstBxControlChar = new ListBox();
+			this.m_BtnHex = new Button();
+			this.m_BtnDec = new Button();
+			this.m_BtnName = new Button();
+			this.label2 = new Label();
+			this.m_TxtBxASCIIText = new TextBox();
+			this.label3 = new Label();
+			this.m_TxtBxLeftDelimit = new TextBox();
+			this.label4 = new Label();
+			this.m_TxtBxRightDelimit = new TextBox();
+			this.button6 = new Button();
+			this.button7 = new Button();
+			this.label1.Location = new Point(8, 8);
+			this.label1.Size = new Size(200, 16);
 			this.label1.Text = "Character (hex, decimal, name):";
-			this.m_LstBxControlChar.Location = new System.Drawing.Point(8, 28);
-			this.m_LstBxControlChar.Size = new System.Drawing.Size(200, 160);
-			this.m_LstBxControlChar.SelectedIndexChanged += new System.EventHandler(this.OnInsertAs_Click);
-			this.m_BtnHex.Location = new System.Drawing.Point(220, 28);
+			this.m_LstBxControlChar.Location = new Point(8, 28);
+			this.m_LstBxControlChar.Size = new Size(200, 160);
+			this.m_LstBxControlChar.SelectedIndexChanged += new EventHandler(this.OnInsertAs_Click);
+			this.m_BtnHex.Location = new Point(220, 28);
 			this.m_BtnHex.Text = "Hex";
-			this.m_BtnHex.Click += new System.EventHandler(this.OnInsertAs_Click);
-			this.m_BtnDec.Location = new System.Drawing.Point(220, 58);
+			this.m_BtnHex.Click += new EventHandler(this.OnInsertAs_Click);
+			this.m_BtnDec.Location = new Point(220, 58);
 			this.m_BtnDec.Text = "Dec";
-			this.m_BtnDec.Click += new System.EventHandler(this.OnInsertAs_Click);
-			this.m_BtnName.Location = new System.Drawing.Point(220, 88);
+			this.m_BtnDec.Click += new EventHandler(this.OnInsertAs_Click);
+			this.m_BtnName.Location = new Point(220, 88);
 			this.m_BtnName.Text = "Name";
-			this.m_BtnName.Click += new System.EventHandler(this.OnInsertAs_Click);
-			this.label2.Location = new System.Drawing.Point(8, 196);
-			this.label2.Size = new System.Drawing.Size(80, 16);
+			this.m_BtnName.Click += new EventHandler(this.OnInsertAs_Click);
+			this.label2.Location = new Point(8, 196);
+			this.label2.Size = new Size(80, 16);
 			this.label2.Text = "Inserted text:";
-			this.m_TxtBxASCIIText.Location = new System.Drawing.Point(92, 194);
+			this.m_TxtBxASCIIText.Location = new Point(92, 194);
 			this.m_TxtBxASCIIText.ReadOnly = true;
-			this.label3.Location = new System.Drawing.Point(220, 124);
-			this.label3.Size = new System.Drawing.Size(40, 16);
+			this.label3.Location = new Point(220, 124);
+			this.label3.Size = new Size(40, 16);
 			this.label3.Text = "Left:";
-			this.m_TxtBxLeftDelimit.Location = new System.Drawing.Point(264, 122);
-			this.m_TxtBxLeftDelimit.Size = new System.Drawing.Size(32, 20);
+			this.m_TxtBxLeftDelimit.Location = new Point(264, 122);
+			this.m_TxtBxLeftDelimit.Size = new Size(32, 20);
 			this.m_TxtBxLeftDelimit.Text = "[";
 			this.m_TxtBxLeftDelimit.TextChanged += delegate { OnLeftEdit_Change(); };
-			this.label4.Location = new System.Drawing.Point(220, 152);
-			this.label4.Size = new System.Drawing.Size(40, 16);
+			this.label4.Location = new Point(220, 152);
+			this.label4.Size = new Size(40, 16);
 			this.label4.Text = "Right:";
-			this.m_TxtBxRightDelimit.Location = new System.Drawing.Point(264, 150);
-			this.m_TxtBxRightDelimit.Size = new System.Drawing.Size(32, 20);
+			this.m_TxtBxRightDelimit.Location = new Point(264, 150);
+			this.m_TxtBxRightDelimit.Size = new Size(32, 20);
 			this.m_TxtBxRightDelimit.Text = "]";
 			this.m_TxtBxRightDelimit.TextChanged += delegate { OnRightEdit_Change(); };
-			this.button6.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.button6.Location = new System.Drawing.Point(140, 228);
+			this.button6.DialogResult = DialogResult.OK;
+			this.button6.Location = new Point(140, 228);
 			this.button6.Text = "OK";
-			this.button6.Click += new System.EventHandler(this.OnOK_Click);
-			this.button7.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			this.button7.Location = new System.Drawing.Point(220, 228);
+			this.button6.Click += new EventHandler(this.OnOK_Click);
+			this.button7.DialogResult = DialogResult.Cancel;
+			this.button7.Location = new Point(220, 228);
 			this.button7.Text = "Cancel";
-			this.button7.Click += new System.EventHandler(this.OnCancel_Click);
+			this.button7.Click += new EventHandler(this.OnCancel_Click);
 			this.AcceptButton = this.button6;
 			this.CancelButton = this.button7;
-			this.ClientSize = new System.Drawing.Size(304, 260);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_LstBxControlChar, this.m_BtnHex, this.m_BtnDec, this.m_BtnName,
+			this.ClientSize = new Size(304, 260);
+			this.Controls.AddRange(new Control[] { this.label1, this.m_LstBxControlChar, this.m_BtnHex, this.m_BtnDec, this.m_BtnName,
 				this.label2, this.m_TxtBxASCIIText, this.label3, this.m_TxtBxLeftDelimit, this.label4, this.m_TxtBxRightDelimit, this.button6, this.button7 });
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Control Characters";
-			this.Load += new System.EventHandler(this.OnControlCharForm_Load);
+			this.Load += new EventHandler(this.OnControlCharForm_Load);
 		}
 
 		/// <summary>
 		/// Lists 0x00-0x1F, 0x7F and 0x80-0xFF (MAX_CHARS at most).
 		/// </summary>
-		private void OnControlCharForm_Load(object sender, System.EventArgs e)
+		private void OnControlCharForm_Load(object sender, EventArgs e)
 		{
 			label3.Visible = label4.Visible = m_TxtBxLeftDelimit.Visible = m_TxtBxRightDelimit.Visible = m_bShowBrackets;
 			OnLeftEdit_Change();
@@ -145,7 +145,7 @@ namespace EZConfig
 		/// list selection and Hex), decimal (Dec) or name (Name, where it has one): "\[0x0D]",
 		/// "\[13]", "\[CR]".
 		/// </summary>
-		private void OnInsertAs_Click(object sender, System.EventArgs e)
+		private void OnInsertAs_Click(object sender, EventArgs e)
 		{
 			int nIndex = m_LstBxControlChar.SelectedIndex;
 			if (nIndex < 0)

@@ -48,11 +48,11 @@ namespace EZConfig
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.m_BtnBack = new System.Windows.Forms.Button();
-			this.m_BtnNext = new System.Windows.Forms.Button();
-			this.m_BtnCancel = new System.Windows.Forms.Button();
-			this.label1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.label1 = new Label();
+			this.m_BtnBack = new Button();
+			this.m_BtnNext = new Button();
+			this.m_BtnCancel = new Button();
+			this.label1.BorderStyle = BorderStyle.Fixed3D;
 			this.label1.Location = new System.Drawing.Point(8, 256);
 			this.label1.Size = new System.Drawing.Size(384, 2);
 			this.m_BtnBack.Location = new System.Drawing.Point(144, 268);
@@ -63,8 +63,8 @@ namespace EZConfig
 			this.m_BtnCancel.Text = "Cancel";
 			this.AcceptButton = this.m_BtnNext;
 			this.ClientSize = new System.Drawing.Size(400, 301);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_BtnBack, this.m_BtnNext, this.m_BtnCancel });
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+			this.Controls.AddRange(new Control[] { this.label1, this.m_BtnBack, this.m_BtnNext, this.m_BtnCancel });
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
 			this.ShowInTaskbar = false;

@@ -49,33 +49,33 @@ namespace EZConfig
 
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.m_TxtBxCurrSeq = new System.Windows.Forms.TextBox();
-			this.m_BtnSelectCmd = new System.Windows.Forms.Button();
-			this.m_BtnEraseCurrSeq = new System.Windows.Forms.Button();
-			this.label1.ForeColor = System.Drawing.SystemColors.ActiveCaption;
-			this.label1.Location = new System.Drawing.Point(8, 8);
-			this.label1.Size = new System.Drawing.Size(376, 32);
+			this.label1 = new Label();
+			this.m_TxtBxCurrSeq = new TextBox();
+			this.m_BtnSelectCmd = new Button();
+			this.m_BtnEraseCurrSeq = new Button();
+			this.label1.ForeColor = SystemColors.ActiveCaption;
+			this.label1.Location = new Point(8, 8);
+			this.label1.Size = new Size(376, 32);
 			this.label1.Text = "Build the format from commands. The current command sequence:";
-			this.m_TxtBxCurrSeq.Location = new System.Drawing.Point(16, 48);
-			this.m_TxtBxCurrSeq.Size = new System.Drawing.Size(360, 20);
-			this.m_TxtBxCurrSeq.TextChanged += new System.EventHandler(this.OnCurrSeqText_Changed);
-			this.m_BtnSelectCmd.Location = new System.Drawing.Point(16, 80);
-			this.m_BtnSelectCmd.Size = new System.Drawing.Size(120, 23);
+			this.m_TxtBxCurrSeq.Location = new Point(16, 48);
+			this.m_TxtBxCurrSeq.Size = new Size(360, 20);
+			this.m_TxtBxCurrSeq.TextChanged += new EventHandler(this.OnCurrSeqText_Changed);
+			this.m_BtnSelectCmd.Location = new Point(16, 80);
+			this.m_BtnSelectCmd.Size = new Size(120, 23);
 			this.m_BtnSelectCmd.Text = "Add Command...";
-			this.m_BtnSelectCmd.Click += new System.EventHandler(this.OnCommandSelect_Click);
-			this.m_BtnEraseCurrSeq.Location = new System.Drawing.Point(144, 80);
-			this.m_BtnEraseCurrSeq.Size = new System.Drawing.Size(120, 23);
+			this.m_BtnSelectCmd.Click += new EventHandler(this.OnCommandSelect_Click);
+			this.m_BtnEraseCurrSeq.Location = new Point(144, 80);
+			this.m_BtnEraseCurrSeq.Size = new Size(120, 23);
 			this.m_BtnEraseCurrSeq.Text = "Erase Sequence";
-			this.m_BtnEraseCurrSeq.Click += new System.EventHandler(this.OnEraseCurrSeq_Click);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_TxtBxCurrSeq, this.m_BtnSelectCmd, this.m_BtnEraseCurrSeq });
+			this.m_BtnEraseCurrSeq.Click += new EventHandler(this.OnEraseCurrSeq_Click);
+			this.Controls.AddRange(new Control[] { this.label1, this.m_TxtBxCurrSeq, this.m_BtnSelectCmd, this.m_BtnEraseCurrSeq });
 			this.Text = "Data Format";
-			this.Activated += new System.EventHandler(this.OnDataSelectionForm_Activated);
-			this.Shown += new System.EventHandler(this.OnDataSelectionForm_Activated);
-			this.LocationChanged += new System.EventHandler(this.DataSelectionDlg_LocationChanged);
+			this.Activated += new EventHandler(this.OnDataSelectionForm_Activated);
+			this.Shown += new EventHandler(this.OnDataSelectionForm_Activated);
+			this.LocationChanged += new EventHandler(this.DataSelectionDlg_LocationChanged);
 		}
 
-		private void OnEraseCurrSeq_Click(System.Object sender, System.EventArgs e)
+		private void OnEraseCurrSeq_Click(object sender, EventArgs e)
 		{
 			m_pStrData = "";
 			UpdateEditBox();

@@ -35,32 +35,32 @@ namespace EZConfig
 
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.m_LstBxFormatCmd = new System.Windows.Forms.ListBox();
-			this.button1 = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
+			this.label1 = new Label();
+			this.m_LstBxFormatCmd = new ListBox();
+			this.button1 = new Button();
+			this.button2 = new Button();
 			this.label1.Location = new System.Drawing.Point(8, 8);
 			this.label1.Size = new System.Drawing.Size(320, 16);
 			this.label1.Text = "Select a format command:";
 			this.m_LstBxFormatCmd.Location = new System.Drawing.Point(8, 28);
 			this.m_LstBxFormatCmd.Size = new System.Drawing.Size(320, 199);
-			this.m_LstBxFormatCmd.DoubleClick += new System.EventHandler(this.OnLstBxFormatCmdSel_DblClick);
-			this.button1.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.m_LstBxFormatCmd.DoubleClick += new EventHandler(this.OnLstBxFormatCmdSel_DblClick);
+			this.button1.DialogResult = DialogResult.OK;
 			this.button1.Location = new System.Drawing.Point(172, 236);
 			this.button1.Text = "OK";
-			this.button1.Click += new System.EventHandler(this.OnOK_Click);
-			this.button2.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.button1.Click += new EventHandler(this.OnOK_Click);
+			this.button2.DialogResult = DialogResult.Cancel;
 			this.button2.Location = new System.Drawing.Point(252, 236);
 			this.button2.Text = "Cancel";
-			this.button2.Click += new System.EventHandler(this.OnCancel_Click);
+			this.button2.Click += new EventHandler(this.OnCancel_Click);
 			this.AcceptButton = this.button1;
 			this.CancelButton = this.button2;
 			this.ClientSize = new System.Drawing.Size(336, 268);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_LstBxFormatCmd, this.button1, this.button2 });
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Controls.AddRange(new Control[] { this.label1, this.m_LstBxFormatCmd, this.button1, this.button2 });
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Format Commands";
-			this.Load += new System.EventHandler(this.OnFormatCmdForm_Load);
+			this.Load += new EventHandler(this.OnFormatCmdForm_Load);
 		}
 
 		/// <summary>

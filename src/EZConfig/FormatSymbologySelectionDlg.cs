@@ -66,7 +66,7 @@ namespace EZConfig
 			this.Text = "Symbology Selection";
 			this.Activated += new System.EventHandler(this.OnSymbologySelectionForm_Activated);
 			// Mono raises Activated only under a window manager; Shown comes with every ShowDialog.
-			this.Shown += new System.EventHandler(this.OnSymbologySelectionForm_Activated);
+			this.Shown += new EventHandler(this.OnSymbologySelectionForm_Activated);
 
 			this.LocationChanged += new System.EventHandler(this.FormatSymbologySelectionDlg_LocationChanged);
 			this.ResumeLayout(false);

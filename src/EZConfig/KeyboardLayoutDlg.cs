@@ -534,18 +534,18 @@ namespace EZConfig
 
 		private void InitializeComponent()
 		{
-			this.tabControl1 = new System.Windows.Forms.TabControl();
-			this.m_tabPage104Keys = new System.Windows.Forms.TabPage("104 Keys (US)");
-			this.m_tabPage105Keys = new System.Windows.Forms.TabPage("105 Keys (European)");
-			this.label1 = new System.Windows.Forms.Label();
-			this.m_txtKeytext = new System.Windows.Forms.TextBox();
-			this.m_btnUndoLastKey = new System.Windows.Forms.Button();
-			this.messageLabel = new System.Windows.Forms.Label();
-			this.m_btnOK = new System.Windows.Forms.Button();
-			this.m_btnCancel = new System.Windows.Forms.Button();
+			this.tabControl1 = new TabControl();
+			this.m_tabPage104Keys = new TabPage("104 Keys (US)");
+			this.m_tabPage105Keys = new TabPage("105 Keys (European)");
+			this.label1 = new Label();
+			this.m_txtKeytext = new TextBox();
+			this.m_btnUndoLastKey = new Button();
+			this.messageLabel = new Label();
+			this.m_btnOK = new Button();
+			this.m_btnCancel = new Button();
 			this.tabControl1.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.5f);
 			this.tabControl1.SetBounds(8, 8, 682, 226);
-			this.tabControl1.TabPages.AddRange(new System.Windows.Forms.TabPage[] { this.m_tabPage104Keys, this.m_tabPage105Keys });
+			this.tabControl1.TabPages.AddRange(new TabPage[] { this.m_tabPage104Keys, this.m_tabPage105Keys });
 			AddKeys(this.m_tabPage104Keys, "104", m_pHtUSKeyValuses, 2);
 			AddKeys(this.m_tabPage105Keys, "105", m_pHtEUKeyValuses, 6);
 			this.label1.SetBounds(8, 246, 80, 16);
@@ -554,22 +554,22 @@ namespace EZConfig
 			this.m_txtKeytext.ReadOnly = true;
 			this.m_btnUndoLastKey.SetBounds(516, 243, 100, 23);
 			this.m_btnUndoLastKey.Text = "Undo Last Key";
-			this.m_btnUndoLastKey.Click += new System.EventHandler(this.m_btnUndoLastKey_Click);
+			this.m_btnUndoLastKey.Click += new EventHandler(this.m_btnUndoLastKey_Click);
 			this.messageLabel.SetBounds(8, 276, 500, 16);
 			this.messageLabel.Text = "Click the keys to enter them. Shift and Ctrl apply to the next key.";
-			this.m_btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.m_btnOK.DialogResult = DialogResult.OK;
 			this.m_btnOK.Location = new System.Drawing.Point(532, 300);
 			this.m_btnOK.Text = "OK";
-			this.m_btnOK.Click += new System.EventHandler(this.m_btnOK_Click);
-			this.m_btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.m_btnOK.Click += new EventHandler(this.m_btnOK_Click);
+			this.m_btnCancel.DialogResult = DialogResult.Cancel;
 			this.m_btnCancel.Location = new System.Drawing.Point(614, 300);
 			this.m_btnCancel.Text = "Cancel";
-			this.m_btnCancel.Click += new System.EventHandler(this.m_btnCancel_Click);
+			this.m_btnCancel.Click += new EventHandler(this.m_btnCancel_Click);
 			this.CancelButton = this.m_btnCancel;
 			this.ClientSize = new System.Drawing.Size(698, 332);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.tabControl1, this.label1, this.m_txtKeytext, this.m_btnUndoLastKey, this.messageLabel, this.m_btnOK, this.m_btnCancel });
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Controls.AddRange(new Control[] { this.tabControl1, this.label1, this.m_txtKeytext, this.m_btnUndoLastKey, this.messageLabel, this.m_btnOK, this.m_btnCancel });
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Keyboard";
 		}
 
@@ -578,7 +578,7 @@ namespace EZConfig
 		/// are sticky check boxes, the keys that send nothing are disabled. Each key goes into its
 		/// m_btnKB104_xx or m_btnKB105_xx field.
 		/// </summary>
-		private void AddKeys(System.Windows.Forms.TabPage f_pTabPage, string f_strKeyboard, Hashtable f_pHtKeyValues, int f_nRow2)
+		private void AddKeys(TabPage f_pTabPage, string f_strKeyboard, Hashtable f_pHtKeyValues, int f_nRow2)
 		{
 			for (int nRow = 0; nRow < 6; nRow++)
 			{
@@ -594,7 +594,7 @@ namespace EZConfig
 					}
 					int nKey = Convert.ToInt32(pStrParts[0], 16);
 					bool bModifier = "2C 39 3A 3C 3E 40".Contains(pStrParts[0]);
-					System.Windows.Forms.ButtonBase pKey = bModifier ? (System.Windows.Forms.ButtonBase)new System.Windows.Forms.CheckBox() : new System.Windows.Forms.Button();
+					ButtonBase pKey = bModifier ? (ButtonBase)new CheckBox() : new Button();
 					int nName = m_pStrKeyNames.IndexOf(pStrParts[0] + " ");
 					string strValue = f_pHtKeyValues[nKey] as string;
 					pKey.Text = nKey >= 0x70 && nKey <= 0x7B ? "F" + (nKey - 0x6F) : nName >= 0 ? m_pStrKeyNames.Substring(nName + 3).Split(' ')[0] : strValue == null ? "" : strValue.Substring(0, 1).ToUpper();
@@ -603,11 +603,11 @@ namespace EZConfig
 					pKey.Enabled = bModifier || strValue != null;
 					if (bModifier)
 					{
-						((System.Windows.Forms.CheckBox)pKey).Appearance = System.Windows.Forms.Appearance.Button;
+						((CheckBox)pKey).Appearance = Appearance.Button;
 					}
 					else
 					{
-						pKey.Click += new System.EventHandler(this.OnKey_Click);
+						pKey.Click += new EventHandler(this.OnKey_Click);
 					}
 					f_pTabPage.Controls.Add(pKey);
 					System.Reflection.FieldInfo pField = typeof(KeyboardLayoutDlg).GetField("m_btnKB" + f_strKeyboard + "_" + pStrParts[0], System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
@@ -625,12 +625,12 @@ namespace EZConfig
 		/// (Ctrl+A is 0x01) with a Ctrl key down; characters that can't be shown are written
 		/// "\[0xNN]". Then the modifiers are released.
 		/// </summary>
-		private void OnKey_Click(object sender, System.EventArgs e)
+		private void OnKey_Click(object sender, EventArgs e)
 		{
 			bool bShift = false, bCtrl = false;
-			foreach (System.Windows.Forms.Control pControl in ((System.Windows.Forms.Control)sender).Parent.Controls)
+			foreach (Control pControl in ((Control)sender).Parent.Controls)
 			{
-				System.Windows.Forms.CheckBox pModifier = pControl as System.Windows.Forms.CheckBox;
+				CheckBox pModifier = pControl as CheckBox;
 				if (pModifier != null && pModifier.Checked)
 				{
 					bShift |= (int)pModifier.Tag == 0x2C || (int)pModifier.Tag == 0x39;
@@ -638,9 +638,9 @@ namespace EZConfig
 					pModifier.Checked = false;
 				}
 			}
-			bool bEU = ((System.Windows.Forms.Control)sender).Parent == m_tabPage105Keys;
+			bool bEU = ((Control)sender).Parent == m_tabPage105Keys;
 			m_bLeftShiftKey_104 = m_bRightShiftKey_104 = m_bLeftShiftKey_105 = m_bRightShiftKey_105 = false;
-			string strValue = (string)(bEU ? m_pHtEUKeyValuses : m_pHtUSKeyValuses)[((System.Windows.Forms.Control)sender).Tag];
+			string strValue = (string)(bEU ? m_pHtEUKeyValuses : m_pHtUSKeyValuses)[((Control)sender).Tag];
 			int nChar = strValue[bShift ? 1 : 0];
 			if (bCtrl && char.IsLetter((char)nChar))
 			{
@@ -653,7 +653,7 @@ namespace EZConfig
 		/// <summary>
 		/// Removes the last key: a "\[0xNN]" character or a plain one.
 		/// </summary>
-		private void m_btnUndoLastKey_Click(object sender, System.EventArgs e)
+		private void m_btnUndoLastKey_Click(object sender, EventArgs e)
 		{
 			string strText = m_txtKeytext.Text;
 			if (strText.Length > 0)

@@ -3,7 +3,7 @@ namespace EZConfig
 	using System;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	public partial class PreSufDataSheetDlg : System.Windows.Forms.Form
+	public partial class PreSufDataSheetDlg : Form
 	{
 		#region Fields
 
@@ -32,53 +32,53 @@ namespace EZConfig
 
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.m_TxtBxPreSufData = new System.Windows.Forms.TextBox();
-			this.button1 = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
-			this.m_btnKeyPress = new System.Windows.Forms.Button();
-			this.button3 = new System.Windows.Forms.Button();
-			this.button4 = new System.Windows.Forms.Button();
+			this.label1 = new Label();
+			this.m_TxtBxPreSufData = new TextBox();
+			this.button1 = new Button();
+			this.button2 = new Button();
+			this.m_btnKeyPress = new Button();
+			this.button3 = new Button();
+			this.button4 = new Button();
 			this.label1.Location = new System.Drawing.Point(8, 8);
 			this.label1.Size = new System.Drawing.Size(376, 16);
 			this.label1.Text = "Data:";
 			this.m_TxtBxPreSufData.Location = new System.Drawing.Point(8, 28);
 			this.m_TxtBxPreSufData.Size = new System.Drawing.Size(376, 20);
-			this.m_TxtBxPreSufData.TextChanged += new System.EventHandler(this.OnPreSufTxtBxData_Changed);
+			this.m_TxtBxPreSufData.TextChanged += new EventHandler(this.OnPreSufTxtBxData_Changed);
 			this.button1.Location = new System.Drawing.Point(8, 60);
 			this.button1.Size = new System.Drawing.Size(120, 23);
 			this.button1.Text = "Insert Code ID";
-			this.button1.Click += new System.EventHandler(this.OnInsertCodeId_Click);
+			this.button1.Click += new EventHandler(this.OnInsertCodeId_Click);
 			this.button2.Location = new System.Drawing.Point(136, 60);
 			this.button2.Size = new System.Drawing.Size(120, 23);
 			this.button2.Text = "Control Character...";
-			this.button2.Click += new System.EventHandler(this.OnControlChar_Click);
+			this.button2.Click += new EventHandler(this.OnControlChar_Click);
 			this.m_btnKeyPress.Location = new System.Drawing.Point(264, 60);
 			this.m_btnKeyPress.Size = new System.Drawing.Size(120, 23);
 			this.m_btnKeyPress.Text = "Keyboard...";
-			this.m_btnKeyPress.Click += new System.EventHandler(this.OnKeyPress_Click);
-			this.button3.DialogResult = System.Windows.Forms.DialogResult.OK;
+			this.m_btnKeyPress.Click += new EventHandler(this.OnKeyPress_Click);
+			this.button3.DialogResult = DialogResult.OK;
 			this.button3.Location = new System.Drawing.Point(228, 96);
 			this.button3.Text = "OK";
-			this.button3.Click += new System.EventHandler(this.OnOK_Click);
-			this.button4.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			this.button3.Click += new EventHandler(this.OnOK_Click);
+			this.button4.DialogResult = DialogResult.Cancel;
 			this.button4.Location = new System.Drawing.Point(308, 96);
 			this.button4.Text = "Cancel";
-			this.button4.Click += new System.EventHandler(this.OnCancel_Click);
+			this.button4.Click += new EventHandler(this.OnCancel_Click);
 			this.AcceptButton = this.button3;
 			this.CancelButton = this.button4;
 			this.ClientSize = new System.Drawing.Size(392, 128);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_TxtBxPreSufData, this.button1, this.button2, this.m_btnKeyPress, this.button3, this.button4 });
-			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+			this.Controls.AddRange(new Control[] { this.label1, this.m_TxtBxPreSufData, this.button1, this.button2, this.m_btnKeyPress, this.button3, this.button4 });
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "Prefix/Suffix Data";
-			this.Load += new System.EventHandler(this.OnPreSufDataDlg_Load);
+			this.Load += new EventHandler(this.OnPreSufDataDlg_Load);
 		}
 
 		/// <summary>
 		/// Appends the keys typed on the keyboard picture.
 		/// </summary>
-		private void OnKeyPress_Click(System.Object sender, System.EventArgs e)
+		private void OnKeyPress_Click(object sender, EventArgs e)
 		{
 			KeyboardLayoutDlg dlg = new KeyboardLayoutDlg();
 			if (dlg.ShowDialog() == DialogResult.OK)

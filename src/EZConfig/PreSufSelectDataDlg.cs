@@ -34,42 +34,42 @@ namespace EZConfig
 
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.m_TxtBxPreSuf = new System.Windows.Forms.TextBox();
-			this.button1 = new System.Windows.Forms.Button();
-			this.button2 = new System.Windows.Forms.Button();
-			this.button3 = new System.Windows.Forms.Button();
-			this.label1.ForeColor = System.Drawing.SystemColors.ActiveCaption;
-			this.label1.Location = new System.Drawing.Point(8, 8);
-			this.label1.Size = new System.Drawing.Size(376, 32);
+			this.label1 = new Label();
+			this.m_TxtBxPreSuf = new TextBox();
+			this.button1 = new Button();
+			this.button2 = new Button();
+			this.button3 = new Button();
+			this.label1.ForeColor = SystemColors.ActiveCaption;
+			this.label1.Location = new Point(8, 8);
+			this.label1.Size = new Size(376, 32);
 			this.label1.Text = "Enter the prefix or suffix data.";
-			this.m_TxtBxPreSuf.Location = new System.Drawing.Point(16, 48);
-			this.m_TxtBxPreSuf.Size = new System.Drawing.Size(360, 20);
-			this.m_TxtBxPreSuf.TextChanged += new System.EventHandler(this.OnPreSufTextBox_Change);
-			this.button1.Location = new System.Drawing.Point(16, 80);
-			this.button1.Size = new System.Drawing.Size(112, 23);
+			this.m_TxtBxPreSuf.Location = new Point(16, 48);
+			this.m_TxtBxPreSuf.Size = new Size(360, 20);
+			this.m_TxtBxPreSuf.TextChanged += new EventHandler(this.OnPreSufTextBox_Change);
+			this.button1.Location = new Point(16, 80);
+			this.button1.Size = new Size(112, 23);
 			this.button1.Text = "Insert Code ID";
-			this.button1.Click += new System.EventHandler(this.OnInsertCodeId_Click);
-			this.button2.Location = new System.Drawing.Point(140, 80);
-			this.button2.Size = new System.Drawing.Size(112, 23);
+			this.button1.Click += new EventHandler(this.OnInsertCodeId_Click);
+			this.button2.Location = new Point(140, 80);
+			this.button2.Size = new Size(112, 23);
 			this.button2.Text = "Control Character...";
-			this.button2.Click += new System.EventHandler(this.OnControlChar_Click);
-			this.button3.Location = new System.Drawing.Point(264, 80);
-			this.button3.Size = new System.Drawing.Size(112, 23);
+			this.button2.Click += new EventHandler(this.OnControlChar_Click);
+			this.button3.Location = new Point(264, 80);
+			this.button3.Size = new Size(112, 23);
 			this.button3.Text = "Keyboard...";
-			this.button3.Click += new System.EventHandler(this.OnKeyPress_Click);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_TxtBxPreSuf, this.button1, this.button2, this.button3 });
+			this.button3.Click += new EventHandler(this.OnKeyPress_Click);
+			this.Controls.AddRange(new Control[] { this.label1, this.m_TxtBxPreSuf, this.button1, this.button2, this.button3 });
 			this.Text = "Prefix/Suffix Data";
-			this.Activated += new System.EventHandler(this.OnForm_Active);
-			this.Shown += new System.EventHandler(this.OnForm_Active);
-			this.Load += new System.EventHandler(this.OnPreSufDataFrm_Load);
-			this.LocationChanged += new System.EventHandler(this.PreSufSelectDataDlg_LocationChanged);
+			this.Activated += new EventHandler(this.OnForm_Active);
+			this.Shown += new EventHandler(this.OnForm_Active);
+			this.Load += new EventHandler(this.OnPreSufDataFrm_Load);
+			this.LocationChanged += new EventHandler(this.PreSufSelectDataDlg_LocationChanged);
 		}
 
 		/// <summary>
 		/// Appends the keys typed on the keyboard picture.
 		/// </summary>
-		private void OnKeyPress_Click(System.Object sender, System.EventArgs e)
+		private void OnKeyPress_Click(object sender, EventArgs e)
 		{
 			KeyboardLayoutDlg dlg = new KeyboardLayoutDlg();
 			this.TopMost = false;

@@ -29,42 +29,42 @@ namespace EZConfig
 
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.m_pGrpBxPrimAlt = new System.Windows.Forms.GroupBox();
-			this.m_pRadioBtnPrimary = new System.Windows.Forms.RadioButton();
-			this.m_pRadioBtnAlt1 = new System.Windows.Forms.RadioButton();
-			this.m_pRadioBtnAlt2 = new System.Windows.Forms.RadioButton();
-			this.m_pRadioBtnAlt3 = new System.Windows.Forms.RadioButton();
-			this.label1.ForeColor = System.Drawing.SystemColors.ActiveCaption;
-			this.label1.Location = new System.Drawing.Point(8, 8);
-			this.label1.Size = new System.Drawing.Size(376, 32);
+			this.label1 = new Label();
+			this.m_pGrpBxPrimAlt = new GroupBox();
+			this.m_pRadioBtnPrimary = new RadioButton();
+			this.m_pRadioBtnAlt1 = new RadioButton();
+			this.m_pRadioBtnAlt2 = new RadioButton();
+			this.m_pRadioBtnAlt3 = new RadioButton();
+			this.label1.ForeColor = SystemColors.ActiveCaption;
+			this.label1.Location = new Point(8, 8);
+			this.label1.Size = new Size(376, 32);
 			this.label1.Text = "Choose the primary format or one of the alternate formats.";
-			this.m_pGrpBxPrimAlt.Location = new System.Drawing.Point(16, 48);
-			this.m_pGrpBxPrimAlt.Size = new System.Drawing.Size(200, 124);
-			this.m_pRadioBtnPrimary.Location = new System.Drawing.Point(16, 20);
+			this.m_pGrpBxPrimAlt.Location = new Point(16, 48);
+			this.m_pGrpBxPrimAlt.Size = new Size(200, 124);
+			this.m_pRadioBtnPrimary.Location = new Point(16, 20);
 			this.m_pRadioBtnPrimary.Text = "Primary";
-			this.m_pRadioBtnAlt1.Location = new System.Drawing.Point(16, 44);
+			this.m_pRadioBtnAlt1.Location = new Point(16, 44);
 			this.m_pRadioBtnAlt1.Text = "Alternate 1";
-			this.m_pRadioBtnAlt2.Location = new System.Drawing.Point(16, 68);
+			this.m_pRadioBtnAlt2.Location = new Point(16, 68);
 			this.m_pRadioBtnAlt2.Text = "Alternate 2";
-			this.m_pRadioBtnAlt3.Location = new System.Drawing.Point(16, 92);
+			this.m_pRadioBtnAlt3.Location = new Point(16, 92);
 			this.m_pRadioBtnAlt3.Text = "Alternate 3";
-			this.m_pGrpBxPrimAlt.Controls.AddRange(new System.Windows.Forms.Control[] { this.m_pRadioBtnPrimary, this.m_pRadioBtnAlt1, this.m_pRadioBtnAlt2, this.m_pRadioBtnAlt3 });
-			foreach (System.Windows.Forms.RadioButton pRadioBtn in this.m_pGrpBxPrimAlt.Controls)
+			this.m_pGrpBxPrimAlt.Controls.AddRange(new Control[] { this.m_pRadioBtnPrimary, this.m_pRadioBtnAlt1, this.m_pRadioBtnAlt2, this.m_pRadioBtnAlt3 });
+			foreach (RadioButton pRadioBtn in this.m_pGrpBxPrimAlt.Controls)
 			{
-				pRadioBtn.CheckedChanged += new System.EventHandler(this.OnPrimAltRadioBtn_Changed);
+				pRadioBtn.CheckedChanged += new EventHandler(this.OnPrimAltRadioBtn_Changed);
 			}
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_pGrpBxPrimAlt });
+			this.Controls.AddRange(new Control[] { this.label1, this.m_pGrpBxPrimAlt });
 			this.Text = "Primary or Alternate Format";
-			this.Activated += new System.EventHandler(this.OnPrimAltSelectionForm_Activated);
-			this.Shown += new System.EventHandler(this.OnPrimAltSelectionForm_Activated);
-			this.LocationChanged += new System.EventHandler(this.PrimAltSelectionDlg_LocationChanged);
+			this.Activated += new EventHandler(this.OnPrimAltSelectionForm_Activated);
+			this.Shown += new EventHandler(this.OnPrimAltSelectionForm_Activated);
+			this.LocationChanged += new EventHandler(this.PrimAltSelectionDlg_LocationChanged);
 		}
 
 		/// <summary>
 		/// The checked button gives 0 to 3 and "Pri", "A1", "A2" or "A3".
 		/// </summary>
-		private void OnPrimAltRadioBtn_Changed(System.Object sender, System.EventArgs e)
+		private void OnPrimAltRadioBtn_Changed(object sender, EventArgs e)
 		{
 			if (((RadioButton)sender).Checked)
 			{

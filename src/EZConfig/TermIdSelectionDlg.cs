@@ -30,30 +30,30 @@ namespace EZConfig
 
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
-			this.m_pCmbBxTermId = new System.Windows.Forms.ComboBox();
-			this.m_pChkBxApplyFormat = new System.Windows.Forms.CheckBox();
+			this.label1 = new Label();
+			this.m_pCmbBxTermId = new ComboBox();
+			this.m_pChkBxApplyFormat = new CheckBox();
 			this.label1.ForeColor = System.Drawing.SystemColors.ActiveCaption;
 			this.label1.Location = new System.Drawing.Point(8, 8);
 			this.label1.Size = new System.Drawing.Size(376, 32);
 			this.label1.Text = "Choose the terminal (interface) that the data format is applied to.";
-			this.m_pCmbBxTermId.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.m_pCmbBxTermId.DropDownStyle = ComboBoxStyle.DropDownList;
 			this.m_pCmbBxTermId.Location = new System.Drawing.Point(16, 48);
 			this.m_pCmbBxTermId.Size = new System.Drawing.Size(360, 21);
-			this.m_pCmbBxTermId.SelectedIndexChanged += new System.EventHandler(this.OnCmbBxTermIdSelection_Changed);
+			this.m_pCmbBxTermId.SelectedIndexChanged += new EventHandler(this.OnCmbBxTermIdSelection_Changed);
 			this.m_pChkBxApplyFormat.Location = new System.Drawing.Point(16, 80);
 			this.m_pChkBxApplyFormat.Size = new System.Drawing.Size(300, 24);
 			this.m_pChkBxApplyFormat.Text = "Apply the format to any terminal";
-			this.m_pChkBxApplyFormat.CheckedChanged += new System.EventHandler(this.OnApplyFormatCheckState_Changed);
-			this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.m_pCmbBxTermId, this.m_pChkBxApplyFormat });
+			this.m_pChkBxApplyFormat.CheckedChanged += new EventHandler(this.OnApplyFormatCheckState_Changed);
+			this.Controls.AddRange(new Control[] { this.label1, this.m_pCmbBxTermId, this.m_pChkBxApplyFormat });
 			this.Text = "Terminal Selection";
-			this.Load += new System.EventHandler(this.OnTermIdSelectionForm_Load);
+			this.Load += new EventHandler(this.OnTermIdSelectionForm_Load);
 		}
 
 		/// <summary>
 		/// Lists "Any Terminal" and the device's terminals and selects m_pStrTermID.
 		/// </summary>
-		private void OnTermIdSelectionForm_Load(System.Object sender, System.EventArgs e)
+		private void OnTermIdSelectionForm_Load(object sender, EventArgs e)
 		{
 			m_pCmbBxTermId.Items.Add(m_pStrANY_TERMINAL);
 			m_pCmbBxTermId.Items.AddRange(m_pStrarrayTermID.ToArray());

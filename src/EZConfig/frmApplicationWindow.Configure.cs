@@ -46,6 +46,7 @@ namespace EZConfig
 			m_pDevice.SetPrefixCommands(ref strPrefixOn, ref strSuffixOn, ref strCodeIDState, ref strAimIDState);
 			m_pDevice.SetFormatterCommands(ref strFormatState, ref strAuxFormatState);
 			m_pDevice.StoreDataEditSettings();
+			UpdateAllConfigureForms();
 		}
 	}
 }
