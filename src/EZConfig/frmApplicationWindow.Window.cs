@@ -31,6 +31,19 @@ namespace EZConfig
 		}
 
 		/// <summary>
+		/// Menu keys run their handlers here, where Mono does not hand errors to ThreadException.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			try {
+				return base.ProcessCmdKey(ref msg, keyData);
+			} catch (Exception pException) {
+				ThreadExceptionEventHandlerFunction(this, new System.Threading.ThreadExceptionEventArgs(pException));
+				return true;
+			}
+		}
+
+		/// <summary>
 		/// Releases the device when the window closes; File > Exit calls it without event arguments
 		/// and then the window is closed here.
 		/// </summary>
