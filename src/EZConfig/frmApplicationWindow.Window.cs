@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -28,6 +27,19 @@ namespace EZConfig
 			Exception pException = e.ExceptionObject as Exception;
 			MessageBox.Show(pException != null ? pException.Message : Convert.ToString(e.ExceptionObject),
 				Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+
+		/// <summary>
+		/// Menu keys run their handlers here, where Mono does not hand errors to ThreadException.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			try {
+				return base.ProcessCmdKey(ref msg, keyData);
+			} catch (Exception pException) {
+				ThreadExceptionEventHandlerFunction(this, new System.Threading.ThreadExceptionEventArgs(pException));
+				return true;
+			}
 		}
 
 		/// <summary>
