@@ -207,6 +207,7 @@ public class MainWindowTests : IDisposable
 		frmApplicationWindow pMain = null;
 		Thread pThread = new Thread(() =>
 		{
+			Application.ThreadException -= frmApplicationWindow.ThreadExceptionEventHandlerFunction;	// once, even after the start's
 			Application.ThreadException += frmApplicationWindow.ThreadExceptionEventHandlerFunction;
 			pMain = new frmApplicationWindow();
 			bool bThrown = false;
