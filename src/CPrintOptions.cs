@@ -207,6 +207,20 @@ public partial class CPrintOptions
             m_pPrintPreview.ShowDialog();
     }
 
+    /// <summary>
+    /// Prints the text after the print dialog.
+    /// </summary>
+    public void TextPrint(string f_pStrText, Font f_font, Brush f_pBrush)
+    {
+        m_pStrText = f_pStrText;
+        m_pStringReader = new StringReader(f_pStrText);
+        m_pFont = f_font;
+        m_pBrush = f_pBrush;
+        m_PrintOpt = PrintOptions.PRINT_TEXT;
+        m_pDlgPrint.Document = m_pPrintDoc;
+        if(IsPrinterInstalled() && m_pDlgPrint.ShowDialog() == DialogResult.OK)
+            m_pPrintDoc.Print();
+    }
 
 
     /// <summary>

@@ -84,6 +84,47 @@ namespace EZConfig
             }
             base.Dispose( disposing );
         }
+        private void InitializeComponent()
+        {
+            this.m_picBarCode = new System.Windows.Forms.PictureBox();
+            this.SuspendLayout();
+            this.m_picBarCode.MouseMove += new System.Windows.Forms.MouseEventHandler(this.m_picBarCode_MouseMove);
+            this.Controls.Add(this.m_picBarCode);
+            this.Load += new System.EventHandler(this.BarCodeWindow_Load);
+            this.SizeChanged += new System.EventHandler(this.BarCodeWindow_SizeChanged);
+            this.Activated += new System.EventHandler(this.BarCodeWindow_Activated);
+            this.Deactivate += new System.EventHandler(this.BarCodeWindow_Deactivate);
+            this.Closed += new System.EventHandler(this.BarCodeWindow_Closed);
+            this.ResumeLayout(false);
+        }
+        //-----------------------------------------------------------------------
+        /// <summary>
+        /// Doubles (f_bIn) or halves the zoom size, at most two steps either way from the image's
+        /// own size.
+        /// </summary>
+        public void Zoom(bool f_bIn)
+        {
+            if (f_bIn ? m_nZoomCount >= 2 : m_nZoomCount <= -2)
+                return;
+            m_nZoomCount += f_bIn ? 1 : -1;
+            m_nZoomWd = f_bIn ? m_nZoomWd * 2 : m_nZoomWd / 2;
+            m_nZoomHt = f_bIn ? m_nZoomHt * 2 : m_nZoomHt / 2;
+            m_picBarCode.Invalidate();
+        }
+        //-----------------------------------------------------------------------
+        /// <summary>
+        /// Checks this window's menu entry and enables the zoom buttons.
+        /// </summary>
+        private void BarCodeWindow_Activated(object sender, EventArgs f_pE)
+        {
+            m_mnuTemp.Checked = true;
+            m_btnTBZoomIn.Enabled = m_btnTBZoomOut.Enabled = true;
+        }
+        //-----------------------------------------------------------------------
+        private void BarCodeWindow_Closed(object sender, EventArgs f_pE)
+        {
+            m_MenuItems[5].MenuItems.Remove(m_mnuTemp);
+        }
         //-----------------------------------------------------------------------
         private void BarCodeWindow_SizeChanged(Object f_pSender, EventArgs f_pE)
         {					

@@ -744,6 +744,10 @@ namespace EZConfig
 			if (this.m_cmbComm.Text.Trim().ToString().Length > 0)
 			{
 				int nIndex = 0;
+				if (this.m_cmbComm.Items.Count == 0)
+				{
+					this.m_cmbComm.Items.Add(this.m_cmbComm.Text);
+				}
 				while (nIndex < this.m_cmbComm.Items.Count)
 				{
 					if (string.Compare(this.m_cmbComm.Items[nIndex].ToString().ToUpper(), this.m_cmbComm.Text.ToUpper()) == 0)

@@ -92,6 +92,217 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 	private MenuItem m_mnuImageShiping;
 	public static int SearchIndex = 0;
 	private bool m_UndoRedoFlag = false;
+	/// <summary>names of the control characters 0..31, as the window shows them</summary>
+	private static readonly string[] m_strarrControlNames = "NUL SOH STX ETX EOT ENQ ACK BEL BS HT LF VT FF CR SO SI DLE DC1 DC2 DC3 DC4 NAK SYN ETB CAN EM SUB ESC FS GS RS US".Split(' ');
+
+	public ScanDataForm()
+	{
+		InitializeComponent();
+		m_bIsScanDataWindow = true;
+		m_nWidth = Width;
+		m_nHeight = Height;
+		m_ndiff = Height - 8 - m_btnScanDataFonts.Top;
+		frmApplicationWindow.m_pDelegate = new frmApplicationWindow.RunOnSameThread(ShowDeviceData);
+	}
+
+	private void InitializeComponent()
+	{
+		this.m_Components = new System.ComponentModel.Container();
+		this.m_rtbScanData = new RichTextBox();
+		this.m_btnScanDataFonts = new Button();
+		this.m_btnFontDefault = new Button();
+		this.m_btnScanDataClear = new Button();
+		this.m_chkScanDataCheckBox = new CheckBox();
+		this.m_ChkEnableTags = new CheckBox();
+		this.m_dlgFontScanData = new FontDialog();
+		this.m_dlgSaveScanData = new SaveFileDialog();
+		this.m_mnuUndo = new MenuItem("&Undo", new EventHandler(this.m_mnuUndo_Click));
+		this.m_mnuSep1 = new MenuItem("-");
+		this.m_mnuCut = new MenuItem("Cu&t", new EventHandler(this.m_mnuCut_Click));
+		this.m_mnuCopy = new MenuItem("&Copy", new EventHandler(this.m_mnuCopy_Click));
+		this.m_mnuPaste = new MenuItem("&Paste", new EventHandler(this.m_mnuPaste_Click));
+		this.m_mnuSep2 = new MenuItem("-");
+		this.m_mnuDelete = new MenuItem("&Delete", new EventHandler(this.m_mnuDelete_Click));
+		this.m_mnuSelectAll = new MenuItem("Select &All", new EventHandler(this.m_mnuSelectAll_Click));
+		this.m_mnuPopUp = new ContextMenu(new MenuItem[] { this.m_mnuUndo, this.m_mnuSep1, this.m_mnuCut, this.m_mnuCopy,
+			this.m_mnuPaste, this.m_mnuSep2, this.m_mnuDelete, this.m_mnuSelectAll });
+		this.m_mnuPopUp.Popup += new EventHandler(this.m_mnuPopUp_Popup);
+		this.SuspendLayout();
+		this.m_rtbScanData.Bounds = new Rectangle(4, 4, 612, 233);
+		this.m_rtbScanData.ContextMenu = this.m_mnuPopUp;
+		this.m_rtbScanData.TextChanged += new EventHandler(this.ScanDataRichEdit_TextChanged);
+		this.m_rtbScanData.KeyPress += new KeyPressEventHandler(this.ScanDataRichEdit_KeyPress);
+		this.m_btnScanDataFonts.Location = new Point(4, 258);
+		this.m_btnScanDataFonts.Text = "&Fonts...";
+		this.m_btnScanDataFonts.Click += new EventHandler(this.m_btnScanDataFonts_Click);
+		this.m_btnFontDefault.Bounds = new Rectangle(84, 258, 90, 23);
+		this.m_btnFontDefault.Text = "&Default Font";
+		this.m_btnFontDefault.Click += new EventHandler(this.m_btnFontDefault_Click);
+		this.m_btnScanDataClear.Location = new Point(180, 258);
+		this.m_btnScanDataClear.Text = "C&lear";
+		this.m_btnScanDataClear.Click += new EventHandler(this.ScanDataClear_Click);
+		this.m_chkScanDataCheckBox.Bounds = new Rectangle(270, 258, 140, 24);
+		this.m_chkScanDataCheckBox.Text = "&Control Characters";
+		this.m_chkScanDataCheckBox.CheckedChanged += new EventHandler(this.m_chkScanDataCheckBox_CheckedChanged);
+		this.m_ChkEnableTags.Bounds = new Rectangle(420, 258, 110, 24);
+		this.m_ChkEnableTags.Text = "Enable &Tags";
+		this.m_ChkEnableTags.CheckedChanged += new EventHandler(this.m_ChkEnableTags_CheckedChanged);
+		this.m_dlgFontScanData.ShowColor = true;
+		this.m_dlgSaveScanData.Filter = "Text files (*.txt)|*.txt|All files (*.*)|*.*";
+		this.ClientSize = new Size(632, 290);
+		this.Controls.AddRange(new Control[] { this.m_rtbScanData, this.m_btnScanDataFonts, this.m_btnFontDefault,
+			this.m_btnScanDataClear, this.m_chkScanDataCheckBox, this.m_ChkEnableTags });
+		this.StartPosition = FormStartPosition.Manual;
+		this.Text = "Scan Data";
+		this.Load += new EventHandler(this.ScanDataForm_Load);
+		this.Activated += new EventHandler(this.ScanDataForm_Activated);
+		this.Deactivate += new EventHandler(this.ScanDataForm_Deactivate);
+		this.SizeChanged += new EventHandler(this.ScanDataForm_SizeChanged);
+		this.ResumeLayout(false);
+	}
+
+	/// <summary>
+	/// Finds the parent's menu items and toolbar buttons this window drives and takes the size
+	/// it was last left at.
+	/// </summary>
+	private void ScanDataForm_Load(object f_pSender, System.EventArgs f_pE)
+	{
+		m_micItems = MdiParent.Menu.MenuItems;
+		MenuItemCollection l_pFile = m_micItems[0].MenuItems, l_pEdit = m_micItems[1].MenuItems;
+		m_mnuSave = l_pFile[1];
+		m_mnuSaveAs = l_pFile[2];
+		m_mnuPrintSetup = l_pFile[8];
+		m_mnuprintPriview = l_pFile[9];
+		m_mnuPrint = l_pFile[10];
+		m_mnuMainWndCut = l_pEdit[0];
+		m_mnuMainWndCopy = l_pEdit[1];
+		m_mnuMainWndPaste = l_pEdit[2];
+		m_TBCollection = ((frmApplicationWindow)MdiParent).ToolBarHandel.Buttons;
+		m_btnTBSave = m_TBCollection[1];
+		m_btnTBPrint = m_TBCollection[2];
+		m_btnTBZoomIn = m_TBCollection[4];
+		m_btnTBZoomOut = m_TBCollection[5];
+		// the parent loads after its first children and scales them then: the size is taken after that
+		MdiParent.Load += new EventHandler(RestoreScanWindowDimensions);
+	}
+
+	private void RestoreScanWindowDimensions(object f_pSender, System.EventArgs f_pE)
+	{
+		string[] l_strarrBounds = CApplicationSettings.ReadSetting(@"ScanData\Bounds", "").Split(',');
+		if (l_strarrBounds.Length == 4)
+		{
+			Bounds = new Rectangle(int.Parse(l_strarrBounds[0]), int.Parse(l_strarrBounds[1]), int.Parse(l_strarrBounds[2]), int.Parse(l_strarrBounds[3]));
+		}
+	}
+
+	private void SaveScanWindowDimensions()
+	{
+		CApplicationSettings.WriteSetting(@"ScanData\Bounds", Left + "," + Top + "," + Width + "," + Height);
+	}
+
+	/// <summary>
+	/// Shows what the device sent on its own (frmApplicationWindow.m_pStrDeviceData).
+	/// </summary>
+	private void ShowDeviceData()
+	{
+		AppendData(GetStringLiteral("IDS_TAG_DATA"), frmApplicationWindow.m_pStrDeviceData);
+	}
+
+	/// <summary>
+	/// Appends data at the end of the text: led by its tag when tags are enabled, with its control
+	/// characters shown when they are to be seen.
+	/// </summary>
+	public void AppendData(string f_strTag, string f_strData)
+	{
+		if (m_bEnableTags)
+			f_strData = "[" + f_strTag + "] " + f_strData;
+		m_rtbScanData.AppendText(m_chkScanDataCheckBox.Checked ? ExpandControlChars(f_strData) : f_strData);
+	}
+
+	/// <summary>
+	/// Writes each control character but the line feed by its name in angle brackets, e.g. &lt;CR&gt;.
+	/// </summary>
+	internal static string ExpandControlChars(string f_strText)
+	{
+		System.Text.StringBuilder l_strText = new System.Text.StringBuilder();
+		foreach (char c in f_strText)
+		{
+			if (c < ' ' && c != '\n')
+				l_strText.Append('<').Append(m_strarrControlNames[c]).Append('>');
+			else
+				l_strText.Append(c);
+		}
+		return l_strText.ToString();
+	}
+
+	/// <summary>
+	/// The reverse of ExpandControlChars.
+	/// </summary>
+	internal static string CollapseControlChars(string f_strText)
+	{
+		for (int i = 0; i < m_strarrControlNames.Length; i++)
+			f_strText = f_strText.Replace("<" + m_strarrControlNames[i] + ">", ((char)i).ToString());
+		return f_strText;
+	}
+
+	private void ExPandControlCharsSet()
+	{
+		m_rtbScanData.Text = m_chkScanDataCheckBox.Checked ? ExpandControlChars(m_rtbScanData.Text) : CollapseControlChars(m_rtbScanData.Text);
+	}
+
+	private void m_ChkEnableTags_CheckedChanged(object sender, System.EventArgs e)
+	{
+		m_bEnableTags = m_ChkEnableTags.Checked;
+	}
+
+	private void m_btnScanDataFonts_Click(object sender, System.EventArgs e)
+	{
+		m_dlgFontScanData.Font = m_rtbScanData.Font;
+		m_dlgFontScanData.Color = m_rtbScanData.ForeColor;
+		if (m_dlgFontScanData.ShowDialog() == DialogResult.OK)
+		{
+			m_rtbScanData.Font = m_fntChildFont = m_dlgFontScanData.Font;
+			m_rtbScanData.ForeColor = m_dlgFontScanData.Color;
+			m_bFontSelected = m_bColorApplied = true;
+		}
+	}
+
+	private void m_btnFontDefault_Click(object sender, System.EventArgs e)
+	{
+		m_rtbScanData.Font = Font;
+		m_rtbScanData.ForeColor = SystemColors.WindowText;
+		m_bFontSelected = m_bColorApplied = false;
+	}
+
+	/// <summary>
+	/// Reads a text file into the window.
+	/// </summary>
+	public void OpenData()
+	{
+		OpenFileDialog l_dlgOpen = new OpenFileDialog();
+		l_dlgOpen.Filter = m_dlgSaveScanData.Filter;
+		if (l_dlgOpen.ShowDialog() == DialogResult.OK)
+		{
+			m_bSaveDataFlag = true;
+			m_rtbScanData.Text = System.IO.File.ReadAllText(l_dlgOpen.FileName);
+			m_strFilePath = l_dlgOpen.FileName;
+		}
+	}
+
+	/// <summary>
+	/// Writes the text to its file; asks for the file first when f_bAskName is true or it has none.
+	/// </summary>
+	public void SaveData(bool f_bAskName)
+	{
+		if (f_bAskName || m_strFilePath == null)
+		{
+			if (m_dlgSaveScanData.ShowDialog() != DialogResult.OK)
+				return;
+			m_strFilePath = m_dlgSaveScanData.FileName;
+		}
+		System.IO.File.WriteAllText(m_strFilePath, m_rtbScanData.Text);
+		m_bScanDataTextFlag = false;
+	}
 
 	protected override void Dispose( bool disposing)
 	{
@@ -284,9 +495,15 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 		}
 	}
 
+	private void m_mnuCut_Click(object sender, System.EventArgs e)
+	{
+		m_mnuCopy_Click(sender, e);
+		m_rtbScanData.SelectedText = "";
+	}
+
 	private void m_mnuDelete_Click(object sender, System.EventArgs e)
 	{
-		m_rtbScanData.Clear();
+		m_rtbScanData.SelectedText = "";
 	}
 
 	private void m_mnuSelectAll_Click(object sender, System.EventArgs e)

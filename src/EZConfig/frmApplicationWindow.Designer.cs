@@ -157,6 +157,10 @@ namespace EZConfig
 			this.m_mnuScnViewString.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnViewF2, this.m_mnuScnViewF3, this.m_mnuScnViewF4,
 				this.m_mnuScnViewF5, this.m_mnuScnViewF6, this.m_mnuScnViewF7, this.m_mnuScnViewF8, this.m_mnuScnViewF9,
 				this.m_mnuScnViewF10, this.m_mnuScnViewF11, this.m_mnuScnViewF12 });
+			foreach (MenuItem pItem in this.m_mnuScnViewString.MenuItems) {
+				pItem.Shortcut = Shortcut.F2 + pItem.Index;
+				pItem.Click += new EventHandler(this.m_mnuScnViewString_Click);
+			}
 			this.m_mnuScnDEVICE.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnDEVICE_CONNECT, this.m_mnuScnDEVICE_SELECT,
 				this.m_mnuScnDEVICE_INTERFACE_SELECT, this.m_mnuScnDEVICE_DISCONNECT, this.mnuDeviceSep1, this.mnuItemConfWriteSettings,
 				this.mnuItemConfWriteAllTables, this.m_mnuScnStopReader, this.m_mnuForceReaderToBootMode, this.mnuDeviceSep2,
@@ -179,6 +183,8 @@ namespace EZConfig
 			this.menuItem9.Click += new EventHandler(this.mnuSaveImageSettingToFile_Click);
 			this.mnuWriteSettingToDevice.Click += new EventHandler(this.mnuWriteImageSettingToDevice);
 			this.m_mnuScnFileSetup.Click += new EventHandler(this.m_mnuScnFileSetup_Click);
+			this.m_mnuScnFileSaveAS.Click += new EventHandler(this.SaveFileFromToolbar);
+			this.m_mnuScnFilePreview.Click += new EventHandler(this.m_mnuScnFilePreview_Click);
 			this.m_mnuScnFilePrint.Click += new EventHandler(this.PrintActiveWindowContents);
 			this.mnuItemConfPrintClone.Click += new EventHandler(this.mnuPrintCloningBarcode_Click);
 			this.mnuItemConfPrint2DClone.Click += new EventHandler(this.mnuPrint2DCloningBarcode_Click);

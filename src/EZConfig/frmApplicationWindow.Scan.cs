@@ -1,14 +1,72 @@
 /*
- * File jobs of the Scan view.
+ * File jobs of the Scan view, printing of the active window, and the F2..F12 strings.
  */
 using System;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace EZConfig
 {
 	public partial class frmApplicationWindow
 	{
-		private void m_mnuScnFILE_OPEN_Click(object sender, EventArgs e) { throw new NotImplementedException("Scan module"); }
-		private void m_mnuScnFileSave_Click(object sender, EventArgs e) { throw new NotImplementedException("Scan module"); }
-		private void PrintActiveWindowContents(object sender, EventArgs e) { throw new NotImplementedException("Scan module"); }
+		private void m_mnuScnFILE_OPEN_Click(object sender, EventArgs e)
+		{
+			m_frmData.OpenData();
+		}
+
+		/// <summary>
+		/// File > Save, and File > Save As (which always asks for the file), of the scan data.
+		/// </summary>
+		private void m_mnuScnFileSave_Click(object sender, EventArgs e)
+		{
+			m_frmData.SaveData(sender == m_mnuScnFileSaveAS);
+		}
+
+		private void PrintActiveWindowContents(object sender, EventArgs e)
+		{
+			PrintActiveWindow(false);
+		}
+
+		private void m_mnuScnFilePreview_Click(object sender, EventArgs e)
+		{
+			PrintActiveWindow(true);
+		}
+
+		/// <summary>
+		/// Prints, or previews, what the current view shows: in the Scan view the scan data text.
+		/// </summary>
+		private void PrintActiveWindow(bool f_bPreview)
+		{
+			if (m_CurrentNode == CurrentSelection.SCAN_VIEW) {
+				RichTextBox pText = m_frmData.m_rtbScanData;
+				if (f_bPreview) {
+					m_pPrintOption.TextPreview(pText.Text, pText.Font, new SolidBrush(pText.ForeColor));
+				} else {
+					m_pPrintOption.TextPrint(pText.Text, pText.Font, new SolidBrush(pText.ForeColor));
+				}
+			}
+		}
+
+		/// <returns>false when the active window is no barcode window; else it is zoomed</returns>
+		private bool ZoomBarCodeWindow(bool f_bIn)
+		{
+			BarCodeWindow pWindow = ActiveMdiChild as BarCodeWindow;
+			if (pWindow != null) {
+				pWindow.Zoom(f_bIn);
+			}
+			return pWindow != null;
+		}
+
+		/// <summary>
+		/// F2..F12 and View > Strings F2-F12: the active string set's string goes to the device as a
+		/// menu command.
+		/// </summary>
+		private void m_mnuScnViewString_Click(object sender, EventArgs e)
+		{
+			string strCommand = m_strTModifierString[0, ((MenuItem)sender).Index];
+			if (m_CurrentNode == CurrentSelection.SCAN_VIEW && strCommand != "") {
+				m_CmdForm.SendCommand(strCommand);
+			}
+		}
 	}
 }

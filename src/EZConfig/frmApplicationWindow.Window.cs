@@ -78,10 +78,12 @@ namespace EZConfig
 			}
 			switch (m_CurrentNode) {
 			case CurrentSelection.SCAN_VIEW:
-				m_frmData.Show();
-				if (m_CmdForm != null) {
-					m_CmdForm.Show();
+				if (m_CmdForm.IsDisposed) {
+					m_CmdForm = new CommandCenter();
+					m_CmdForm.MdiParent = this;
 				}
+				m_CmdForm.Show();
+				m_frmData.Show();
 				ShowHideMultipleForms(m_ArrScanImgList, true);
 				break;
 			case CurrentSelection.CONFIGURE_VIEW:

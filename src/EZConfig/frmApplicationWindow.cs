@@ -544,6 +544,8 @@ namespace EZConfig {
 			m_frmData = new ScanDataForm();
 			// will automatically set the MdiParent property of the form to the form creating it
 			m_frmData.MdiParent = this;
+			m_CmdForm = new CommandCenter();
+			m_CmdForm.MdiParent = this;
 		}
 
 		#region Printer Options
@@ -924,10 +926,14 @@ namespace EZConfig {
 					PrintActiveWindowContents(sender, e);
 					break;
 				case 4:
-					ImageZoomIn(sender, e);
+					if (!ZoomBarCodeWindow(true)) {
+						ImageZoomIn(sender, e);
+					}
 					break;
 				case 5:
-					ImageZoomOut(sender, e);
+					if (!ZoomBarCodeWindow(false)) {
+						ImageZoomOut(sender, e);
+					}
 					break;
 				case 6:
 					OnSpotMagnifyToolButton(sender, e);

@@ -8,11 +8,13 @@
  *
  * Wire format (Latin-1):
  *   menu message  SYN M CR [#table] cmd {';' cmd} end; end '.' stores, '!' applies for now;
- *                 cmd = 6-character tag + value, or tag + '?' current, '^' default, '*' range
+ *                 cmd = 6-character tag + value, or tag + '?' current, '^' default, '*' range;
+ *                 '?', '^' or '*' alone asks it of every tag
  *   answer        each cmd echoed (a query with its answer in place of ?, ^, *) + ACK (done),
  *                 ENQ (unknown tag) or NAK (value out of range), ';' between, then the end
  *   REVISN?       answers the identity: "name: value" lines (Product ID, Base Number, Revision,
  *                 Serial Number, Software Revision, and Image Sensor for an imager)
+ *   SYN cmd CR    non-menu command, such as the two below
  *   SYN T CR, SYN U CR   trigger on, off
  * What the scanner sends while no answer is awaited is received data (a scanned barcode): it
  * goes to the program through the registered ReceivedDataDelegate.
@@ -158,6 +160,22 @@ internal unsafe class DeviceHandler
 	internal void Trigger(bool f_bOn)
 	{
 		Write(f_bOn ? "\x16T\r" : "\x16U\r");
+	}
+
+	/// <summary>
+	/// Sends a non-menu command: SYN cmd CR. What the scanner answers is received data.
+	/// </summary>
+	internal void SendNonMenuCommand(string f_strCommand)
+	{
+		Write("\x16" + f_strCommand + "\r");
+	}
+
+	/// <summary>
+	/// Sends a message as it is. What the scanner answers is received data.
+	/// </summary>
+	internal void SendRawCommand(string f_strMessage)
+	{
+		Write(f_strMessage);
 	}
 
 	private void Write(string f_strMessage)

@@ -17,7 +17,8 @@
  *                                       '!' applies until the port is closed.
  *   cmd = 6-character tag + value, or tag + '?' (current), '^' (default), '*' (range: "min-max" or
  *         the value list); a tag of type COMMAND, MSGCMD or DEFCMD alone is done. DEFALT restores
- *         every default; REVISN? answers the [Identity] lines.
+ *         every default; REVISN? answers the [Identity] lines. '?', '^' or '*' alone is asked
+ *         of every tag.
  *   answer: each cmd echoed (a query with its answer in place of ?, ^, *) followed by ACK (done),
  *           ENQ (unknown tag) or NAK (value out of range), ';' between, then the message's end.
  *   SYN 'T' CR, SYN 'U' CR              trigger on, off: trigger on sends the next line of the
@@ -171,6 +172,8 @@ namespace ScannerStandIn
 				nTable = strBody[1] - '0';
 				strBody = strBody.Substring(2);
 			}
+			if (strBody.Length == 1 && "?^*".Contains(strBody))
+				strBody = string.Join(strBody + ";", new List<string>(m_pDefinitions.Keys).ToArray()) + strBody;
 			StringBuilder strAnswer = new StringBuilder();
 			lock (this)
 				foreach (string strCommand in strBody.Split(';'))
@@ -190,7 +193,7 @@ namespace ScannerStandIn
 			string strTag = f_strCommand.Substring(0, 6), strValue = f_strCommand.Substring(6);
 			if (strTag == "REVISN")
 				return strValue == "?" ? strTag + m_strIdentity + ACK : f_strCommand + NAK;
-			if (strTag == "DEFALT")
+			if (strTag == "DEFALT" && strValue == "")
 			{
 				RestoreDefaults();
 				return f_strCommand + ACK;
