@@ -85,13 +85,15 @@ public class ScanTests : IDisposable
 		TreeView pTree = Field<TreeView>(m_pMain, "m_trvLeftDisplay");
 		pTree.SelectedNode = pTree.Nodes[2];
 		Assert.False(Data.Visible || Commands.Visible);
-		CommandCenter pClosed = Commands;
-		pClosed.Close();
-		Assert.False(Field<Thread>(pClosed, "m_pCommandThread").IsAlive);
 		pTree.SelectedNode = pTree.Nodes[0];
 		Assert.True(Data.Visible && Commands.Visible);
 		Assert.Same(m_pMain, Commands.MdiParent);
-		Assert.True(Field<Thread>(Commands, "m_pCommandThread").IsAlive);
+		CommandCenter pClosed = Commands;
+		pClosed.Close();
+		Data.Close();
+		Assert.False(Field<Thread>(pClosed, "m_pCommandThread").IsAlive);
+		Click(m_pMain, "m_mnuScnViewCommand");
+		Assert.True(Data.Visible && Commands.Visible && Field<Thread>(Commands, "m_pCommandThread").IsAlive);
 	}
 
 	[Fact]

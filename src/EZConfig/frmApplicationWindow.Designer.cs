@@ -208,6 +208,8 @@ namespace EZConfig
 			this.m_mnuScnFunExplorer.Click += new EventHandler(this.m_mnuScnFunExplorer_Click);
 			this.m_mnuScnViewPortSettings.Click += new EventHandler(this.m_mnuScnViewPORTSETTINGS_Click);
 			this.mnuViewImageSettings.Click += new EventHandler(this.mnuViewImageSettings_Click);
+			this.m_mnuScnViewDataWindow.Click += new EventHandler(this.m_mnuScnViewDataWindow_Click);
+			this.m_mnuScnViewCommand.Click += new EventHandler(this.m_mnuScnViewCommand_Click);
 			this.m_mnuScnViewZoomIn.Click += new EventHandler(this.ImageZoomIn);
 			this.m_mnuScnViewZoomOut.Click += new EventHandler(this.ImageZoomOut);
 			this.mnuViewRestoreDefault.Click += new EventHandler(this.mnuRestoreDefaultLayout_Click);

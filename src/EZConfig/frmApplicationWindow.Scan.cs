@@ -47,6 +47,36 @@ namespace EZConfig
 			}
 		}
 
+		/// <summary>
+		/// Shows the command center and the scan data window, each made anew when it was closed;
+		/// the scan data window shows last, so that it is the active one.
+		/// </summary>
+		private void ShowScanWindows()
+		{
+			if (m_CmdForm.IsDisposed) {
+				m_CmdForm = new CommandCenter();
+				m_CmdForm.MdiParent = this;
+			}
+			if (m_frmData.IsDisposed) {
+				m_frmData = new ScanDataForm();
+				m_frmData.MdiParent = this;
+			}
+			m_CmdForm.Show();
+			m_frmData.Show();
+		}
+
+		private void m_mnuScnViewDataWindow_Click(object sender, EventArgs e)
+		{
+			ShowScanWindows();
+			m_frmData.Activate();
+		}
+
+		private void m_mnuScnViewCommand_Click(object sender, EventArgs e)
+		{
+			ShowScanWindows();
+			m_CmdForm.Activate();
+		}
+
 		/// <returns>false when the active window is no barcode window; else it is zoomed</returns>
 		private bool ZoomBarCodeWindow(bool f_bIn)
 		{

@@ -78,12 +78,7 @@ namespace EZConfig
 			}
 			switch (m_CurrentNode) {
 			case CurrentSelection.SCAN_VIEW:
-				if (m_CmdForm.IsDisposed) {
-					m_CmdForm = new CommandCenter();
-					m_CmdForm.MdiParent = this;
-				}
-				m_CmdForm.Show();
-				m_frmData.Show();
+				ShowScanWindows();
 				ShowHideMultipleForms(m_ArrScanImgList, true);
 				break;
 			case CurrentSelection.CONFIGURE_VIEW:
@@ -184,11 +179,8 @@ namespace EZConfig
 		/// </summary>
 		private void SetScanDataDefaultSettings()
 		{
+			ShowScanWindows();
 			m_frmData.WindowState = FormWindowState.Normal;
-			m_frmData.Show();
-			if (m_CmdForm != null) {
-				m_CmdForm.Show();
-			}
 			LayoutMdi(MdiLayout.TileHorizontal);
 		}
 
