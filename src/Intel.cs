@@ -1,9 +1,11 @@
 using System;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text;
 
 /// <summary>
-/// Reads an Intel HEX file and packs its records into binary form.
+/// Reads an Intel HEX file and packs its records into binary form. The caller frees the packed
+/// records, m_pCompressedIntel, with Marshal.FreeHGlobal.
 /// </summary>
 internal class Intel
 {
@@ -74,6 +76,7 @@ internal class Intel
 					nIndex++;
 					if (nIndex >= nFileLength)
 					{
+						Marshal.FreeHGlobal((IntPtr)pFileBuffer);
 						return true;
 					}
 				}
@@ -96,7 +99,7 @@ internal class Intel
 				nIndex += 2;
 				m_dwComprIndex++;
 
-				sbyte cLength = *pDest;
+				byte cLength = (byte)*pDest;
 				uint nChecksum = (uint)cLength;
 				ushort nRecordBytes = (ushort)cLength;
 				pDest++;
@@ -138,8 +141,33 @@ internal class Intel
 		}
 
 		Marshal.FreeHGlobal((IntPtr)pFileBuffer);
-		Marshal.FreeHGlobal((IntPtr)m_hCompressedBuffer);
 		return true;
+	}
+
+	/// <summary>
+	/// What a firmware file says about itself: "name: value" lines (Product ID, Base Number,
+	/// Revision, Date, Description, ...) up to a NUL, in the data of an Intel HEX file's first
+	/// records, or at the start of a raw firmware file.
+	/// </summary>
+	public static string ReadHeader(string f_strFile)
+	{
+		string strFile = Encoding.GetEncoding(28591).GetString(File.ReadAllBytes(f_strFile));
+		if (!strFile.StartsWith(":"))
+		{
+			int nEnd = strFile.IndexOf('\0');
+			return nEnd < 0 ? strFile : strFile.Substring(0, nEnd);
+		}
+		StringBuilder strHeader = new StringBuilder();
+		foreach (string strRecord in strFile.Split(':'))
+			if (strRecord.Length > 8 && strRecord.Substring(6, 2) == "00")
+				for (int i = 0; i < Convert.ToInt32(strRecord.Substring(0, 2), 16); i++)
+				{
+					char cData = (char)Convert.ToByte(strRecord.Substring(8 + 2 * i, 2), 16);
+					if (cData == '\0')
+						return strHeader.ToString();
+					strHeader.Append(cData);
+				}
+		return strHeader.ToString();
 	}
 
 	public uint GetCompressedSize()

@@ -9,6 +9,30 @@ namespace EZConfig
 		public bool IsSubProductConnected() { throw new NotImplementedException("Configure module"); }
 		public void LoadDataEditDefaults(bool f_bAllTables) { throw new NotImplementedException("Data formatter"); }
 		public void GetAllSymbologies(ref StringCollection f_pStrarrSymbologies) { throw new NotImplementedException("Symbology priority wizard"); }
-		public virtual unsafe bool SelectFirmWareFile(ref string strResult, ref string strFilename, int CodeCompressionMode, bool* DeviceRequiresReconnect, bool WaitForSecondACK, bool WriteToFlash) { throw new NotImplementedException("Firmware download"); }
+
+		/// <summary>
+		/// Lets the user choose the firmware file when none is given and refuses a file made for a
+		/// device this one is not compatible with; otherwise flashes it, after which the device
+		/// needs a reconnect.
+		/// </summary>
+		public virtual unsafe bool SelectFirmWareFile(ref string strResult, ref string strFilename, int CodeCompressionMode, bool* DeviceRequiresReconnect, bool WaitForSecondACK, bool WriteToFlash)
+		{
+			if (strFilename == "")
+			{
+				using (COpenFirmWareFileDialog pDialog = new COpenFirmWareFileDialog())
+					strFilename = pDialog.SelectFile(null) ? pDialog.m_cfilename : "";
+				if (strFilename == "")
+					return false;
+			}
+			string strHeader = Intel.ReadHeader(strFilename);
+			DeviceName pFileDevice = new DeviceName(ref strHeader);
+			if (!IsRevisionCompatible(ref pFileDevice))
+			{
+				strResult = String.Format(GetStringLiteral("IDS_FIRMWARE_INCOMPATIBLE"), pFileDevice.GetBaseNumberString(), m_pDeviceName.GetBaseNumberString());
+				return false;
+			}
+			*DeviceRequiresReconnect = true;
+			return FlashFirmWareFile(ref strResult, strFilename, CodeCompressionMode, WaitForSecondACK, WriteToFlash);
+		}
 	}
 }

@@ -502,10 +502,75 @@ namespace EZConfig
 			return WriteMemory(strFilename, ref strResult);
 		}
 
+		/// <summary>
+		/// Sends the firmware file to the connected device, an Intel HEX file packed by Intel, any
+		/// other file as it is in records of 32 bytes, while m_pDownloadPrgBar shows the progress
+		/// (Escape cancels). strResult tells how it ended.
+		/// </summary>
 		[return: MarshalAs(UnmanagedType.U1)]
-		public bool WriteMemory(string strFile, ref string strResult)
+		public unsafe bool WriteMemory(string strFile, ref string strResult)
 		{
-			return true;
+			byte[] pFile = System.IO.File.ReadAllBytes(strFile);
+			System.IO.MemoryStream pImage = new System.IO.MemoryStream();
+			if (pFile.Length > 0 && pFile[0] == ':')
+			{
+				Intel pIntel = new Intel(strFile);
+				bool bPacked = pIntel.Compress(m_pDownloadPrgBar);
+				byte[] pRecords = new byte[bPacked ? pIntel.GetCompressedSize() : 0];
+				Marshal.Copy((IntPtr)pIntel.m_pCompressedIntel, pRecords, 0, pRecords.Length);
+				Marshal.FreeHGlobal((IntPtr)pIntel.m_pCompressedIntel);
+				if (!bPacked)
+				{
+					strResult = GetStringLiteral("IDS_FIRMWARE_BAD_FILE");
+					return false;
+				}
+				pImage.Write(pRecords, 0, pRecords.Length);
+			}
+			else
+			{
+				for (int nAddress = 0, nLength = -1; nLength != 0; nAddress += nLength)
+				{
+					nLength = Math.Min(32, pFile.Length - nAddress);
+					byte[] pRecord = new byte[nLength + 6];
+					pRecord[0] = (byte)':';
+					pRecord[1] = (byte)nLength;
+					pRecord[2] = (byte)(nAddress >> 8);
+					pRecord[3] = (byte)nAddress;
+					pRecord[4] = (byte)(nLength == 0 ? 1 : 0);
+					Array.Copy(pFile, nAddress, pRecord, 5, nLength);
+					for (int i = 1; i < nLength + 5; i++)
+						pRecord[nLength + 5] -= pRecord[i];
+					pImage.Write(pRecord, 0, pRecord.Length);
+				}
+			}
+			DeviceHandler pHandler = DeviceHandler.FromInterface(Module1.GetDeviceInterface());
+			if (pHandler == null)
+			{
+				strResult = GetStringLiteral("IDS_DOWNLOAD_NO_DEVICE");
+				return false;
+			}
+			bool bDone = false;
+			System.Threading.Thread pThread = new System.Threading.Thread(delegate() {
+				bDone = pHandler.WriteFirmware(pImage.ToArray());
+			});
+			// The transfer starts once the progress window shows, and that closes when it ends.
+			System.Windows.Forms.Timer pTimer = new System.Windows.Forms.Timer();
+			pTimer.Interval = 50;
+			pTimer.Tick += delegate {
+				if (pThread.ThreadState == System.Threading.ThreadState.Unstarted) {
+					pThread.Start();
+				} else if (!pThread.IsAlive) {
+					m_pDownloadPrgBar.WriteInProcess_Val = false;
+					m_pDownloadPrgBar.Close();
+				}
+			};
+			m_pDownloadPrgBar.WriteInProcess_Val = true;
+			pTimer.Start();
+			m_pDownloadPrgBar.ShowDialog();
+			pTimer.Dispose();
+			pThread.Join();
+			strResult = GetStringLiteral(bDone ? "IDS_FIRMWARE_DONE" : FormConfigureProgressBar.m_bIsEscPress ? "IDS_FIRMWARE_CANCELLED" : "IDS_FIRMWARE_FAILED");
+			return bDone;
 		}
 
 		/// <summary>

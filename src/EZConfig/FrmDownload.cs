@@ -115,12 +115,22 @@ public partial class frmDownload : System.Windows.Forms.Form
 
 	private void m_CmbListOfDevices_DropDown(object sender, System.EventArgs e)
 	{
-		
+		if(!m_bListPopulated)
+		{
+			m_CmbListOfDevices.Items.Clear();
+			m_CmbListOfDevices.Items.AddRange(new object[] { m_pDevice.m_pDeviceName.GetProductName(), GetStringLiteral("IDS_AUX_DEVICE") });
+			m_CmbListOfDevices.SelectedIndex = 0;
+			m_bListPopulated = true;
+		}
 	}
 
 	
 	public int ReportProgress(int f_iTransferType, int f_iEventType, int f_iNumberOfBytesSentSinceLastUpdate, int f_iTotalBytesTransmitted, int f_iTotalBytesToBeSent)
 	{
+		l_pDownloadProgress.Invoke(new MethodInvoker(delegate {
+			l_pDownloadProgress.SetRange(0, f_iTotalBytesToBeSent);
+			l_pDownloadProgress.SetPos(f_iTotalBytesTransmitted);
+		}));
 		return m_pDevice.ReportProgress(f_iTransferType, f_iEventType, f_iNumberOfBytesSentSinceLastUpdate, f_iTotalBytesTransmitted, f_iTotalBytesToBeSent);
 	}
 

@@ -196,6 +196,7 @@ namespace EZConfig
 			this.m_mnuScnStrSet9.Click += new EventHandler(this.m_mnuScnStrSet9_Click);
 			this.m_mnuScnStrSet10.Click += new EventHandler(this.m_mnuScnStrSet10_Click);
 			this.mnuItemConfFileDesc.Click += new EventHandler(this.mnuFileDescription_Click);
+			this.m_mnuForceReaderToBootMode.Click += new EventHandler(this.m_mnuForceReaderToBootMode_Click);
 			this.m_mnuScnView.Select += new EventHandler(this.m_mnuScnView_Select);
 			this.m_mnuScnViewToolBar.Click += new EventHandler(this.m_mnuScnViewTOOLBAR_Click);
 			this.m_mnuScnFunExplorer.Click += new EventHandler(this.m_mnuScnFunExplorer_Click);

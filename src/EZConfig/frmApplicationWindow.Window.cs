@@ -97,9 +97,7 @@ namespace EZConfig
 				ShowHideMultipleForms(m_ArrImgList, true);
 				break;
 			case CurrentSelection.DOWNLOAD_VIEW:
-				if (m_DownloadForm != null) {
-					m_DownloadForm.Show();
-				}
+				ShowDownloadForm();
 				break;
 			}
 			m_pImageSettings.Visible = m_pImageAction.Visible = mnuViewImageSettings.Checked

@@ -14,6 +14,9 @@
  *   REVISN?       answers the identity: "name: value" lines (Product ID, Base Number, Revision,
  *                 Serial Number, Software Revision, and Image Sensor for an imager)
  *   SYN T CR, SYN U CR   trigger on, off
+ *   FWLOAD record        one packed firmware record (':' length address type data checksum, as
+ *                        bytes), answered FWLOAD + the bytes the scanner holds so far + ACK, or NAK
+ *   FWBOOT               puts the scanner in boot mode (only a firmware download ends it)
  * What the scanner sends while no answer is awaited is received data (a scanned barcode): it
  * goes to the program through the registered ReceivedDataDelegate.
  */
@@ -31,6 +34,8 @@ internal unsafe class DeviceHandler
 	internal static int m_nAnswerTimeout = 1000;
 	/// <summary>the program's receiver of scanned data</summary>
 	internal static Data_Delegate_Wrapper m_pDataCallback;
+	/// <summary>the program's receiver of the firmware transfer's progress; 1 goes on</summary>
+	internal static Progress_Delegate_Wrapper m_pProgressCallback;
 
 	internal static readonly void* m_pApplication = Alloc<int>();
 	internal static readonly CDeviceHandler* m_pInterface = Alloc<CDeviceHandler>();
@@ -153,6 +158,28 @@ internal unsafe class DeviceHandler
 				nStart = i + 2;
 			}
 		return strarrAnswers.ToArray();
+	}
+
+	/// <summary>
+	/// Sends a firmware image of packed records, one FWLOAD command each, and hands each answer's
+	/// byte count to the progress receiver. Meanwhile the DSM wrapper reaches this device, so that
+	/// cancelling the operation ends the transfer.
+	/// </summary>
+	/// <returns>true when the device took every record</returns>
+	internal bool WriteFirmware(byte[] f_pImage)
+	{
+		bool bTaken = true;
+		m_pDSMWrapper->m_nHandle = m_nHandle;
+		for (int i = 0; bTaken && i < f_pImage.Length; i += f_pImage[i + 1] + 6)
+		{
+			string[] strarrAnswer = SendMenuCommand("FWLOAD" + m_pLatin1.GetString(f_pImage, i, f_pImage[i + 1] + 6), '.');
+			string strReceived = strarrAnswer == null ? null : GetValue(strarrAnswer[0]);
+			Progress_Delegate_Wrapper pCallback = m_pProgressCallback;
+			bTaken = strReceived != null && (pCallback == null
+				|| pCallback._theDelegate(0, 0, f_pImage[i + 1] + 6, int.Parse(strReceived), f_pImage.Length) == 1);
+		}
+		m_pDSMWrapper->m_nHandle = 0;
+		return bTaken;
 	}
 
 	internal void Trigger(bool f_bOn)

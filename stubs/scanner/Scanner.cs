@@ -21,6 +21,14 @@
  *           ENQ (unknown tag) or NAK (value out of range), ';' between, then the message's end.
  *   SYN 'T' CR, SYN 'U' CR              trigger on, off: trigger on sends the next line of the
  *                                       field of view followed by CR LF.
+ *   SYN 'M' CR FWLOAD record '.'         one firmware record, as bytes: ':', length, address (2),
+ *                                       type (0 data, 1 end of file), data, checksum (all bytes
+ *                                       after ':' add up to 0). Answer FWLOAD + the bytes received
+ *                                       so far + ACK, or FWLOAD NAK for a bad record. At the end
+ *                                       the image's header, "name: value" lines in its first data
+ *                                       bytes up to a NUL, replaces the identity entries it names.
+ *   FWBOOT                              boot mode: until a firmware download ends, every menu
+ *                                       command but REVISN, FWBOOT and FWLOAD is answered ENQ.
  * Tags, defaults and ranges come from the settings definitions file named in scanner.ini
  * (columns found by their titles Tag, Default, Min, Max, AllTables, Values, Type).
  */
@@ -28,6 +36,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
 namespace ScannerStandIn
@@ -86,6 +95,10 @@ namespace ScannerStandIn
 		private Dictionary<string, Dictionary<string, string>> m_pDefinitions = new Dictionary<string, Dictionary<string, string>>();
 		/// <summary>per table: tag → stored value, and tag → value in use</summary>
 		private Dictionary<string, string>[] m_pStored, m_pActive;
+		private bool m_bBootMode;
+		/// <summary>the data of the firmware records received since the port opened</summary>
+		private StringBuilder m_strFirmware = new StringBuilder();
+		private int m_nFirmwareBytes;
 
 		private Scanner()
 		{
@@ -127,8 +140,12 @@ namespace ScannerStandIn
 		internal void PowerUp()
 		{
 			lock (this)
+			{
 				for (int i = 0; i < m_pStored.Length; i++)
 					m_pActive[i] = new Dictionary<string, string>(m_pStored[i]);
+				m_strFirmware.Clear();
+				m_nFirmwareBytes = 0;
+			}
 		}
 
 		private void RestoreDefaults()
@@ -163,6 +180,9 @@ namespace ScannerStandIn
 				nTable = strBody[1] - '0';
 				strBody = strBody.Substring(2);
 			}
+			if (strBody.StartsWith("FWLOAD"))
+				lock (this)
+					return LoadFirmware(strBody.Substring(6)) + cEnd;
 			StringBuilder strAnswer = new StringBuilder();
 			lock (this)
 				foreach (string strCommand in strBody.Split(';'))
@@ -182,6 +202,11 @@ namespace ScannerStandIn
 			string strTag = f_strCommand.Substring(0, 6), strValue = f_strCommand.Substring(6);
 			if (strTag == "REVISN")
 				return strValue == "?" ? strTag + m_strIdentity + ACK : f_strCommand + NAK;
+			if (strTag == "FWBOOT" || m_bBootMode)
+			{
+				m_bBootMode = true;
+				return f_strCommand + (strTag == "FWBOOT" ? ACK : ENQ);
+			}
 			if (strTag == "DEFALT")
 			{
 				RestoreDefaults();
@@ -210,6 +235,36 @@ namespace ScannerStandIn
 						m_pStored[i][strTag] = strValue;
 				}
 			return f_strCommand + ACK;
+		}
+
+		/// <summary>
+		/// Takes one firmware record (see the wire format at the top).
+		/// </summary>
+		private string LoadFirmware(string f_strRecord)
+		{
+			int nSum = 0;
+			foreach (char cByte in f_strRecord.Substring(1))
+				nSum += cByte;
+			if (f_strRecord.Length < 6 || f_strRecord[0] != ':' || f_strRecord.Length != f_strRecord[1] + 6 || (nSum & 255) != 0)
+				return "FWLOAD\x15";
+			if (f_strRecord[4] == 0)
+				m_strFirmware.Append(f_strRecord, 5, f_strRecord[1]);
+			m_nFirmwareBytes += f_strRecord.Length;
+			string strAnswer = "FWLOAD" + m_nFirmwareBytes + "\x06";
+			if (f_strRecord[4] == 1)
+			{
+				foreach (string strLine in m_strFirmware.ToString().Split('\0')[0].Split('\r', '\n'))
+				{
+					int nColon = strLine.IndexOf(':');
+					if (nColon > 0)
+						m_strIdentity = Regex.Replace(m_strIdentity, "^" + Regex.Escape(strLine.Substring(0, nColon)) + ": [^\r]*",
+							strLine.Substring(0, nColon) + ": " + strLine.Substring(nColon + 1).Trim().Replace("$", "$$"), RegexOptions.Multiline);
+				}
+				m_bBootMode = false;
+				m_strFirmware.Clear();
+				m_nFirmwareBytes = 0;
+			}
+			return strAnswer;
 		}
 
 		/// <summary>
