@@ -12,8 +12,7 @@ namespace EZConfig
 
 		/// <summary>
 		/// Lets the user choose the firmware file when none is given and refuses a file made for a
-		/// device this one is not compatible with; otherwise flashes it, after which the device
-		/// needs a reconnect.
+		/// device this one is not compatible with; otherwise flashes it.
 		/// </summary>
 		public virtual unsafe bool SelectFirmWareFile(ref string strResult, ref string strFilename, int CodeCompressionMode, bool* DeviceRequiresReconnect, bool WaitForSecondACK, bool WriteToFlash)
 		{
@@ -31,8 +30,10 @@ namespace EZConfig
 				strResult = String.Format(GetStringLiteral("IDS_FIRMWARE_INCOMPATIBLE"), pFileDevice.GetBaseNumberString(), m_pDeviceName.GetBaseNumberString());
 				return false;
 			}
-			*DeviceRequiresReconnect = true;
-			return FlashFirmWareFile(ref strResult, strFilename, CodeCompressionMode, WaitForSecondACK, WriteToFlash);
+			bool bFlashed = FlashFirmWareFile(ref strResult, strFilename, CodeCompressionMode, WaitForSecondACK, WriteToFlash);
+			// New firmware, or a transfer cancelled halfway, leaves the device to be connected anew.
+			*DeviceRequiresReconnect = bFlashed || FormConfigureProgressBar.m_bIsEscPress;
+			return bFlashed;
 		}
 	}
 }

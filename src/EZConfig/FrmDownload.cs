@@ -127,10 +127,15 @@ public partial class frmDownload : System.Windows.Forms.Form
 	
 	public int ReportProgress(int f_iTransferType, int f_iEventType, int f_iNumberOfBytesSentSinceLastUpdate, int f_iTotalBytesTransmitted, int f_iTotalBytesToBeSent)
 	{
-		l_pDownloadProgress.Invoke(new MethodInvoker(delegate {
-			l_pDownloadProgress.SetRange(0, f_iTotalBytesToBeSent);
-			l_pDownloadProgress.SetPos(f_iTotalBytesTransmitted);
-		}));
+		// The bar moves by percent, so that the window keeps its time for the user.
+		long nPercent = f_iTotalBytesTransmitted * 100L / f_iTotalBytesToBeSent;
+		if(nPercent != (f_iTotalBytesTransmitted - f_iNumberOfBytesSentSinceLastUpdate) * 100L / f_iTotalBytesToBeSent)
+		{
+			l_pDownloadProgress.Invoke(new MethodInvoker(delegate {
+				l_pDownloadProgress.SetRange(0, 100);
+				l_pDownloadProgress.SetPos((int)nPercent);
+			}));
+		}
 		return m_pDevice.ReportProgress(f_iTransferType, f_iEventType, f_iNumberOfBytesSentSinceLastUpdate, f_iTotalBytesTransmitted, f_iTotalBytesToBeSent);
 	}
 
