@@ -190,6 +190,16 @@ public class DownloadTests : IDisposable
 	}
 
 	[Fact]
+	public void RawFirmwareFileGoesInRecordsOfItsOwn()
+	{
+		frmDownload pForm = ShowDownload();
+		string strFile = Path.Combine(Path.GetTempPath(), "fw.bin");
+		File.WriteAllText(strFile, "Product ID: MX-310B1\r\nBase Number: 31204790\r\nRevision: 27\r\n\0" + new string('\xA5', 1000), Encoding.GetEncoding(28591));
+		Assert.Null(Download(pForm, strFile));
+		Assert.Equal("31204790-27", Field<TextBox>(pForm, "m_tbRevision").Text);
+	}
+
+	[Fact]
 	public void BadChecksumOrIncompatibleBaseNumberIsRefusedWithAMessage()
 	{
 		frmDownload pForm = ShowDownload();
