@@ -83,6 +83,68 @@ namespace EZConfig
 		}
 
 		/// <summary>
+		/// Builds one configure page per tree item that the device's settings definitions name (the
+		/// Page of an entry), with the controls of its entries in their order; the entries of one
+		/// Group other than "None" are framed by a static header.
+		/// </summary>
+		public void BuildForms()
+		{
+			string strPage = null, strGroup = null;
+			int nGroup = 0;
+			for (m_EntryNumber = 0; m_EntryNumber < m_rDevFile.GetNumTableEntries(); m_EntryNumber++)
+			{
+				Hashtable pEntry = m_rDevFile.GetEntry(m_EntryNumber);
+				string strCommandName = (string)pEntry["Tag"], strControlName = (string)pEntry["Text"];
+				string strTypeName = (string)pEntry["Type"], strGroupListName = (string)pEntry["Group"];
+				if ((string)pEntry["Page"] == "" || strTypeName == "")
+				{
+					continue;
+				}
+				if ((string)pEntry["Page"] != strPage || strGroupListName != strGroup)
+				{
+					if (strPage != null)
+					{
+						this[m_currentFormBeingBuilt].CloseStaticGroup(nGroup);
+					}
+					nGroup = (nGroup + 1) % FormConfigure.m_oStaticGroup.Length;
+					FormConfigure.m_oStaticGroup[nGroup] = new FormConfigure.STATICGROUPTYPE();
+					FormConfigure.m_oStaticGroup[nGroup].m_strName = strGroup = strGroupListName;
+					FormConfigure.m_oStaticGroup[nGroup].m_nStartIndex = m_EntryNumber;
+				}
+				if ((string)pEntry["Page"] != strPage)
+				{
+					strPage = (string)pEntry["Page"];
+					m_bNewTreeNode = !m_strarrayTreeItemName.Contains(strPage);
+					if (m_bNewTreeNode)
+					{
+						FormConfigure pForm = new FormConfigure();
+						pForm.m_strFont = m_strDefaultFont;
+						pForm.Set_ClientDftSize(new Size(100, 100));
+						pForm.m_pCurrentDevice = m_rDevice;
+						pForm.Text = strPage;
+						m_rConfigureForms.Add(pForm);
+						m_strarrayTreeItemName.Add(strPage);
+						m_nCountOfFormsBuilt++;
+					}
+					m_currentFormBeingBuilt = m_strarrayTreeItemName.IndexOf(strPage);
+				}
+				if (strGroupListName != "None" && FormConfigure.m_oStaticGroup[nGroup].m_nNumberControls == 0)
+				{
+					BuildStaticHeader(m_currentFormBeingBuilt, nGroup);
+				}
+				Size pControl = new Size();
+				DetermineSize(ref pControl, ref m_rDevice, m_EntryNumber, ref strCommandName, ref strControlName, ref strTypeName, ref strGroupListName);
+				this[m_currentFormBeingBuilt].AddSettingControl(m_EntryNumber, strTypeName, strControlName, pControl);
+				FormConfigure.m_oStaticGroup[nGroup].m_nNumberControls++;
+			}
+			if (strPage != null)
+			{
+				this[m_currentFormBeingBuilt].CloseStaticGroup(nGroup);
+			}
+			m_NumberOfTreeItems = m_nCountOfFormsBuilt;
+		}
+
+		/// <summary>
 		/// Build a static header to hold various controls
 		/// </summary>
 		public void BuildStaticHeader(int f_nTreeNodeNum, int f_nNumber)

@@ -50,6 +50,13 @@ namespace EZConfig
 
 		public GroupBox m_pRadioBtnGroupBox;
 
+		public ControlInfo(m_ctrlType f_nCtrlType, int f_nSettingsTableIndex, string f_strText)
+		{
+			m_nCtrlType = (int)f_nCtrlType;
+			m_nSettingsTableIndex = f_nSettingsTableIndex;
+			m_strText = f_strText;
+		}
+
 		public void ReleaseResources()
 		{
 			GC.SuppressFinalize(this);

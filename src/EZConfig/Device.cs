@@ -75,8 +75,8 @@ namespace EZConfig
 		public StringCollection m_strarrayTerminalName;
 
 		/// <summary>
-		/// Used both as the index into the per-table arrays and as the insert position in each
-		/// setting's m_strarrayCurrent.
+		/// Used both as the index into the per-table arrays and into each setting's
+		/// m_strarrayCurrent.
 		/// </summary>
 		public int m_nCurrentTable;
 
@@ -254,9 +254,7 @@ namespace EZConfig
 		}
 
 		/// <summary>
-		/// Inserts the format states into the DFM_EN and AXD_EN settings at position
-		/// m_nCurrentTable. Insert moves later values up by one rather than replacing a value, and
-		/// it needs m_nCurrentTable to be no greater than that list's count.
+		/// Sets the format states as the current values of the DFM_EN and AXD_EN settings.
 		/// </summary>
 		public void SetFormatterCommands(ref string f_pStrFormatState, ref string f_pStrAuxFormatState)
 		{
@@ -265,18 +263,18 @@ namespace EZConfig
 				DeviceSetting deviceSetting = (DeviceSetting)m_ObArraySettings[i];
 				if (deviceSetting.m_strCmd == "DFM_EN")
 				{
-					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrFormatState);
+					deviceSetting.SetCurrentValue(this, f_pStrFormatState);
 				}
 				if (deviceSetting.m_strCmd == "AXD_EN")
 				{
-					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrAuxFormatState);
+					deviceSetting.SetCurrentValue(this, f_pStrAuxFormatState);
 				}
 			}
 		}
 
 		/// <summary>
-		/// Same insert-at-current-table rule as SetFormatterCommands, for four commands. Each
-		/// setting matches at most one branch, and the ref arguments are only read.
+		/// Same as SetFormatterCommands, for four commands. Each setting matches at most one
+		/// branch, and the ref arguments are only read.
 		/// </summary>
 		public void SetPrefixCommands(ref string f_pStrPrefixOn, ref string f_pStrSuffixOn, ref string f_pStrCodeIDState, ref string f_pStrAimIDState)
 		{
@@ -285,19 +283,19 @@ namespace EZConfig
 				DeviceSetting deviceSetting = (DeviceSetting)m_ObArraySettings[num];
 				if (deviceSetting.m_strCmd == "PRE_EN")
 				{
-					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrPrefixOn);
+					deviceSetting.SetCurrentValue(this, f_pStrPrefixOn);
 				}
 				else if (deviceSetting.m_strCmd == "SUF_EN")
 				{
-					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrSuffixOn);
+					deviceSetting.SetCurrentValue(this, f_pStrSuffixOn);
 				}
 				else if (deviceSetting.m_strCmd == "CODIDX")
 				{
-					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrCodeIDState);
+					deviceSetting.SetCurrentValue(this, f_pStrCodeIDState);
 				}
 				else if (deviceSetting.m_strCmd == "AIMIDX")
 				{
-					deviceSetting.m_strarrayCurrent.Insert(m_nCurrentTable, f_pStrAimIDState);
+					deviceSetting.SetCurrentValue(this, f_pStrAimIDState);
 				}
 			}
 		}

@@ -1199,6 +1199,15 @@ namespace EZConfig
 			return 0;
 		}
 
+		/// <summary>
+		/// One entry of the settings definitions: its items by column title (Tag, Default, Min, Max,
+		/// AllTables, Values, Names, Type, Page, Group, Text, CodeID), "" where the entry has none.
+		/// </summary>
+		public unsafe Hashtable GetEntry(int f_nEntry)
+		{
+			return CDeviceConfigurationSettings.m_pEntries[m_pDeviceConfig->m_nHandle - 1][f_nEntry];
+		}
+
 		public void ReleaseResources()
 		{
 			GC.SuppressFinalize(this);

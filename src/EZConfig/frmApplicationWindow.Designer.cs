@@ -184,6 +184,10 @@ namespace EZConfig
 			this.m_mnuScnFilePreferences.Click += new EventHandler(this.m_mnuScnFilePreferences_Click);
 			this.m_mnuScnFileExit.Click += new EventHandler(this.ID_FILE_EXIT_Click);
 			this.m_mnuScnEdit.Popup += new EventHandler(this.OnEditPopup);
+			this.m_mnuScnEdit_CUT.Click += new EventHandler(this.OnEditItem_Click);
+			this.m_mnuScnEdit_COPY.Click += new EventHandler(this.OnEditItem_Click);
+			this.m_mnuScnEdit_PASTE.Click += new EventHandler(this.OnEditItem_Click);
+			this.m_mnuScnEdit_CLEARALL.Click += new EventHandler(this.OnEditItem_Click);
 			this.m_mnuScnEdit_MODIFY.Click += new EventHandler(this.m_mnuScnEdit_MODIFY_Click);
 			this.m_mnuScnStrSet1.Click += new EventHandler(this.StringSet1_Click);
 			this.m_mnuScnStrSet2.Click += new EventHandler(this.m_mnuScnStrSet2_Click);

@@ -83,6 +83,9 @@ namespace EZConfig
 			m_pLblFirmwareSoftware_Text.Text = pName.GetDeviceInfo("Software Revision");
 			m_pLblSerialNumber_Text.Text = pName.GetDeviceInfo("Serial Number");
 			EnableDeviceItems(true);
+			if (LoadSettingsFromFile() && m_pDevice.ReadSettingsFromDevice()) {
+				CreateConfigureForms();
+			}
 			string strSense = DeviceHandler.GetValue(SendDeviceCommand("CBLSNS?", '.'));
 			UpdateAutocableMenu(strSense != null);
 			if (strSense != null) {
@@ -124,6 +127,7 @@ namespace EZConfig
 			m_mnuScnDEVICE_HOLDPOWER.Checked = false;
 			UpdateAutocableMenu(false);
 			EnableDeviceItems(false);
+			DeleteConfigureForms();
 		}
 
 		private void EnableDeviceItems(bool f_bConnected) {

@@ -155,6 +155,32 @@ internal unsafe class DeviceHandler
 		return strarrAnswers.ToArray();
 	}
 
+	/// <summary>
+	/// The settings transfer (DSM): sends the messages in turn to the connected device while the
+	/// DSM wrapper reaches it, so that CancelDSMOperation ends the transfer; the connection stays
+	/// usable after that.
+	/// </summary>
+	/// <param name="f_pProgress">told the number of messages answered so far, or null</param>
+	/// <returns>each message's answers; null for one not answered or not sent</returns>
+	internal static string[][] TransferSettings(string[] f_strarrMessages, char f_cEnd, System.Action<int> f_pProgress)
+	{
+		string[][] strarrAnswers = new string[f_strarrMessages.Length][];
+		DeviceHandler pHandler = FromInterface(m_pInterface);
+		if (pHandler == null)
+			return strarrAnswers;
+		m_pDSMWrapper->m_nHandle = pHandler.m_nHandle;
+		for (int i = 0; i < f_strarrMessages.Length && !pHandler.m_bCancelled; i++)
+		{
+			strarrAnswers[i] = pHandler.SendMenuCommand(f_strarrMessages[i], f_cEnd);
+			if (f_pProgress != null)
+				f_pProgress(i + 1);
+		}
+		m_pDSMWrapper->m_nHandle = 0;
+		lock (pHandler)
+			pHandler.m_bCancelled = pHandler.m_pPort == null;
+		return strarrAnswers;
+	}
+
 	internal void Trigger(bool f_bOn)
 	{
 		Write(f_bOn ? "\x16T\r" : "\x16U\r");
