@@ -15,9 +15,24 @@ namespace EZConfig
 		public FormConfigure()
 		{
 			InitializeComponent();
+			WindowState = FormWindowState.Normal;
 			m_oCurrentLocation = new FormRect();
 			m_oCurrentLocation.m_nLeft = 10;
 			m_oCurrentLocation.m_nTop = 10;
+		}
+
+		/// <summary>
+		/// A page is maximized only while it shows, and once the main window has set the menu of
+		/// the Configure view: Mono gives the main window the menu of its topmost maximized child,
+		/// hidden or not, as a copy taken when the child is maximized.
+		/// </summary>
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (!Visible)
+				WindowState = FormWindowState.Normal;
+			else if (IsHandleCreated)
+				BeginInvoke(new MethodInvoker(delegate { WindowState = Visible ? FormWindowState.Maximized : WindowState; }));
 		}
 
 		/// <summary>
