@@ -38,7 +38,8 @@ namespace EZConfig
 				m_bContinueWrite = SetSettingFromControl(pTextBox);
 				if (!m_bContinueWrite) {
 					DeviceSetting pSetting = (DeviceSetting)m_pDevice.m_ObArraySettings[((ControlInfo)pTextBox.Tag).m_nSettingsTableIndex];
-					MessageBox.Show(this, String.Format(GetStringLiteral("IDS_VALUE_OUT_OF_RANGE"), ((ControlInfo)pTextBox.Tag).m_strText,
+					MessageBox.Show(this, String.Format(GetStringLiteral(((ControlInfo)pTextBox.Tag).m_nCtrlType == ControlTypes.TYPE_TEXTBOX
+						? "IDS_VALUE_OUT_OF_RANGE" : "IDS_LENGTH_OUT_OF_RANGE"), ((ControlInfo)pTextBox.Tag).m_strText,
 						pTextBox.Text, pSetting.m_nMin, pSetting.m_nMax), Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					pTextBox.Focus();
 				}
@@ -251,8 +252,6 @@ namespace EZConfig
 			if (m_pConfMgr == null) {
 				return;
 			}
-			m_pConfMgr.DeleteAllForms();
-			m_pConfMgr = null;
 			m_arrTreeNodes = null;
 			for (int idx = m_trvLeftDisplay.Nodes.Count - 1; idx >= 0; idx--) {
 				int nKey = (int)m_trvLeftDisplay.Nodes[idx].Tag;
@@ -262,24 +261,28 @@ namespace EZConfig
 					m_trvLeftDisplay.Nodes[idx].Remove();
 				}
 			}
+			m_pConfMgr.DeleteAllForms();
+			m_pConfMgr = null;
 			m_bCmbBoxDevTableExists = false;
 			ShowHideGroupTableComboBox(false);
 		}
 
 		/// -------------------------------------------------------------------------
 		/// <summary>
-		/// Edit > Cut, Copy, Paste, Clear All in the focused text box of a configure page.
+		/// Edit > Cut, Copy, Paste, Clear All in the focused text box of a configure page; the item
+		/// is known by its text, as Mono's menu of a maximized page holds copies of the items.
 		/// </summary>
 		private void OnEditItem_Click(object sender, EventArgs e) {
 			TextBox pTextBox = m_pCurrentFocusedTxtBox;
 			if (m_CurrentNode != CurrentSelection.CONFIGURE_VIEW || pTextBox == null || pTextBox.IsDisposed) {
 				return;
 			}
-			if (sender == m_mnuScnEdit_CUT) {
+			string strItem = ((MenuItem)sender).Text;
+			if (strItem == m_mnuScnEdit_CUT.Text) {
 				pTextBox.Cut();
-			} else if (sender == m_mnuScnEdit_COPY) {
+			} else if (strItem == m_mnuScnEdit_COPY.Text) {
 				pTextBox.Copy();
-			} else if (sender == m_mnuScnEdit_PASTE) {
+			} else if (strItem == m_mnuScnEdit_PASTE.Text) {
 				pTextBox.Paste();
 			} else if (!pTextBox.ReadOnly) {
 				pTextBox.Clear();
