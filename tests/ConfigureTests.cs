@@ -194,6 +194,7 @@ public class ConfigureTests : IDisposable
 	public void WriteSettingsWritesTheChangedSettingsAndListsTheRefusedOnesByKind()
 	{
 		Connect("");
+		Field<TreeView>("m_trvLeftDisplay").SelectedNode = PageNode("Configure.Interface");
 		CheckBox pCheck = Control<CheckBox>("CBLSNS");
 		pCheck.Checked = false;
 		((FormConfigure)pCheck.Parent).OnCheckBox_Click(pCheck, EventArgs.Empty);
@@ -207,6 +208,19 @@ public class ConfigureTests : IDisposable
 		Assert.Equal(new string[] { "PWRHLD7" }, new ArrayList(Field<StringCollection>("m_strarrayRangeError")).ToArray());
 		Assert.Equal(new string[] { "ZZZZZZ2" }, new ArrayList(Field<StringCollection>("m_strarrayCommandError")).ToArray());
 		Assert.Empty(Field<StringCollection>("m_strarrayNoResponseError"));
+		Field<MenuItem>("m_mnuScnDEVICE_CONNECT").PerformClick();
+		Assert.False(Control<CheckBox>("CBLSNS").Checked);
+	}
+
+	[Fact]
+	public void CancelledWriteEndsTheTransferButNotTheConnection()
+	{
+		DeviceHandler.Connect("COM1", 115200);
+		Device pDevice = new Device();
+		string[][] strarrAnswers = DeviceHandler.TransferSettings(new string[] { "PRE_EN0", "SUF_EN0" }, '.', delegate(int n) { pDevice.CancelWriteSettingsOperation(); });
+		Assert.NotNull(strarrAnswers[0]);
+		Assert.Null(strarrAnswers[1]);
+		Assert.Equal("SUF_EN1\x06", SendToScanner("SUF_EN?", '.'));
 	}
 
 	[Fact]

@@ -113,7 +113,7 @@ namespace EZConfig
 		/// holds, in the current table or in every table, one command each, while m_progressCtrl
 		/// shows the progress (Escape cancels: CancelWriteSettingsOperation). A value the device
 		/// accepts becomes the one it holds; a refused command is listed by kind: unknown tag, value
-		/// out of range, no answer.
+		/// out of range, no answer (unless the write was cancelled).
 		/// </summary>
 		/// <returns>the number of settings written</returns>
 		public int WriteSettingsToDevice(bool f_bAllTables, IWin32Window f_pOwner, StringCollection f_pStrarrCommandError,
@@ -180,7 +180,8 @@ namespace EZConfig
 				string strCommand = strarrCommands[i].Substring(2);
 				if (strAnswer == null)
 				{
-					f_pStrarrNoResponseError.Add(strCommand);
+					if (!FormConfigureProgressBar.m_bIsEscPress)
+						f_pStrarrNoResponseError.Add(strCommand);
 				}
 				else if (strAnswer.EndsWith("\x05"))
 				{
