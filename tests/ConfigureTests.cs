@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
-using System.Reflection;
 using System.Windows.Forms;
 using EZConfig;
 using Xunit;
@@ -19,25 +18,19 @@ public class ConfigureTests : IDisposable
 
 	private T Field<T>(string f_strName)
 	{
-		return (T)typeof(frmApplicationWindow).GetField(f_strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_pMain);
+		return DeviceTests.Get<T>(m_pMain, f_strName);
 	}
 
 	/// <summary>
 	/// The stand-in's values restored to defaults, then set by the menu message; then the main
-	/// window connects to it through Device > Connect at the port settings the user applies.
+	/// window connects to it through Device > Connect.
 	/// </summary>
 	private void Connect(string f_strCommands)
 	{
 		DeviceHandler.Connect("COM1", 115200);
 		SendToScanner("DEFALT", '.');
 		SendToScanner(f_strCommands, '.');
-		m_pMain = new frmApplicationWindow();
-		m_pMain.Show();
-		ComboBox pPort = Field<ComboBox>("ID_PORTNUMBERCombo");
-		pPort.SelectedIndex = pPort.Items.Add("COM1");
-		Field<ComboBox>("ID_BAUDRATECombo").SelectedIndex = 9;
-		Field<Button>("m_pBtnConfigComm").PerformClick();
-		Field<MenuItem>("m_mnuScnDEVICE_CONNECT").PerformClick();
+		m_pMain = DeviceTests.Connect("COM1");
 	}
 
 	/// <returns>the connected scanner's answer to one command</returns>
@@ -85,19 +78,7 @@ public class ConfigureTests : IDisposable
 	/// </summary>
 	private static void AnswerMessageBox(DialogResult f_nAnswer)
 	{
-		Timer pTimer = new Timer();
-		pTimer.Interval = 100;
-		pTimer.Tick += delegate
-		{
-			foreach (Form pForm in Application.OpenForms)
-				if (pForm.Modal && pForm.Visible && !(pForm is FormConfigureProgressBar))
-				{
-					pTimer.Stop();
-					pForm.DialogResult = f_nAnswer;
-					return;
-				}
-		};
-		pTimer.Start();
+		DeviceTests.OnDialog(pForm => pForm.Modal && !(pForm is FormConfigureProgressBar), pForm => pForm.DialogResult = f_nAnswer);
 	}
 
 	[Fact]

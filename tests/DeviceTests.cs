@@ -50,7 +50,7 @@ public class DeviceTests : IDisposable
 	/// A shown main window, after Device > Connect on f_strPort at 115200 baud as if applied in the
 	/// port settings (without storing them).
 	/// </summary>
-	private static frmApplicationWindow Connect(string f_strPort)
+	internal static frmApplicationWindow Connect(string f_strPort)
 	{
 		frmApplicationWindow pMain = new frmApplicationWindow();
 		pMain.Show();
