@@ -18,6 +18,9 @@ namespace EZConfig
         public int m_nMin;
         public int m_nMax;
         public bool m_bSameForAllTables;
+        /// <summary>
+        /// True for a command (COMMAND, MSGCMD, DEFCMD), which holds no value.
+        /// </summary>
         public bool m_bType;
 
         public ArrayList m_strarrayList;
