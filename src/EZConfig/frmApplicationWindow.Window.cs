@@ -90,10 +90,7 @@ namespace EZConfig
 			}
 			switch (m_CurrentNode) {
 			case CurrentSelection.SCAN_VIEW:
-				m_frmData.Show();
-				if (m_CmdForm != null) {
-					m_CmdForm.Show();
-				}
+				ShowScanWindows();
 				ShowHideMultipleForms(m_ArrScanImgList, true);
 				break;
 			case CurrentSelection.CONFIGURE_VIEW:
@@ -109,9 +106,7 @@ namespace EZConfig
 				ShowHideMultipleForms(m_ArrImgList, true);
 				break;
 			case CurrentSelection.DOWNLOAD_VIEW:
-				if (m_DownloadForm != null) {
-					m_DownloadForm.Show();
-				}
+				ShowDownloadForm();
 				break;
 			}
 			m_pImageSettings.Visible = m_pImageAction.Visible = mnuViewImageSettings.Checked
@@ -194,11 +189,8 @@ namespace EZConfig
 		/// </summary>
 		private void SetScanDataDefaultSettings()
 		{
+			ShowScanWindows();
 			m_frmData.WindowState = FormWindowState.Normal;
-			m_frmData.Show();
-			if (m_CmdForm != null) {
-				m_CmdForm.Show();
-			}
 			LayoutMdi(MdiLayout.TileHorizontal);
 		}
 
