@@ -25,11 +25,13 @@ public class FormatterTests
 
 	/// <summary>
 	/// Runs f_pStart (which shows a modal form) while a timer plays the steps on the forms
-	/// that come on top; fails when a step throws or the steps don't all run.
+	/// that come on top, each once the form's previous step has returned; fails when a step
+	/// throws or the steps don't all run.
 	/// </summary>
 	static void Drive(Action f_pStart, params Step[] f_pSteps)
 	{
 		Queue<Step> pSteps = new Queue<Step>(f_pSteps);
+		ArrayList pOpenBefore = new ArrayList(Application.OpenForms), pBusy = new ArrayList();
 		Exception pError = null;
 		DateTime tEnd = DateTime.Now.AddSeconds(30);
 		Timer pTimer = new Timer();
@@ -45,13 +47,15 @@ public class FormatterTests
 			{
 				pTop.DialogResult = DialogResult.Cancel;
 			}
-			else if (pTop != null && pSteps.Count > 0 && pSteps.Peek().m_Type.IsInstanceOfType(pTop))
+			else if (pTop != null && pSteps.Count > 0 && pSteps.Peek().m_Type.IsInstanceOfType(pTop) && !pBusy.Contains(pTop))
 			{
 				Step pStep = pSteps.Dequeue();
+				pBusy.Add(pTop);
 				pTop.BeginInvoke((MethodInvoker)delegate
 				{
 					try { pStep.m_pAction(pTop); }
 					catch (Exception e) { pError = pError ?? e; }
+					finally { pBusy.Remove(pTop); }
 				});
 			}
 		};
@@ -61,7 +65,8 @@ public class FormatterTests
 		{
 			pTimer.Dispose();
 			foreach (Form pForm in new ArrayList(Application.OpenForms))
-				pForm.Dispose();
+				if (!pOpenBefore.Contains(pForm))
+					pForm.Dispose();
 		}
 		if (pError != null)
 			throw new Exception("step failed", pError);
@@ -139,16 +144,20 @@ public class FormatterTests
 		return null;
 	}
 
+	static void ClickToolbar(frmApplicationWindow f_pMain, int f_nButton)
+	{
+		ToolBar pToolBar = Get<ToolBar>(f_pMain, "m_TBScn");
+		typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pToolBar, new object[] { new ToolBarButtonClickEventArgs(pToolBar.Buttons[f_nButton]) });
+	}
+
 	/// <summary>
-	/// Opens the formatter the way the toolbar's data formatter button does.
+	/// Opens the formatter on f_pDevice with the toolbar's data formatter button.
 	/// </summary>
 	static void OpenFormatter(Device f_pDevice, params Step[] f_pSteps)
 	{
 		frmApplicationWindow.m_pDevice = f_pDevice;
 		frmApplicationWindow pMain = new frmApplicationWindow();
-		ToolBar pToolBar = Get<ToolBar>(pMain, "m_TBScn");
-		MethodInfo pClick = typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.Instance | BindingFlags.NonPublic);
-		Drive(() => pClick.Invoke(pToolBar, new object[] { new ToolBarButtonClickEventArgs(pToolBar.Buttons[11]) }), f_pSteps);
+		Drive(() => ClickToolbar(pMain, 11), f_pSteps);
 		pMain.Dispose();
 	}
 
@@ -334,5 +343,44 @@ public class FormatterTests
 		pDevice.ReadDataEditSettings();
 		Assert.Equal("a\\[0x5C]b\\[0x0D]\\[0x80]", ((PreSufEntry)pDevice.m_ObArrayPrefixSuffix[0][0]).m_pStrData);
 		Assert.Equal("USB Keyboard", ((FormatKeyEntry)pDevice.m_ObArrayFormat[0][0]).m_pStrTermID);
+	}
+	[Fact]
+	public unsafe void EntriesAreWrittenToTheScannerAndReadBackAfterReconnect()
+	{
+		DeviceHandler.Connect("COM1", 115200);
+		DeviceHandler.FromInterface(Module1.GetDeviceInterface()).SendMenuCommand("DEFALT", '.');
+		frmApplicationWindow pMain = DeviceTests.Connect("COM1");
+		string[] pRows = null;
+		try
+		{
+			Drive(() => ClickToolbar(pMain, 11),
+				On<FormDataFormatter>(f => Click(f, "m_BtnAddPrefix")),
+				On<PreSufSymbologyDlg>(p => { Get<ComboBox>(p, "m_ComboBxSymbologyList").SelectedIndex = 2; p.m_BtnNext.PerformClick(); }),
+				On<PreSufSelectDlg>(p => { Get<RadioButton>(p, "m_RadioBtnSuffix").Checked = true; p.m_BtnNext.PerformClick(); }),
+				On<PreSufSelectDataDlg>(p => { Get<TextBox>(p, "m_TxtBxPreSuf").Text = "X"; p.m_BtnNext.PerformClick(); }),
+				On<FormDataFormatter>(f => { Select(f, "Data Format"); Click(f, "button18"); }),
+				On<TermIdSelectionDlg>(p => p.m_BtnNext.PerformClick()),
+				On<PrimAltSelectionDlg>(p => p.m_BtnNext.PerformClick()),
+				On<FormatSymbologySelectionDlg>(p => p.m_BtnNext.PerformClick()),
+				On<CodeLengthSelectionDlg>(p => p.m_BtnNext.PerformClick()),
+				On<DataSelectionDlg>(p => { Get<TextBox>(p, "m_TxtBxCurrSeq").Text = "{F1}"; p.m_BtnNext.PerformClick(); }),
+				On<FormDataFormatter>(f => { Get<RadioButton>(f, "m_pRadioBtnDFRequired").Checked = true; Click(f, "button9"); }));
+			Get<MenuItem>(pMain, "mnuItemConfWriteSettings").PerformClick();
+			Assert.Equal(new string[] { "SUFBK26A58\x06", "DFMBK30099739999F1\x06", "DFM_EN4\x06" },
+				DeviceHandler.FromInterface(Module1.GetDeviceInterface()).SendMenuCommand("SUFBK2?;DFMBK3?;DFM_EN?", '.'));
+			Get<MenuItem>(pMain, "m_mnuScnDEVICE_CONNECT").PerformClick();
+			Drive(() => ClickToolbar(pMain, 11), On<FormDataFormatter>(f =>
+			{
+				pRows = new string[] { Rows(f, "m_LstBxPrefix")[0], Rows(f, "m_pLstBxDataFormat")[0] };
+				Assert.True(Get<RadioButton>(f, "m_pRadioBtnDFRequired").Checked);
+				Click(f, "button10");
+			}));
+		}
+		finally
+		{
+			pMain.Dispose();
+			DeviceHandler.Disconnect();
+		}
+		Assert.Equal(new string[] { "Code 128    Suffix: X", "Pri    Any Terminal    QR Code    Any length    {F1}" }, pRows);
 	}
 }
