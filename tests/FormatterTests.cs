@@ -369,7 +369,14 @@ public class FormatterTests
 			Assert.Equal(new string[] { "SUFBK26A58\x06", "DFMBK30099739999F1\x06", "DFM_EN4\x06" },
 				DeviceHandler.FromInterface(Module1.GetDeviceInterface()).SendMenuCommand("SUFBK2?;DFMBK3?;DFM_EN?", '.'));
 			Get<MenuItem>(pMain, "m_mnuScnDEVICE_CONNECT").PerformClick();
-			Drive(() => ClickToolbar(pMain, 11), On<FormDataFormatter>(f =>
+			TreeView pTree = Get<TreeView>(pMain, "m_trvLeftDisplay");
+			foreach (TreeNode pNode in pTree.Nodes[1].Nodes)
+				pTree.SelectedNode = pNode.Text == "Data Edit" ? pNode : pTree.SelectedNode;
+			Button pDataFormatter = null;
+			for (int i = 0; i < pMain.m_pConfMgr.m_nCountOfFormsBuilt; i++)
+				foreach (Control pControl in pMain.m_pConfMgr[i].Controls)
+					pDataFormatter = pControl.Text == "Data Formatter..." ? (Button)pControl : pDataFormatter;
+			Drive(pDataFormatter.PerformClick, On<FormDataFormatter>(f =>
 			{
 				pRows = new string[] { Rows(f, "m_LstBxPrefix")[0], Rows(f, "m_pLstBxDataFormat")[0] };
 				Assert.True(Get<RadioButton>(f, "m_pRadioBtnDFRequired").Checked);

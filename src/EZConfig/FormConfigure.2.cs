@@ -227,6 +227,16 @@ namespace EZConfig
 			}
 			m_oCurrentLocation.m_nTop += f_pSize.Height + 6;
 			m_oCurrentLocation.m_nRight = Math.Max(m_oCurrentLocation.m_nRight, nLeft + nWidth);
+			if (pSetting.m_strCmd == "DFMBK3" && m_pCurrentDevice.m_bDataEditWizardMode)
+			{
+				// The data formatter's button; it has no setting of its own.
+				Button pDataFormat = new Button();
+				pDataFormat.Text = "Data Formatter...";
+				pDataFormat.SetBounds(m_oCurrentLocation.m_nLeft, m_oCurrentLocation.m_nTop, 120, 23);
+				pDataFormat.Click += new EventHandler(OnDataFormat_Click);
+				Controls.Add(pDataFormat);
+				m_oCurrentLocation.m_nTop += 29;
+			}
 		}
 	}
 

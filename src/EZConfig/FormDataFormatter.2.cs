@@ -511,7 +511,7 @@ namespace EZConfig
 			this.m_pTxtBxData2.TextChanged += delegate { m_pStrData2 = m_pTxtBxData2.Text; };
 			this.m_pBtnCntrlChar.Location = new System.Drawing.Point(220, 85);
 			this.m_pBtnCntrlChar.Size = new System.Drawing.Size(124, 23);
-			this.m_pBtnCntrlChar.Text = "Control Character...";
+			this.m_pBtnCntrlChar.Text = "Control Char...";
 			this.m_pBtnCntrlChar.Click += new EventHandler(this.OnControlChar_Click);
 			this.button1.Location = new System.Drawing.Point(188, 164);
 			this.button1.Text = "OK";

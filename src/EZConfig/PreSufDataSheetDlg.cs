@@ -51,7 +51,7 @@ namespace EZConfig
 			this.button1.Click += new EventHandler(this.OnInsertCodeId_Click);
 			this.button2.Location = new System.Drawing.Point(136, 60);
 			this.button2.Size = new System.Drawing.Size(120, 23);
-			this.button2.Text = "Control Character...";
+			this.button2.Text = "Control Char...";
 			this.button2.Click += new EventHandler(this.OnControlChar_Click);
 			this.m_btnKeyPress.Location = new System.Drawing.Point(264, 60);
 			this.m_btnKeyPress.Size = new System.Drawing.Size(120, 23);

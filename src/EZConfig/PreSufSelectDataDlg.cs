@@ -52,7 +52,7 @@ namespace EZConfig
 			this.button1.Click += new EventHandler(this.OnInsertCodeId_Click);
 			this.button2.Location = new Point(140, 80);
 			this.button2.Size = new Size(112, 23);
-			this.button2.Text = "Control Character...";
+			this.button2.Text = "Control Char...";
 			this.button2.Click += new EventHandler(this.OnControlChar_Click);
 			this.button3.Location = new Point(264, 80);
 			this.button3.Size = new Size(112, 23);

@@ -55,6 +55,9 @@ namespace EZConfig
 			case (int)FormConfigure.m_configureEvents.EV_BUTTON_CLICK:
 				SendConfigureCommand((ControlInfo)((Control)sender).Tag);
 				break;
+			case (int)FormConfigure.m_configureEvents.EV_DATA_WIZARD_CLICK:
+				OnDataFormatterWizard();
+				break;
 			}
 		}
 
