@@ -207,7 +207,7 @@ namespace EZConfig
 			}
 			else if( (f_pStrTypeName == "COMMAND" ) || 
 					 (f_pStrTypeName == "MSGCMD" ) || 
-					 (f_pStrTypeName == "DEFCMD" ) )
+					 (f_pStrTypeName == "DEFCMD" ) || (f_pStrTypeName == "PRIOCMD") )
 			{
 				int nFormNum = m_currentFormBeingBuilt;
 				(m_rConfigureForms[nFormNum] as FormConfigure).DetermineControlSize(f_pStrControlName, ref Control);

@@ -17,7 +17,18 @@ namespace EZConfig
 		/// </summary>
 		public virtual bool IsSubProductConnected() { return true; }
 		public void LoadDataEditDefaults(bool f_bAllTables) { throw new NotImplementedException("Data formatter"); }
-		public void GetAllSymbologies(ref StringCollection f_pStrarrSymbologies) { throw new NotImplementedException("Symbology priority wizard"); }
+
+		/// <summary>
+		/// Adds the names of the device's symbologies, in the order of its symbology name table.
+		/// </summary>
+		public void GetAllSymbologies(ref StringCollection f_pStrarrSymbologies)
+		{
+			foreach (string strName in m_strarraySymbolName)
+			{
+				f_pStrarrSymbologies.Add(strName);
+			}
+		}
+
 		public virtual unsafe bool SelectFirmWareFile(ref string strResult, ref string strFilename, int CodeCompressionMode, bool* DeviceRequiresReconnect, bool WaitForSecondACK, bool WriteToFlash) { throw new NotImplementedException("Firmware download"); }
 
 		/// <summary>

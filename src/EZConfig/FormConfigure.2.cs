@@ -158,7 +158,7 @@ namespace EZConfig
 			else if (f_pStrTypeName.EndsWith("CMD") || f_pStrTypeName == "COMMAND")
 			{
 				m_pBtnButton = new Button();
-				m_pBtnButton.Click += new EventHandler(OnButton_Click);
+				m_pBtnButton.Click += f_pStrTypeName == "PRIOCMD" ? new EventHandler(OnPriorityWizard_Click) : OnButton_Click;
 				pControl = m_pBtnButton;
 				nType = ControlInfo.m_ctrlType.CTRL_BUTTON;
 			}

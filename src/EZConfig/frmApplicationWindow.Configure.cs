@@ -52,6 +52,9 @@ namespace EZConfig
 				}
 				SetSettingFromControl(pControl);
 				break;
+			case (int)FormConfigure.m_configureEvents.EV_SYMBOLOGY_PRIO_WIZARD_CLICK:
+				OnSymbologyPriorityWizard();
+				break;
 			case (int)FormConfigure.m_configureEvents.EV_BUTTON_CLICK:
 				SendConfigureCommand((ControlInfo)((Control)sender).Tag);
 				break;

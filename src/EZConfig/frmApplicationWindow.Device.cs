@@ -87,6 +87,7 @@ namespace EZConfig
 			if (LoadSettingsFromFile() && m_pDevice.ReadSettingsFromDevice()) {
 				CreateConfigureForms();
 			}
+			m_pPreferedSymbology = new PreferedSymbology(m_pDevice);
 			string strSense = DeviceHandler.GetValue(SendDeviceCommand("CBLSNS?", '.'));
 			UpdateAutocableMenu(strSense != null);
 			if (strSense != null) {
@@ -135,6 +136,7 @@ namespace EZConfig
 			m_mnuScnDEVICE_DISCONNECT.Enabled = f_bConnected;
 			m_mnuScnStopReader.Enabled = f_bConnected;
 			m_TBScnDISCONNECT.Enabled = f_bConnected;
+			m_tbSymbologyPriority.Enabled = f_bConnected;
 			m_mnuScnDEVICE_SELECT.Enabled = !f_bConnected;
 			EnableScanOptions(f_bConnected);
 		}
