@@ -140,9 +140,9 @@ namespace EZConfig
 			this.label2.Text = "Preferred, highest first";
 			this.label3.Location = new Point(214, 146);
 			this.label3.Text = "Low priority";
-			this.m_lstSymbologies.SetBounds(8, 28, 150, 228);
-			this.m_lstPreferred.SetBounds(214, 28, 150, 108);
-			this.m_lstLowPriority.SetBounds(214, 166, 150, 90);
+			this.m_lstSymbologies.SetBounds(8, 32, 150, 224);
+			this.m_lstPreferred.SetBounds(214, 32, 150, 104);
+			this.m_lstLowPriority.SetBounds(214, 170, 150, 86);
 			this.m_btnAddPreferred.SetBounds(166, 50, 40, 23);
 			this.m_btnAddPreferred.Text = ">";
 			this.m_btnRemovePreferred.SetBounds(166, 80, 40, 23);
