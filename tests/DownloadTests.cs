@@ -156,6 +156,11 @@ public class DownloadTests : IDisposable
 		string[] strarrSeen = new string[2];
 		OnForm("DialogForm", pOpen =>
 		{
+			for (int i = 0; i < 20; i++)	// Mono's file dialog lists the folder on a thread of its own
+			{
+				Application.DoEvents();
+				System.Threading.Thread.Sleep(50);
+			}
 			pOpen.ActiveControl.Text = strFile;
 			((Button)pOpen.AcceptButton).PerformClick();
 			OnForm("COpenFirmWareFileDialog", pPreview =>

@@ -141,6 +141,7 @@ public class ScanTests : IDisposable
 	public void SavedScanDataReopens()
 	{
 		string strFile = Path.Combine(Path.GetTempPath(), "ScanTests.txt");
+		File.Delete(strFile);
 		Data.m_rtbScanData.Text = "0123456789012\nHELLO WORLD\n";
 		Accept(pDialog => EnterFileName(pDialog, strFile));
 		Click(m_pMain, "m_mnuScnFileSaveAS");
