@@ -17,8 +17,27 @@ public partial class CPrintOptions
     }
 
     private void printConf_PrintPage(object sender, PrintPageEventArgs e) { throw new NotImplementedException("Configuration files, printing and cloning barcodes"); }
-    public void PrintImage(Image f_pImage) { throw new NotImplementedException("Imaging module"); }
-    public void ImagePreview(Image f_pImage) { throw new NotImplementedException("Imaging module"); }
+
+    /// <summary>
+    /// Prints the image at the top left margin after the print dialog.
+    /// </summary>
+    public void PrintImage(Image f_pImage)
+    {
+        m_pImage = f_pImage;
+        m_PrintOpt = PrintOptions.PRINT_IMAGE;
+        m_pDlgPrint.Document = m_pPrintDoc;
+        if (IsPrinterInstalled() && m_pDlgPrint.ShowDialog() == DialogResult.OK)
+            m_pPrintDoc.Print();
+    }
+
+    public void ImagePreview(Image f_pImage)
+    {
+        m_pImage = f_pImage;
+        m_PrintOpt = PrintOptions.PRINT_IMAGE;
+        m_pPrintPreview.Document = m_pPrintDoc;
+        if (IsPrinterInstalled())
+            m_pPrintPreview.ShowDialog();
+    }
 }
 
 /// <summary>

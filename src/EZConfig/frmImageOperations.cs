@@ -989,7 +989,7 @@ namespace EZConfig
 		private void mnuImgSettings_Click(object sender, System.EventArgs e)
 		{
 			m_pMnuImgSettings.Checked = !m_pMnuImgSettings.Checked;
-			m_pImageSettings.Visible = !m_pImageSettings.Visible;
+			m_pImageSettingsWin.Visible = !m_pImageSettingsWin.Visible;
 		}
 		#endregion
 
@@ -1052,7 +1052,7 @@ namespace EZConfig
 		#endregion
 
 		#region mnuImgPrintPreview_Click
-		private void mnuImgPrintPreview_Click(object sender, System.EventArgs e)
+		internal void mnuImgPrintPreview_Click(object sender, System.EventArgs e)
 		{
 			CPrintOptions pobjPrint = new CPrintOptions();
 			pobjPrint.ImagePreview(this.m_pPicImageView.Image	);
@@ -1102,6 +1102,7 @@ namespace EZConfig
 					if(m_bIsBaseline ==true && !m_bIsSnapShot)
 					{
                         this.m_strBaseFile =f_pStrFileName;
+						m_bBaselineImage = true;
 						// Convert it to Bitmap
                         m_pTempBitmap = Image.FromFile(f_pStrFileName) as Bitmap;
 						m_pBaseBitmap = Image.FromFile(f_pStrFileName) as Bitmap;
@@ -1403,7 +1404,7 @@ namespace EZConfig
                                     if (m_pTempBitmap != null)
                                     {
                                         l_pBitmap = new Bitmap(m_pTempBitmap, (this.m_pPicImageView.Image.Width), (this.m_pPicImageView.Image.Height));
-                                        m_tempProcessedbitmap = new Bitmap(m_pTempBitmap, 640, 480);
+                                        m_tempProcessedbitmap = new Bitmap(m_pTempBitmap, m_pTempBitmap.Width, m_pTempBitmap.Height);
                                     }
 
                                     if (null != l_pBitmap)
@@ -1421,7 +1422,7 @@ namespace EZConfig
                                 if (m_pTempBitmap != null)
                                 {
                                     l_pBitmap = new Bitmap(m_pTempBitmap, (this.m_pPicImageView.Image.Width), (this.m_pPicImageView.Image.Height));
-                                    m_tempProcessedbitmap = new Bitmap(m_pTempBitmap, 640, 480);
+                                    m_tempProcessedbitmap = new Bitmap(m_pTempBitmap, m_pTempBitmap.Width, m_pTempBitmap.Height);
                                 }
 
                                 if (null != l_pBitmap)
@@ -1793,8 +1794,8 @@ namespace EZConfig
             bool l_pbRes = true;
             int nOriginalWidth = 0;
             int nOriginalHeight = 0;
-            m_Img = null;
-            m_tempbitmap = null;
+            m_Img = ((PictureBox)sender).Image;
+            m_tempbitmap = m_Img as Bitmap;
             if ((m_pBtnCaptureImage.Enabled) || (m_pBtnCaptureProcess.Enabled) || (l_pbRes != Module1.g_bDeviceStatus))
             {
                 if ((this.m_pPicImageView != null) && (this.m_pPicImageView.Image != null))
@@ -1813,8 +1814,9 @@ namespace EZConfig
                             if (objMainWnd.m_panel2 != null)
                             {
 								int iX,iY;
-								iX=(int)Math.Round((e.X*100)/m_dProcessedZoomPercentage);
-								iY=(int) Math.Round((e.Y*100)/m_dProcessedZoomPercentage);
+								double dZoom = sender == m_pPicImageView ? m_dBaseZoomPercentage : m_dProcessedZoomPercentage;
+								iX=(int)Math.Round((e.X*100)/dZoom);
+								iY=(int) Math.Round((e.Y*100)/dZoom);
 								if((iX)<=m_nMaxImgWidth && (iY)<=m_nMaxImgHeight && iX>=0  && iY>=0)
 									objMainWnd.m_panel2.Text = string.Format("( {0},{1} )", ((int)iX), (int)iY ); //Display Mouse coordinates on Status bar    
 								else 
@@ -1895,10 +1897,10 @@ namespace EZConfig
             }
             else if(e.Alt && e.KeyValue == (int)System.Windows.Forms.Keys.F4)
             {
-                this.m_pobjFullScreenFrm.Hide();
                 frmFullScrnForm.Close();
                 if (this.m_pobjFullScreenFrm != null)
                 {
+                    this.m_pobjFullScreenFrm.Hide();
                     this.m_pobjFullScreenFrm.ReleaseResources();
                     this.m_pobjFullScreenFrm = null;
                 }
