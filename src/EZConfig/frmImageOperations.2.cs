@@ -669,5 +669,47 @@ namespace EZConfig
 	/// </summary>
 	public class frmPreferences : Form
 	{
+		private CheckBox m_pChkImageDelay = new CheckBox();
+		private NumericUpDown m_pNumImageDelay = new NumericUpDown();
+		private ComboBox m_pCmbFileFormat = new ComboBox();
+		private Button m_pBtnOK = new Button();
+		private Button m_pBtnCancel = new Button();
+
+		public frmPreferences()
+		{
+			Label pLblFormat = new Label();
+			m_pChkImageDelay.Bounds = new Rectangle(12, 12, 180, 20);
+			m_pChkImageDelay.Text = "Delay before capture (seconds)";
+			m_pChkImageDelay.Checked = frmApplicationWindow.m_bIsImageDelayOn;
+			m_pNumImageDelay.Bounds = new Rectangle(200, 12, 60, 20);
+			m_pNumImageDelay.Maximum = 60;
+			m_pNumImageDelay.Value = frmApplicationWindow.m_nImageDelay;
+			pLblFormat.Bounds = new Rectangle(12, 44, 110, 20);
+			pLblFormat.Text = "Capture file format";
+			m_pCmbFileFormat.Bounds = new Rectangle(124, 40, 136, 21);
+			m_pCmbFileFormat.DropDownStyle = ComboBoxStyle.DropDownList;
+			m_pCmbFileFormat.Items.AddRange(new object[] { "KIM", "TIFF binary", "TIFF group 4", "TIFF grayscale", "Unformatted binary", "Unformatted grayscale", "JPEG", "Outlined image", "BMP" });
+			m_pCmbFileFormat.SelectedIndex = frmApplicationWindow.m_iFileFormat;
+			m_pBtnOK.Location = new Point(104, 76);
+			m_pBtnOK.Text = "OK";
+			m_pBtnOK.DialogResult = DialogResult.OK;
+			m_pBtnOK.Click += delegate
+			{
+				frmApplicationWindow.m_bIsImageDelayOn = m_pChkImageDelay.Checked;
+				frmApplicationWindow.m_nImageDelay = (int)m_pNumImageDelay.Value;
+				frmApplicationWindow.m_iFileFormat = m_pCmbFileFormat.SelectedIndex;
+			};
+			m_pBtnCancel.Location = new Point(186, 76);
+			m_pBtnCancel.Text = "Cancel";
+			m_pBtnCancel.DialogResult = DialogResult.Cancel;
+			Controls.AddRange(new Control[] { m_pChkImageDelay, m_pNumImageDelay, pLblFormat, m_pCmbFileFormat, m_pBtnOK, m_pBtnCancel });
+			AcceptButton = m_pBtnOK;
+			CancelButton = m_pBtnCancel;
+			ClientSize = new Size(272, 110);
+			FormBorderStyle = FormBorderStyle.FixedDialog;
+			MaximizeBox = MinimizeBox = false;
+			StartPosition = FormStartPosition.CenterParent;
+			Text = "Preferences";
+		}
 	}
 }
