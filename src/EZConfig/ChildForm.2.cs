@@ -106,6 +106,23 @@ namespace EZConfig
 				SaveImageToDisk(m_pDlgSave.FileName, frmApplicationWindow.ImageSaveFormats[m_pDlgSave.FilterIndex - 1]);
 		}
 
-		public void ShipImageToSerialPort(int f_nFrameBuffer) { throw new NotImplementedException("Image windows"); }
+		/// <summary>
+		/// Has the scanner send the image in its frame buffer (0 or 1) and opens it in a new window.
+		/// </summary>
+		public unsafe void ShipImageToSerialPort(int f_nFrameBuffer)
+		{
+			string strFile = CApplicationSettings.GetTemporaryFileName();
+			CDibDoc* pDibDoc = Module1.GetDeviceImage(Module1.GetDeviceInterface(), f_nFrameBuffer, -1, strFile);
+			if (pDibDoc == null)
+			{
+				MessageBox.Show(GetStringLiteral("IDS_IMG_CAPTURE_FAILED"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
+			ChildForm pChild = new ChildForm(strFile, m_pFrmParent);
+			pChild.m_Img = Module1.g_ArrDibImages[pDibDoc->m_nHandle];
+			pChild.m_bIsOpenFromDevice = true;
+			pChild.m_bIsImageSaved = false;
+			pChild.Show();
+		}
 	}
 }

@@ -12,6 +12,63 @@ namespace EZConfig
 		internal static readonly int[] ImageSaveFormats = { (int)HTAG_IMAGE_FORMATS.HTAG_IMAGE_KIM, (int)HTAG_IMAGE_FORMATS.HTAG_IMAGE_TIF_GRAYSCALE, (int)HTAG_IMAGE_FORMATS.HTAG_IMAGE_JPEG, (int)HTAG_IMAGE_FORMATS.HTAG_IMAGE_BMP };
 		internal const string ImageSaveFilter = "KIM image (*.kim)|*.kim|TIFF image (*.tif)|*.tif|JPEG image (*.jpg)|*.jpg|Bitmap (*.bmp)|*.bmp";
 
+		/// <summary>
+		/// Captures the baseline image.
+		/// </summary>
+		private unsafe void m_pBtnCaptureImage_Click(object sender, EventArgs e)
+		{
+			m_ImagingView.ChangeFoucsOfTabPage(true);
+			ChangeCursorToWait();
+			m_pBtnCaptureImage.Enabled = false;
+			m_pBtnCaptureProcess.Enabled = false;
+			if (!Module1.g_bDeviceStatus || Module1.GetImagingStatus(Module1.GetDeviceInterface(), 0) == 0)
+			{
+				ChangeMouseCursorToDefault();
+				EnableImagingOptions(false);
+				EnableColorOptions(false);
+				IsImagingMessageDisplay();
+				return;
+			}
+			m_panel7.Text = m_ImagingView.btnCaptureImage_Click(m_nImgWidth, m_nImgHeight);
+			m_panel7.AutoSize = StatusBarPanelAutoSize.Contents;
+			m_CurrenImageMode = ImageModeSelected.BASELINE_MODE;
+			m_ImagingView.Cursor = Cursors.WaitCursor;
+			m_ImagingView.SetPanelCursor(true);
+		}
+
+		/// <summary>
+		/// The capture format: HTAG_IMAGE_FORMATS in the order of the list.
+		/// </summary>
+		private void m_pCmbFileFormat_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			m_iFileFormat = m_pCmbFileFormat.SelectedIndex;
+			m_bIsJPEGFileFormat = m_iFileFormat == (int)HTAG_IMAGE_FORMATS.HTAG_IMAGE_JPEG;
+			if (m_ImagingView != null)
+				m_ImagingView.tbrImgQuality_Scroll();
+		}
+
+		/// <summary>
+		/// A percentage typed for edge sharpening, document filter or gamma moves its slider.
+		/// </summary>
+		private void m_pTxtProcessingPer_Leave(object sender, EventArgs e)
+		{
+			double dValue;
+			if (!double.TryParse(((TextBox)sender).Text, out dValue))
+				dValue = -1;
+			if (sender == m_pTxtGammaCorrPer)
+				PositionGammaSlider(m_pTbrGamma, dValue, m_pTbrGamma.Value);
+			else if (sender == m_pTxtDocFilterPer)
+				PositionSlider(m_pTbrDocumentFilter, dValue, m_pTbrDocumentFilter.Value);
+			else
+				PositionSlider(m_pTbrEdgeSharp, dValue, m_pTbrEdgeSharp.Value);
+		}
+
+		private void m_mnuScnFilePreferences_Click(object sender, EventArgs e)
+		{
+			new frmPreferences().ShowDialog();
+			m_pCmbFileFormat.SelectedIndex = m_iFileFormat;
+		}
+
 		private void EnableColorOptions(bool f_bEnable)
 		{
 			m_pGrpImageType.Enabled = f_bEnable;

@@ -611,9 +611,105 @@ namespace EZConfig
 			SetControlsFromSettings();
 		}
 
-		public void ReadSettingsFromDevice(object sender, EventArgs e) { throw new NotImplementedException("Imaging module"); }
-		public void WriteSettingsToDevice(object sender, EventArgs e) { throw new NotImplementedException("Imaging module"); }
-		public string btnCaptureProcess_Click(int f_nWidth, int f_nHeight, int f_nFileFormat) { throw new NotImplementedException("Imaging module"); }
+		/// <summary>
+		/// Shows the capture settings stored in the device.
+		/// </summary>
+		public unsafe void ReadSettingsFromDevice(object sender, EventArgs e)
+		{
+			_tagIMAGE_ACQUISITION acquisition;
+			_tagIMAGE_TRANSFER transfer;
+			if (!Module1.ReadImageSettings(Module1.GetDeviceInterface(), &acquisition, &transfer))
+				return;
+			int nProfile = Math.Max(0, m_pCmbImageProfile.SelectedIndex);
+			m_ArrCaptureProfile[nProfile].nExposure = acquisition.exposure;
+			m_ArrCaptureProfile[nProfile].nGain = acquisition.gain;
+			GetSettingsFromControls();
+			m_saveSettings.nCaptureProfile = nProfile;
+			m_saveSettings.bUseCaptureLEDs = (short)acquisition.greenLED;
+			m_saveSettings.uJpegPercent = transfer.ssEnhanceImageQuality;
+			m_saveSettings.bHistogram = transfer.ssHistogram;
+			m_saveSettings.bFlipImage = transfer.ssFlipImage;
+			m_saveSettings.dGamma = transfer.ssGamma;
+			m_saveSettings.nUltraText = transfer.ssUltraText;
+			m_saveSettings.nEdgeSharpen = transfer.ssEdgeStrength;
+			SetControlsFromSettings();
+		}
+
+		/// <summary>
+		/// Stores the capture settings in the device.
+		/// </summary>
+		public unsafe void WriteSettingsToDevice(object sender, EventArgs e)
+		{
+			_tagIMAGE_ACQUISITION acquisition;
+			_tagIMAGE_TRANSFER transfer;
+			GetSettingsFromControls();
+			SetStructureForWriteSettings(&acquisition, &transfer);
+			Module1.WriteImageSettings(Module1.GetDeviceInterface(), &acquisition, &transfer, '.');
+		}
+		#endregion
+
+		#region Capture
+		/// <summary>
+		/// Captures the processed image: the crop window, in the chosen format, into frame buffer 2.
+		/// </summary>
+		/// <returns>the capture status</returns>
+		public string btnCaptureProcess_Click(int f_nWidth, int f_nHeight, int f_nFileFormat)
+		{
+			m_bIsBaseline = false;
+			return CaptureImage(f_nWidth, f_nHeight, 1, f_nFileFormat);
+		}
+
+		/// <summary>
+		/// Captures the baseline image: the whole sensor, as BMP, into frame buffer 1.
+		/// </summary>
+		public string btnCaptureImage_Click(int f_nWidth, int f_nHeight)
+		{
+			m_bIsBaseline = true;
+			return CaptureImage(f_nWidth, f_nHeight, 0, (int)ImageFormat.BMP_FORMAT);
+		}
+
+		/// <summary>
+		/// Sends the capture settings for now and takes the image; it shows once the caller is done.
+		/// </summary>
+		private unsafe string CaptureImage(int f_nWidth, int f_nHeight, int f_nBuffer, int f_nFormat)
+		{
+			_tagIMAGE_ACQUISITION acquisition;
+			_tagIMAGE_TRANSFER transfer;
+			Module1.GetImageSensorSize(Module1.GetDeviceInterface(), ref f_nWidth, ref f_nHeight);
+			SetCropRectangle(f_nWidth, f_nHeight);
+			GetSettingsFromControls();
+			SetStructureForWriteSettings(&acquisition, &transfer);
+			if (m_bIsBaseline)
+			{
+				transfer.left = transfer.top = 0;
+				transfer.right = m_nMaxImgWidth;
+				transfer.bottom = m_nMaxImgHeight;
+			}
+			if (frmApplicationWindow.m_bIsImageDelayOn)
+				System.Threading.Thread.Sleep(1000 * frmApplicationWindow.m_nImageDelay);
+			string strFile = CApplicationSettings.GetTemporaryFileName();
+			CDibDoc* pDibDoc = null;
+			if (Module1.WriteImageSettings(Module1.GetDeviceInterface(), &acquisition, &transfer, '!'))
+				pDibDoc = Module1.GetDeviceImage(Module1.GetDeviceInterface(), f_nBuffer, f_nFormat, strFile);
+			IntPtr pDoc = (IntPtr)pDibDoc;
+			BeginInvoke(new MethodInvoker(delegate
+			{
+				Module1.g_nShowImageRetryCount = 0;
+				if (pDoc != IntPtr.Zero)
+				{
+					ShowBaselineImage((CDibDoc*)pDoc, strFile + ".bmp");
+					UpdateFileSize(m_bIsBaseline ? 0 : 1, (int)new FileInfo(strFile).Length);
+				}
+				SetCaptureBaselineButtonEnable();
+				SetCaptureProcessedButtonEnable();
+				Cursor = MdiParent.Cursor = Cursors.Default;
+				SetPanelCursor(false);
+			}));
+			if (pDibDoc == null)
+				return GetStringLiteral("IDS_IMG_CAPTURE_FAILED");
+			Bitmap pImage = Module1.g_ArrDibImages[pDibDoc->m_nHandle];
+			return string.Format(GetStringLiteral("IDS_IMG_CAPTURED"), pImage.Width, pImage.Height, new FileInfo(strFile).Length);
+		}
 		#endregion
 	}
 

@@ -14,6 +14,8 @@
  *   REVISN?       answers the identity: "name: value" lines (Product ID, Base Number, Revision,
  *                 Serial Number, Software Revision, and Image Sensor for an imager)
  *   SYN T CR, SYN U CR   trigger on, off
+ *   SYN C CR buffer,format   image capture into a frame buffer; SYN S CR buffer ships the buffer's
+ *                 image; answer SYN I CR format,width,height,length CR and the image's bytes
  * What the scanner sends while no answer is awaited is received data (a scanned barcode): it
  * goes to the program through the registered ReceivedDataDelegate.
  */
@@ -155,6 +157,51 @@ internal unsafe class DeviceHandler
 		return strarrAnswers.ToArray();
 	}
 
+	/// <summary>true while the awaited answer is an image</summary>
+	private bool m_bImageRequest;
+
+	/// <summary>
+	/// Captures into a frame buffer (f_nFormat an HTAG format) or, with f_nFormat &lt; 0, asks for
+	/// the image in the frame buffer, and waits for it.
+	/// </summary>
+	/// <returns>the image as sent, or null when none came; f_narrInfo gets its format, width and height</returns>
+	internal byte[] RequestImage(int f_nBuffer, int f_nFormat, int[] f_narrInfo)
+	{
+		string strAnswer;
+		lock (m_pRequestLock)
+		{
+			lock (this)
+			{
+				m_strAnswer = new StringBuilder();
+				m_bImageRequest = true;
+				m_pAnswered.Reset();
+			}
+			Write(f_nFormat < 0 ? "\u0016S\r" + f_nBuffer : "\u0016C\r" + f_nBuffer + "," + f_nFormat);
+			bool bAnswered = m_pAnswered.WaitOne(m_nAnswerTimeout * 10);
+			lock (this)
+			{
+				strAnswer = bAnswered && !m_bCancelled ? m_strAnswer.ToString() : null;
+				m_strAnswer = null;
+				m_bImageRequest = false;
+			}
+		}
+		if (strAnswer == null)
+			return null;
+		int nData = strAnswer.IndexOf('\r', 3) + 1;
+		string[] strarrInfo = strAnswer.Substring(3, nData - 4).Split(',');
+		for (int i = 0; i < 3; i++)
+			f_narrInfo[i] = int.Parse(strarrInfo[i]);
+		return m_pLatin1.GetBytes(strAnswer.Substring(nData));
+	}
+
+	/// <summary>the image answer SYN I CR format,width,height,length CR has all its bytes</summary>
+	private bool IsImageComplete()
+	{
+		string strAnswer = m_strAnswer.ToString();
+		int nData = strAnswer.IndexOf('\r', 3) + 1;
+		return nData > 0 && strAnswer.Length - nData >= int.Parse(strAnswer.Substring(3, nData - 4).Split(',')[3]);
+	}
+
 	internal void Trigger(bool f_bOn)
 	{
 		Write(f_bOn ? "\x16T\r" : "\x16U\r");
@@ -174,7 +221,7 @@ internal unsafe class DeviceHandler
 			{
 				m_strAnswer.Append(m_pLatin1.GetString(f_pData));
 				int n = m_strAnswer.Length;
-				if (n >= 2 && (m_strAnswer[n - 1] == '.' || m_strAnswer[n - 1] == '!')
+				if (m_bImageRequest ? IsImageComplete() : n >= 2 && (m_strAnswer[n - 1] == '.' || m_strAnswer[n - 1] == '!')
 					&& (m_strAnswer[n - 2] == ACK || m_strAnswer[n - 2] == ENQ || m_strAnswer[n - 2] == NAK))
 					m_pAnswered.Set();
 				return;

@@ -20,6 +20,7 @@
  *         every default; REVISN? answers the [Identity] lines.
  *   answer: each cmd echoed (a query with its answer in place of ?, ^, *) followed by ACK (done),
  *           ENQ (unknown tag) or NAK (value out of range), ';' between, then the message's end.
+ *   SYN C CR ..., SYN S CR ...       image capture and ship: see Imaging.cs.
  *   SYN 'T' CR, SYN 'U' CR              trigger on, off: trigger on sends the next line of the
  *                                       field of view followed by CR LF.
  * Tags, defaults and ranges come from the settings definitions file named in scanner.ini
@@ -81,7 +82,7 @@ namespace ScannerStandIn
 		}
 	}
 
-	internal class Scanner
+	internal partial class Scanner
 	{
 		internal static readonly Scanner Attached = new Scanner();
 
@@ -161,6 +162,8 @@ namespace ScannerStandIn
 				m_nNextLine = (m_nNextLine + 1) % m_strarrFieldOfView.Length;
 				return strLine + "\r\n";
 			}
+			if (f_strMessage.StartsWith("\u0016C\r") || f_strMessage.StartsWith("\u0016S\r"))
+				return Image(f_strMessage[1] == 'C', f_strMessage.Substring(3));
 			if (!f_strMessage.StartsWith("\x16M\r") || f_strMessage.Length < 4)
 				return null;
 			char cEnd = f_strMessage[f_strMessage.Length - 1];
