@@ -180,6 +180,8 @@ namespace EZConfig
 			this.mnuWriteSettingToDevice.Click += new EventHandler(this.mnuWriteImageSettingToDevice);
 			this.m_mnuScnFileSetup.Click += new EventHandler(this.m_mnuScnFileSetup_Click);
 			this.m_mnuScnFilePrint.Click += new EventHandler(this.PrintActiveWindowContents);
+			this.m_mnuScnFilePreview.Click += new EventHandler(this.m_mnuScnFilePreview_Click);
+			this.m_mnuScnFileSaveAS.Click += new EventHandler(this.m_mnuScnFileSaveAS_Click);
 			this.mnuItemConfPrintClone.Click += new EventHandler(this.mnuPrintCloningBarcode_Click);
 			this.mnuItemConfPrint2DClone.Click += new EventHandler(this.mnuPrint2DCloningBarcode_Click);
 			this.m_mnuScnFilePreferences.Click += new EventHandler(this.m_mnuScnFilePreferences_Click);
@@ -528,6 +530,10 @@ namespace EZConfig
 			this.m_pLblSelFileForm.Text = "File format:";
 			this.m_pCmbFileFormat.Bounds = new Rectangle(110, 8, 130, 21);
 			this.m_pCmbFileFormat.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.m_pCmbFileFormat.Items.AddRange(new object[] { "KIM", "TIFF binary", "TIFF group 4", "TIFF grayscale", "Unformatted binary",
+				"Unformatted grayscale", "JPEG", "Outlined image", "BMP" });
+			this.m_pCmbFileFormat.SelectedIndexChanged += new EventHandler(this.m_pCmbFileFormat_SelectedIndexChanged);
+			this.m_pCmbFileFormat.SelectedIndex = (int)HTAG_IMAGE_FORMATS.HTAG_IMAGE_BMP;
 			this.m_pLblImgQuality.Location = new Point(8, 44);
 			this.m_pLblImgQuality.Text = "JPEG quality:";
 			this.m_pLblQualityPer.Location = new Point(110, 44);
@@ -557,6 +563,7 @@ namespace EZConfig
 			this.m_pLblImageProfile.Text = "Image profile:";
 			this.m_pCmbImageProfile.Bounds = new Rectangle(110, 8, 130, 21);
 			this.m_pCmbImageProfile.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.m_pCmbImageProfile.Items.AddRange(new object[] { "Bright light", "Low light", "Manual", "Normal light" });
 			this.m_pCmbImageProfile.SelectedIndexChanged += new EventHandler(this.CmbImageProfile_SelectedIndexChanged);
 			this.m_pLblExposure.Location = new Point(8, 44);
 			this.m_pLblExposure.Text = "Exposure:";
@@ -616,6 +623,7 @@ namespace EZConfig
 			this.m_pChkEdgeSharpeningEnabler.Text = "Edge sharpen";
 			this.m_pChkEdgeSharpeningEnabler.CheckedChanged += new EventHandler(this.m_pChkEdgeSharpeningEnabler_CheckedChanged);
 			this.m_pTxtEdgeSharpPer.Bounds = new Rectangle(150, 10, 50, 20);
+			this.m_pTxtEdgeSharpPer.Leave += new EventHandler(this.m_pTxtProcessingPer_Leave);
 			this.m_pLblEdgeSharpPer.Bounds = new Rectangle(204, 12, 36, 20);
 			this.m_pTbrEdgeSharp.Bounds = new Rectangle(8, 34, 230, 45);
 			this.m_pTbrEdgeSharp.Maximum = 23;
@@ -624,6 +632,7 @@ namespace EZConfig
 			this.m_pChkDocFilterEnabler.Text = "Document filter";
 			this.m_pChkDocFilterEnabler.CheckedChanged += new EventHandler(this.m_pChkDocFilterEnabler_CheckedChanged);
 			this.m_pTxtDocFilterPer.Bounds = new Rectangle(150, 82, 50, 20);
+			this.m_pTxtDocFilterPer.Leave += new EventHandler(this.m_pTxtProcessingPer_Leave);
 			this.m_pLblDocFilterPer.Bounds = new Rectangle(204, 84, 36, 20);
 			this.m_pTbrDocumentFilter.Bounds = new Rectangle(8, 106, 230, 45);
 			this.m_pTbrDocumentFilter.Maximum = 17;
@@ -632,6 +641,7 @@ namespace EZConfig
 			this.m_pChkGammaCorrEnabler.Text = "Gamma";
 			this.m_pChkGammaCorrEnabler.CheckedChanged += new EventHandler(this.m_pChkGammaCorrEnabler_CheckedChanged);
 			this.m_pTxtGammaCorrPer.Bounds = new Rectangle(150, 154, 50, 20);
+			this.m_pTxtGammaCorrPer.Leave += new EventHandler(this.m_pTxtProcessingPer_Leave);
 			this.m_pLblGammPer.Bounds = new Rectangle(204, 156, 36, 20);
 			this.m_pTbrGamma.Bounds = new Rectangle(8, 178, 230, 45);
 			this.m_pTbrGamma.Maximum = 1000;
@@ -662,6 +672,7 @@ namespace EZConfig
 			this.m_pImageAction.Controls.AddRange(new Control[] { this.m_pBtnCaptureImage, this.m_pBtnCaptureProcess, this.m_pchkImgAutocrop });
 			this.m_pBtnCaptureImage.Bounds = new Rectangle(8, 8, 110, 23);
 			this.m_pBtnCaptureImage.Text = "Capture Image";
+			this.m_pBtnCaptureImage.Click += new EventHandler(this.m_pBtnCaptureImage_Click);
 			this.m_pBtnCaptureProcess.Bounds = new Rectangle(124, 8, 160, 23);
 			this.m_pBtnCaptureProcess.Text = "Capture Processed Image";
 			this.m_pBtnCaptureProcess.Click += new EventHandler(this.m_pBtnCaptureProcess_Click);

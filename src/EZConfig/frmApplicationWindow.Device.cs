@@ -84,6 +84,8 @@ namespace EZConfig
 			m_pLblFirmwareSoftware_Text.Text = pName.GetDeviceInfo("Software Revision");
 			m_pLblSerialNumber_Text.Text = pName.GetDeviceInfo("Serial Number");
 			EnableDeviceItems(true);
+			ShowImageButtons();
+			IsImagingMessageDisplay();
 			string strSense = DeviceHandler.GetValue(SendDeviceCommand("CBLSNS?", '.'));
 			UpdateAutocableMenu(strSense != null);
 			if (strSense != null) {

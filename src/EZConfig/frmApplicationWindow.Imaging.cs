@@ -63,10 +63,31 @@ namespace EZConfig
 				PositionSlider(m_pTbrEdgeSharp, dValue, m_pTbrEdgeSharp.Value);
 		}
 
-		private void m_mnuScnFilePreferences_Click(object sender, EventArgs e)
+		/// <summary>
+		/// Shows the Imaging view, made at the first time over the image settings and action panels.
+		/// </summary>
+		private void ShowImagingView()
 		{
-			new frmPreferences().ShowDialog();
-			m_pCmbFileFormat.SelectedIndex = m_iFileFormat;
+			if (m_ImagingView == null)
+			{
+				m_pImgSettings = new CImageSettings();
+				LoadControls();
+				m_ImagingView = new frmImageOperations(m_pImgSettings);
+				m_ImagingView.MdiParent = this;
+			}
+			m_pImageSettings.Visible = m_pImageAction.Visible = true;
+			m_ImagingView.Show();
+		}
+
+		private void m_mnuScnFilePreview_Click(object sender, EventArgs e)
+		{
+			PrintActiveImage(true);
+		}
+
+		private void m_mnuScnFileSaveAS_Click(object sender, EventArgs e)
+		{
+			if (m_CurrentNode == CurrentSelection.IMAGING_VIEW)
+				SaveImageAsFileName();
 		}
 
 		private void EnableColorOptions(bool f_bEnable)
@@ -144,11 +165,10 @@ namespace EZConfig
 			ChildForm pChild = ActiveMdiChild as ChildForm;
 			if (pChild != null)
 			{
-				CPrintOptions pPrint = new CPrintOptions();
 				if (f_bPreview)
-					pPrint.ImagePreview(pChild.m_picDisplayImg.Image);
+					m_pPrintOption.ImagePreview(pChild.m_picDisplayImg.Image);
 				else
-					pPrint.PrintImage(pChild.m_picDisplayImg.Image);
+					m_pPrintOption.PrintImage(pChild.m_picDisplayImg.Image);
 			}
 			else if (ActiveMdiChild == null || ActiveMdiChild != m_ImagingView)
 				return false;

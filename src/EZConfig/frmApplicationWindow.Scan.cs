@@ -9,6 +9,6 @@ namespace EZConfig
 	{
 		private void m_mnuScnFILE_OPEN_Click(object sender, EventArgs e) { throw new NotImplementedException("Scan module"); }
 		private void m_mnuScnFileSave_Click(object sender, EventArgs e) { throw new NotImplementedException("Scan module"); }
-		private void PrintActiveWindowContents(object sender, EventArgs e) { throw new NotImplementedException("Scan module"); }
+		private void PrintActiveWindowContents(object sender, EventArgs e) { if (!PrintActiveImage(false)) throw new NotImplementedException("Scan module"); }
 	}
 }

@@ -103,9 +103,7 @@ namespace EZConfig
 				}
 				break;
 			case CurrentSelection.IMAGING_VIEW:
-				if (m_ImagingView != null) {
-					m_ImagingView.Show();
-				}
+				ShowImagingView();
 				ShowHideMultipleForms(m_ArrImgList, true);
 				break;
 			case CurrentSelection.DOWNLOAD_VIEW:
@@ -231,6 +229,7 @@ namespace EZConfig
 		private void m_mnuScnFilePreferences_Click(object sender, EventArgs e)
 		{
 			new frmPreferences().ShowDialog(this);
+			m_pCmbFileFormat.SelectedIndex = m_iFileFormat;
 		}
 
 		#region String sets

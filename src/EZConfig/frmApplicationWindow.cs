@@ -2393,12 +2393,12 @@ namespace EZConfig {
 				if(e.Button.Pushed) {
 					m_TBSpotMagnify.ImageIndex = 18;
 					m_ImagingView.SpotMagnifyStatus = true;
-					m_mnuScnViewOnSpotMag.VxCaption = m_pstrOnSpotOn;
+					m_mnuScnViewOnSpotMag.VxCaption = m_pstrOnSpotOff;
 					m_ImagingView.FullScreenOnSpotStatus(true);
 				} else {
 					m_TBSpotMagnify.ImageIndex = 17;
 					m_ImagingView.SpotMagnifyStatus = false;
-					m_mnuScnViewOnSpotMag.VxCaption = m_pstrOnSpotOff;
+					m_mnuScnViewOnSpotMag.VxCaption = m_pstrOnSpotOn;
 					m_ImagingView.FullScreenOnSpotStatus(false);
 				}
 			}

@@ -114,10 +114,13 @@ namespace EZConfig
 		/// </summary>
 		public void AdjustView()
 		{
+			Rectangle rcArea = m_objMdiClientArea;
 			if (MdiParent != null)
 				foreach (Control pControl in MdiParent.Controls)
 					if (pControl is MdiClient)
 						m_objMdiClientArea = pControl.ClientRectangle;
+			if (rcArea == m_objMdiClientArea && Bounds == rcArea)
+				return;
 			Bounds = m_objMdiClientArea;
 			AdjustSizeOfOpenImage();
 		}

@@ -1798,10 +1798,10 @@ namespace EZConfig
             m_tempbitmap = m_Img as Bitmap;
             if ((m_pBtnCaptureImage.Enabled) || (m_pBtnCaptureProcess.Enabled) || (l_pbRes != Module1.g_bDeviceStatus))
             {
-                if ((this.m_pPicImageView != null) && (this.m_pPicImageView.Image != null))
+                if (m_Img != null)
                 {
-                    nOriginalWidth = m_pPicImageView.Image.Width;
-                    nOriginalHeight = m_pPicImageView.Image.Height;
+                    nOriginalWidth = m_Img.Width;
+                    nOriginalHeight = m_Img.Height;
                 }  
                 if ((this.m_pPicProcessedImageView.Cursor == Cursors.Default))
                 {                    

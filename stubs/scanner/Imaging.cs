@@ -59,7 +59,7 @@ namespace ScannerStandIn
 				{
 					int nX = x + rcWindow.Left - nBarsLeft, nY = y + rcWindow.Top - nBarsTop;
 					bool bBar = nX >= 0 && nY >= 0 && nX < pBars.Width && nY < pBars.Height && pBars[nX, nY];
-					px[y * nWidth + x] = (byte)(bBar ? 40 : 220 - 80 * (x + rcWindow.Left) / nSensorWidth);
+					px[y * nWidth + x] = (byte)(bBar ? 40 : 230 - 60 * (x + rcWindow.Left) / nSensorWidth - 40 * (y + rcWindow.Top) / nSensorHeight);
 				}
 			MemoryStream pStream = new MemoryStream();
 			BinaryWriter pWriter = new BinaryWriter(pStream);

@@ -1,0 +1,301 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EZConfig;
+using Xunit;
+
+/// <summary>
+/// The Imaging view in the main window, with the scanner stand-in attached at COM1.
+/// </summary>
+public class ImagingTests : IDisposable
+{
+	internal frmApplicationWindow m_pMain = new frmApplicationWindow();
+	internal frmImageOperations m_pView;
+	internal static readonly string m_strDir = Path.Combine(Path.GetTempPath(), "imaging-tests");
+
+	public ImagingTests()
+	{
+		Directory.CreateDirectory(m_strDir);
+		m_pMain.Show();
+		Application.DoEvents();
+		m_pMain.TreeViewLftDisplayHandle.SelectedNode = m_pMain.TreeViewLftDisplayHandle.Nodes[2];
+		m_pView = frmApplicationWindow.m_ImagingView;
+		Application.DoEvents();
+	}
+
+	public void Dispose()
+	{
+		DeviceHandler.Disconnect();
+		Module1.g_bDeviceStatus = false;
+		CApplicationSettings.m_bIsDontAskAgain = false;
+		frmApplicationWindow.m_ImagingView = null;
+		m_pMain.Dispose();
+	}
+
+	internal static System.Collections.Generic.IEnumerable<Control> All(Control f_pRoot)
+	{
+		return f_pRoot.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+	}
+
+	internal static T Find<T>(Control f_pRoot, string f_strText) where T : Control
+	{
+		return All(f_pRoot).OfType<T>().FirstOrDefault(c => f_strText == null || c.Text == f_strText);
+	}
+
+	/// <summary>runs f_pAction on the next modal dialog once it shows</summary>
+	internal static void OnModal(Action<Form> f_pAction)
+	{
+		Timer pTimer = new Timer();
+		pTimer.Interval = 100;
+		pTimer.Tick += delegate
+		{
+			Form pForm = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
+			if (pForm != null)
+			{
+				pTimer.Stop();
+				f_pAction(pForm);
+			}
+		};
+		pTimer.Start();
+	}
+
+	/// <summary>raises a control's event as the user's action would (Control.OnMouseDown and the like)</summary>
+	internal static void Raise(object f_pControl, string f_strEvent, EventArgs e)
+	{
+		f_pControl.GetType().GetMethod("On" + f_strEvent, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f_pControl, new object[] { e });
+		Application.DoEvents();
+	}
+
+	internal MenuItem Menu(params string[] f_strarrPath)
+	{
+		Menu pMenu = m_pMain.Menu;
+		foreach (string strText in f_strarrPath)
+			pMenu = pMenu.MenuItems.Cast<MenuItem>().First(m => m.Text.Replace("&", "") == strText);
+		return (MenuItem)pMenu;
+	}
+
+	internal void ClickToolbar(int f_nButton)
+	{
+		ToolBar pToolBar = m_pMain.ToolBarHandel;
+		Raise(pToolBar, "ButtonClick", new ToolBarButtonClickEventArgs(pToolBar.Buttons[f_nButton]));
+	}
+
+	/// <summary>answers the next file dialog with the file and the filter</summary>
+	internal static void AnswerFileDialog(string f_strFile, int f_nFilter)
+	{
+		OnModal(pForm =>
+		{
+			ComboBox[] pCombos = All(pForm).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().ToArray();
+			pCombos[0].SelectedIndex = f_nFilter - 1;
+			pCombos[1].Text = f_strFile;
+			((Button)pForm.AcceptButton).PerformClick();
+		});
+	}
+
+	internal TabPage Tab(int f_nTab)
+	{
+		return ((TabControl)m_pMain.ImageSettingsWinHandel.Controls[0]).TabPages[f_nTab];
+	}
+
+	internal PictureBox View(int f_nTab)
+	{
+		return Find<PictureBox>(m_pView.m_ptbCtrlImageOps.TabPages[f_nTab], null);
+	}
+
+	/// <summary>connects the stand-in, chosen in the port settings, and captures the baseline image</summary>
+	internal void Capture()
+	{
+		ComboBox pPort = Find<ComboBox>(m_pMain.PortSettingWinHandel, null);
+		pPort.SelectedIndex = pPort.Items.Add("COM1");
+		Raise(Find<Button>(m_pMain.PortSettingWinHandel, "&Apply"), "Click", EventArgs.Empty);
+		Menu("Device", "Connect").PerformClick();
+		Find<Button>(m_pMain, "Capture Image").PerformClick();
+		Application.DoEvents();
+	}
+
+	internal static string Decode(Image f_pImage)
+	{
+		ZXing.Result pResult = new ZXing.BarcodeReader().Decode(new Bitmap(f_pImage));
+		return pResult == null ? null : pResult.Text;
+	}
+
+	internal static string Pixels(Image f_pImage)
+	{
+		return Convert.ToBase64String(CImageProcessing.GrayPixels(new Bitmap(f_pImage)));
+	}
+
+	/// <summary>true when a PDF is printed into the folder after the time, within ten seconds</summary>
+	internal static bool NewPdf(string f_strFolder, DateTime f_dtAfter)
+	{
+		for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(100))
+			if (Directory.Exists(f_strFolder) && Directory.GetFiles(f_strFolder, "*.pdf").Any(f => File.GetLastWriteTime(f) > f_dtAfter))
+				return true;
+		return false;
+	}
+
+	[Fact]
+	public void ImagingNodeShowsTheViewInTheAreaThePanelsLeave()
+	{
+		Panel pSettings = m_pMain.ImageSettingsWinHandel;
+		Assert.True(m_pView.Visible && pSettings.Visible);
+		Assert.Equal(new[] { "Baseline Image", "Processed Image" }, m_pView.m_ptbCtrlImageOps.TabPages.Cast<TabPage>().Select(t => t.Text));
+		Assert.True(m_pView.Right <= pSettings.Left - m_pMain.LeftDockBarWinHandel.Width);
+		int nWidth = m_pView.Width;
+		Menu("View", "Image Settings").PerformClick();
+		Application.DoEvents();
+		Assert.Equal(nWidth + pSettings.Width, m_pView.Width);
+	}
+
+	[Fact]
+	public void CaptureShowsTheScannersBarcodeCroppedInTheChosenFormat()
+	{
+		Find<Button>(m_pMain, "Capture Image").PerformClick();
+		Assert.True(Find<Label>(m_pMain, "Connect a device with an imager to capture images.").Visible);
+		Capture();
+		Assert.Equal("0123456789012", Decode(m_pView.CurrentImage));
+		Assert.Equal(new Size(640, 480), View(0).Image.Size);
+		Assert.Contains("640 x 480", m_pMain.m_panel7.Text);
+		Find<CheckBox>(m_pMain, "Auto crop").Checked = true;
+		m_pMain.ComboHandel.SelectedIndex = (int)frmApplicationWindow.HTAG_IMAGE_FORMATS.HTAG_IMAGE_KIM;
+		Find<Button>(m_pMain, "Capture Processed Image").PerformClick();
+		Application.DoEvents();
+		Image pProcessed = View(1).Image;
+		Assert.True(pProcessed.Width < 640 && pProcessed.Height < 480);
+		Assert.Equal("0123456789012", Decode(pProcessed));
+		Assert.Equal(1, m_pView.m_ptbCtrlImageOps.SelectedIndex);
+	}
+
+	[Fact]
+	public void EachFilterVisiblyChangesTheBaselineImage()
+	{
+		Capture();
+		string strOriginal = Pixels(View(0).Image);
+		TextBox pGamma = Tab(3).Controls.OfType<TextBox>().Last();
+		pGamma.Text = "250";
+		Raise(pGamma, "Leave", EventArgs.Empty);
+		foreach (CheckBox pCheck in new[] { Find<CheckBox>(Tab(3), "Histogram"), Find<CheckBox>(Tab(3), "Flip image"), Find<CheckBox>(Tab(3), "Gamma"),
+			Find<CheckBox>(Tab(3), "Document filter"), Find<CheckBox>(Tab(3), "Edge sharpen"), Find<CheckBox>(Tab(2), "Histogram") })
+		{
+			pCheck.Checked = true;
+			Assert.NotEqual(strOriginal, Pixels(View(0).Image));
+			pCheck.Checked = false;
+			Assert.Equal(strOriginal, Pixels(View(0).Image));
+		}
+		Label pCompressed = Tab(0).Controls.OfType<Label>().First(l => l.Text.StartsWith("Compressed"));
+		string strSize = pCompressed.Text;
+		TrackBar pQuality = Find<TrackBar>(Tab(0), null);
+		pQuality.Value = 90;
+		Raise(pQuality, "Scroll", EventArgs.Empty);
+		Find<Button>(m_pMain, "+").PerformClick();
+		Assert.Equal("91%", Tab(0).Controls.OfType<Label>().First(l => l.Text.EndsWith("%")).Text);
+		Assert.NotEqual(strSize, pCompressed.Text);
+	}
+
+	[Fact]
+	public void TestCycleStepsThroughTheTestedFilters()
+	{
+		Capture();
+		TabPage pTest = Tab(2);
+		Find<CheckBox>(Tab(3), "Document filter").Checked = true;
+		((TabControl)pTest.Parent).SelectedTab = pTest;
+		Find<TrackBar>(pTest, null).Value = 1;
+		Raise(Find<TrackBar>(pTest, null), "Scroll", EventArgs.Empty);
+		Find<Button>(pTest, "Play").PerformClick();
+		Assert.False(Find<CheckBox>(pTest, "Document filter").Enabled);
+		bool bFilterOn = false;
+		for (int i = 0; i < 100 && !bFilterOn; i++)
+		{
+			System.Threading.Thread.Sleep(50);
+			Application.DoEvents();
+			bFilterOn = pTest.Controls[0].Controls.OfType<Label>().Any(l => l.Text == "On");
+		}
+		Find<Button>(pTest, "Stop").PerformClick();
+		Assert.True(bFilterOn);
+		Assert.True(Find<CheckBox>(pTest, "Document filter").Enabled);
+	}
+
+	[Fact]
+	public void ZoomMagnifierAndFullScreen()
+	{
+		Capture();
+		PictureBox pView = View(0);
+		Size szImage = pView.Image.Size;
+		ClickToolbar(4);
+		Assert.Equal(szImage.Width * 2, pView.Image.Width);
+		Raise(pView, "MouseClick", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+		Assert.Equal(szImage, pView.Image.Size);
+		Raise(pView, "MouseMove", new MouseEventArgs(MouseButtons.None, 0, 30, 40, 0));
+		Assert.Equal("( 30,40 )", m_pMain.m_panel2.Text);
+		Menu("View", "On-Spot Magnifier On").PerformClick();
+		Assert.Equal("On-Spot Magnifier Off", Menu("View").MenuItems.Cast<MenuItem>().First(m => m.Text.StartsWith("On-Spot")).Text);
+		Raise(pView, "MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 30, 40, 0));
+		Form pZoom = Application.OpenForms.OfType<frmZoom>().Single();
+		Assert.True(pZoom.Visible && pZoom.BackgroundImage != null);
+		Raise(pView, "MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 30, 40, 0));
+		Assert.False(pZoom.Visible);
+		Menu("View", "Full Screen").PerformClick();
+		Form pFull = Application.OpenForms.Cast<Form>().First(f => f.Bounds == Screen.PrimaryScreen.Bounds);
+		Assert.True(pFull.Visible);
+		Raise(pFull, "KeyDown", new KeyEventArgs(Keys.Escape));
+		Assert.False(pFull.Visible);
+	}
+
+	[Fact]
+	public void SettingsSavedToIniAndDeviceLoadBack()
+	{
+		Capture();
+		TrackBar pQuality = Find<TrackBar>(Tab(0), null);
+		CheckBox pFlip = Find<CheckBox>(m_pMain, "Flip image");
+		pQuality.Value = 80;
+		pFlip.Checked = true;
+		string strIni = Path.Combine(m_strDir, "settings.ini");
+		AnswerFileDialog(strIni, 1);
+		Menu("File", "Write Image Settings", "To INI File...").PerformClick();
+		Assert.Contains("uJpegPercent=80", File.ReadAllText(strIni));
+		m_pView.WriteSettingsToDevice(this, EventArgs.Empty);
+		Find<Button>(m_pMain, "Restore Defaults").PerformClick();
+		Assert.Equal(50, pQuality.Value);
+		Assert.False(pFlip.Checked);
+		AnswerFileDialog(strIni, 1);
+		Menu("File", "Read Image Settings", "From INI File...").PerformClick();
+		Assert.Equal(80, pQuality.Value);
+		Assert.True(pFlip.Checked);
+		Find<Button>(m_pMain, "Restore Defaults").PerformClick();
+		m_pView.ReadSettingsFromDevice(this, EventArgs.Empty);
+		Assert.Equal(80, pQuality.Value);
+		Assert.True(pFlip.Checked);
+	}
+
+	[Fact]
+	public void SavedImageReopensAtItsSizeAndNamesTheWindow()
+	{
+		Capture();
+		foreach (string strFile in new[] { "saved.bmp", "saved.jpg" })
+		{
+			string strPath = Path.Combine(m_strDir, strFile);
+			AnswerFileDialog(strPath, strFile.EndsWith("bmp") ? 4 : 3);
+			Menu("File", "Save As...").PerformClick();
+			CImageProcessing pImage = new CImageProcessing();
+			Assert.NotEqual((short)CImageProcessing.FileOpenStatus.IMAGE_OPEN_FAIL, pImage.OpenImage(strPath, 0));
+			Assert.Equal(new Size(640, 480), pImage.m_pImage.Size);
+			Assert.EndsWith(strPath, m_pView.Text);
+		}
+	}
+
+	[Fact]
+	public void PrintGivesPdfAndPreviewShows()
+	{
+		Capture();
+		string strPdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+		DateTime dtStart = DateTime.Now.AddSeconds(-1);
+		OnModal(p => p.Close());
+		Menu("File", "Print Preview").PerformClick();
+		OnModal(p => ((Button)p.AcceptButton).PerformClick());
+		ClickToolbar(2);
+		Assert.True(NewPdf(strPdfs, dtStart));
+	}
+}
