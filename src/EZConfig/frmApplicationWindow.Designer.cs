@@ -157,6 +157,10 @@ namespace EZConfig
 			this.m_mnuScnViewString.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnViewF2, this.m_mnuScnViewF3, this.m_mnuScnViewF4,
 				this.m_mnuScnViewF5, this.m_mnuScnViewF6, this.m_mnuScnViewF7, this.m_mnuScnViewF8, this.m_mnuScnViewF9,
 				this.m_mnuScnViewF10, this.m_mnuScnViewF11, this.m_mnuScnViewF12 });
+			foreach (MenuItem pItem in this.m_mnuScnViewString.MenuItems) {
+				pItem.Shortcut = Shortcut.F2 + pItem.Index;
+				pItem.Click += new EventHandler(this.m_mnuScnViewString_Click);
+			}
 			this.m_mnuScnDEVICE.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnDEVICE_CONNECT, this.m_mnuScnDEVICE_SELECT,
 				this.m_mnuScnDEVICE_INTERFACE_SELECT, this.m_mnuScnDEVICE_DISCONNECT, this.mnuDeviceSep1, this.mnuItemConfWriteSettings,
 				this.mnuItemConfWriteAllTables, this.m_mnuScnStopReader, this.m_mnuForceReaderToBootMode, this.mnuDeviceSep2,
@@ -179,9 +183,9 @@ namespace EZConfig
 			this.menuItem9.Click += new EventHandler(this.mnuSaveImageSettingToFile_Click);
 			this.mnuWriteSettingToDevice.Click += new EventHandler(this.mnuWriteImageSettingToDevice);
 			this.m_mnuScnFileSetup.Click += new EventHandler(this.m_mnuScnFileSetup_Click);
-			this.m_mnuScnFilePrint.Click += new EventHandler(this.PrintActiveWindowContents);
-			this.m_mnuScnFilePreview.Click += new EventHandler(this.m_mnuScnFilePreview_Click);
 			this.m_mnuScnFileSaveAS.Click += new EventHandler(this.m_mnuScnFileSaveAS_Click);
+			this.m_mnuScnFilePreview.Click += new EventHandler(this.m_mnuScnFilePreview_Click);
+			this.m_mnuScnFilePrint.Click += new EventHandler(this.PrintActiveWindowContents);
 			this.mnuItemConfPrintClone.Click += new EventHandler(this.mnuPrintCloningBarcode_Click);
 			this.mnuItemConfPrint2DClone.Click += new EventHandler(this.mnuPrint2DCloningBarcode_Click);
 			this.m_mnuScnFilePreferences.Click += new EventHandler(this.m_mnuScnFilePreferences_Click);
@@ -204,6 +208,8 @@ namespace EZConfig
 			this.m_mnuScnFunExplorer.Click += new EventHandler(this.m_mnuScnFunExplorer_Click);
 			this.m_mnuScnViewPortSettings.Click += new EventHandler(this.m_mnuScnViewPORTSETTINGS_Click);
 			this.mnuViewImageSettings.Click += new EventHandler(this.mnuViewImageSettings_Click);
+			this.m_mnuScnViewDataWindow.Click += new EventHandler(this.m_mnuScnViewDataWindow_Click);
+			this.m_mnuScnViewCommand.Click += new EventHandler(this.m_mnuScnViewCommand_Click);
 			this.m_mnuScnViewZoomIn.Click += new EventHandler(this.ImageZoomIn);
 			this.m_mnuScnViewZoomOut.Click += new EventHandler(this.ImageZoomOut);
 			this.mnuViewRestoreDefault.Click += new EventHandler(this.mnuRestoreDefaultLayout_Click);

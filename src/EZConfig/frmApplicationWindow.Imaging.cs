@@ -79,15 +79,15 @@ namespace EZConfig
 			m_ImagingView.Show();
 		}
 
-		private void m_mnuScnFilePreview_Click(object sender, EventArgs e)
-		{
-			PrintActiveImage(true);
-		}
-
+		/// <summary>
+		/// File > Save As: in the Imaging view the image, else as File > Save.
+		/// </summary>
 		private void m_mnuScnFileSaveAS_Click(object sender, EventArgs e)
 		{
 			if (m_CurrentNode == CurrentSelection.IMAGING_VIEW)
 				SaveImageAsFileName();
+			else
+				SaveFileFromToolbar(sender, e);
 		}
 
 		private void EnableColorOptions(bool f_bEnable)
