@@ -47,7 +47,7 @@ public class ImagingTests : IDisposable
 	}
 
 	/// <summary>runs f_pAction on the next modal dialog once it shows</summary>
-	internal static void OnModal(Action<Form> f_pAction)
+	internal static Timer OnModal(Action<Form> f_pAction)
 	{
 		Timer pTimer = new Timer();
 		pTimer.Interval = 100;
@@ -61,6 +61,7 @@ public class ImagingTests : IDisposable
 			}
 		};
 		pTimer.Start();
+		return pTimer;
 	}
 
 	/// <summary>raises a control's event as the user's action would (Control.OnMouseDown and the like)</summary>
@@ -84,7 +85,7 @@ public class ImagingTests : IDisposable
 		Raise(pToolBar, "ButtonClick", new ToolBarButtonClickEventArgs(pToolBar.Buttons[f_nButton]));
 	}
 
-	/// <summary>answers the next file dialog with the file and the filter</summary>
+	/// <summary>answers the next file dialog with the file and the filter (Mono's dialog stops making thumbnails first)</summary>
 	internal static void AnswerFileDialog(string f_strFile, int f_nFilter)
 	{
 		OnModal(pForm =>
@@ -92,7 +93,16 @@ public class ImagingTests : IDisposable
 			ComboBox[] pCombos = All(pForm).Where(c => c.GetType() == typeof(ComboBox)).Cast<ComboBox>().ToArray();
 			pCombos[0].SelectedIndex = f_nFilter - 1;
 			pCombos[1].Text = f_strFile;
-			((Button)pForm.AcceptButton).PerformClick();
+			Control pFiles = All(pForm).First(c => c.GetType().Name == "MWFFileView");
+			pFiles.GetType().GetMethod("StopThumbnailCreation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pFiles, null);
+			Timer pAccept = new Timer();
+			pAccept.Interval = 700;
+			pAccept.Tick += delegate
+			{
+				pAccept.Stop();
+				((Button)pForm.AcceptButton).PerformClick();
+			};
+			pAccept.Start();
 		});
 	}
 
@@ -253,6 +263,7 @@ public class ImagingTests : IDisposable
 		pQuality.Value = 80;
 		pFlip.Checked = true;
 		string strIni = Path.Combine(m_strDir, "settings.ini");
+		File.Delete(strIni);
 		AnswerFileDialog(strIni, 1);
 		Menu("File", "Write Image Settings", "To INI File...").PerformClick();
 		Assert.Contains("uJpegPercent=80", File.ReadAllText(strIni));
@@ -277,6 +288,7 @@ public class ImagingTests : IDisposable
 		foreach (string strFile in new[] { "saved.bmp", "saved.jpg" })
 		{
 			string strPath = Path.Combine(m_strDir, strFile);
+			File.Delete(strPath);
 			AnswerFileDialog(strPath, strFile.EndsWith("bmp") ? 4 : 3);
 			Menu("File", "Save As...").PerformClick();
 			CImageProcessing pImage = new CImageProcessing();
@@ -297,5 +309,157 @@ public class ImagingTests : IDisposable
 		OnModal(p => ((Button)p.AcceptButton).PerformClick());
 		ClickToolbar(2);
 		Assert.True(NewPdf(strPdfs, dtStart));
+	}
+}
+
+/// <summary>
+/// Image windows opened from files or shipped by the scanner stand-in, in the Imaging view.
+/// </summary>
+public class ImageWindowTests : IDisposable
+{
+	private ImagingTests m_pImaging = new ImagingTests();
+
+	public void Dispose()
+	{
+		m_pImaging.Dispose();
+	}
+
+	/// <summary>a gray image file of the size in the format: bmp, jpg, tif or kim</summary>
+	private static string MakeImage(string f_strExtension, int f_nWidth, int f_nHeight)
+	{
+		string strFile = Path.Combine(ImagingTests.m_strDir, "made." + f_strExtension);
+		Bitmap pImage = CImageProcessing.NewBitmap(Enumerable.Range(0, f_nWidth * f_nHeight).Select(i => (byte)(i * 7)).ToArray(), f_nWidth, f_nHeight, 1);
+		if (f_strExtension == "kim")
+			CImageProcessing.SaveKimImage(pImage, strFile);
+		else
+			new Bitmap(pImage).Save(strFile, f_strExtension == "jpg" ? ImageFormat.Jpeg : f_strExtension == "tif" ? ImageFormat.Tiff : ImageFormat.Bmp);
+		return strFile;
+	}
+
+	private ChildForm Open(string f_strFile)
+	{
+		ImagingTests.AnswerFileDialog(f_strFile, 1);
+		m_pImaging.ClickToolbar(0);
+		return (ChildForm)m_pImaging.m_pMain.ActiveMdiChild;
+	}
+
+	[Fact]
+	public void ImageFilesOpenAtTheirSizeOnceEach()
+	{
+		foreach (string strExtension in new[] { "bmp", "jpg", "tif", "kim" })
+		{
+			int nWidth = 40 + 8 * strExtension.Length + strExtension[0];
+			string strFile = MakeImage(strExtension, nWidth, 30);
+			ChildForm pChild = Open(strFile);
+			Assert.Equal(strFile, pChild.Text);
+			Assert.Equal(new Size(nWidth, 30), pChild.m_picDisplayImg.Image.Size);
+		}
+		int nWindows = m_pImaging.m_pMain.MdiChildren.Length;
+		Open(Path.Combine(ImagingTests.m_strDir, "made.bmp"));
+		Assert.Equal(nWindows, m_pImaging.m_pMain.MdiChildren.Length);
+	}
+
+	[Fact]
+	public void OpenImageTellsGrayFilesByTheirContent()
+	{
+		string strTiff = Path.Combine(ImagingTests.m_strDir, "gray.tif");
+		using (BinaryWriter pWriter = new BinaryWriter(File.Create(strTiff)))
+		{
+			// an uncompressed 2 x 2 TIFF of one 8-bit sample a pixel, its pixels after its directory
+			pWriter.Write(new byte[] { (byte)'I', (byte)'I', 42, 0, 8, 0, 0, 0, 9, 0 });
+			foreach (int[] entry in new[] { new[] { 256, 3, 2 }, new[] { 257, 3, 2 }, new[] { 258, 3, 8 }, new[] { 259, 3, 1 }, new[] { 262, 3, 1 }, new[] { 273, 4, 122 }, new[] { 277, 3, 1 }, new[] { 278, 3, 2 }, new[] { 279, 4, 4 } })
+			{
+				pWriter.Write((short)entry[0]);
+				pWriter.Write((short)entry[1]);
+				pWriter.Write(1);
+				pWriter.Write(entry[2]);
+			}
+			pWriter.Write(0);
+			pWriter.Write(new byte[] { 0, 80, 160, 240 });
+		}
+		File.WriteAllText(Path.Combine(ImagingTests.m_strDir, "text.kim"), "not an image");
+		short[] narrExpected = { 0, 1, 2, 3 };
+		string[] strarrFiles = { strTiff, MakeImage("jpg", 8, 8), MakeImage("kim", 8, 8), Path.Combine(ImagingTests.m_strDir, "text.kim") };
+		for (int i = 0; i < strarrFiles.Length; i++)
+			Assert.Equal(narrExpected[i], new CImageProcessing().OpenImage(strarrFiles[i], 0));
+	}
+
+	[Fact]
+	public void ClickZoomsDragPansAndStatusShowsPosition()
+	{
+		ChildForm pChild = Open(MakeImage("bmp", 320, 240));
+		PictureBox pPicture = pChild.m_picDisplayImg;
+		MouseEventArgs pLeft = new MouseEventArgs(MouseButtons.Left, 1, 100, 100, 0);
+		ImagingTests.Raise(pPicture, "MouseDown", pLeft);
+		ImagingTests.Raise(pPicture, "MouseUp", pLeft);
+		Assert.Equal(new Size(640, 480), pPicture.Size);
+		ImagingTests.Raise(pPicture, "MouseDown", new MouseEventArgs(MouseButtons.Right, 1, 100, 100, 0));
+		ImagingTests.Raise(pPicture, "MouseUp", new MouseEventArgs(MouseButtons.Right, 1, 100, 100, 0));
+		Assert.Equal(new Size(320, 240), pPicture.Size);
+		m_pImaging.ClickToolbar(4);
+		Assert.Equal(new Size(640, 480), pPicture.Size);
+		ImagingTests.Raise(pPicture, "MouseDown", pLeft);
+		ImagingTests.Raise(pPicture, "MouseMove", new MouseEventArgs(MouseButtons.Left, 0, 60, 70, 0));
+		ImagingTests.Raise(pPicture, "MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 60, 70, 0));
+		Assert.Equal(new Point(-40, -30), pChild.AutoScrollPosition);
+		Assert.Equal(new Size(640, 480), pPicture.Size);
+		Assert.Equal("( 30,35 )", m_pImaging.m_pMain.m_panel2.Text);
+		Assert.Contains(m_pImaging.Menu("Window").MenuItems.Cast<MenuItem>(), m => m.Text == pChild.Text);
+	}
+
+	[Fact]
+	public void SaveAsInAnotherFormatReopensAtItsSize()
+	{
+		ChildForm pChild = Open(MakeImage("bmp", 64, 48));
+		string strKim = Path.Combine(ImagingTests.m_strDir, "saved.kim");
+		File.Delete(strKim);
+		ImagingTests.AnswerFileDialog(strKim, 1);
+		m_pImaging.Menu("File", "Save As...").PerformClick();
+		CImageProcessing pImage = new CImageProcessing();
+		Assert.Equal((short)CImageProcessing.FileOpenStatus.IMAGE_OPEN_KIM, pImage.OpenImage(strKim, 0));
+		Assert.Equal(new Size(64, 48), pImage.m_pImage.Size);
+		Assert.Equal(strKim, pChild.Text);
+	}
+
+	[Fact]
+	public void ShippedImageOpensAndClosingAsksToSaveIt()
+	{
+		m_pImaging.Capture();
+		Open(MakeImage("bmp", 16, 16));
+		m_pImaging.Menu("Device", "Ship Image Properties", "Buffer 1").PerformClick();
+		string strSaved = Path.Combine(ImagingTests.m_strDir, "shipped.bmp");
+		File.Delete(strSaved);
+		foreach (string strAnswer in new[] { "&Yes", "&No", null })
+		{
+			m_pImaging.Menu("Device", "Ship Image to Serial Port").PerformClick();
+			ChildForm pShipped = (ChildForm)m_pImaging.m_pMain.ActiveMdiChild;
+			Assert.Equal("0123456789012", ImagingTests.Decode(pShipped.m_picDisplayImg.Image));
+			bool bAsked = false;
+			Timer pPrompt = ImagingTests.OnModal(pForm =>
+			{
+				bAsked = pForm is frmAskSaveOnClose;
+				if (strAnswer == "&Yes")
+					ImagingTests.AnswerFileDialog(strSaved, 4);
+				else
+					ImagingTests.Find<CheckBox>(pForm, "Don't ask again").Checked = true;
+				ImagingTests.Find<Button>(pForm, strAnswer).PerformClick();
+			});
+			pShipped.Close();
+			Application.DoEvents();
+			pPrompt.Stop();
+			Assert.Equal(strAnswer != null, bAsked);
+			Assert.True(pShipped.IsDisposed);
+		}
+		Assert.Equal(new Size(640, 480), Image.FromFile(strSaved).Size);
+	}
+
+	[Fact]
+	public void PrintGivesPdf()
+	{
+		Open(MakeImage("bmp", 64, 48));
+		DateTime dtStart = DateTime.Now.AddSeconds(-1);
+		ImagingTests.OnModal(p => ((Button)p.AcceptButton).PerformClick());
+		m_pImaging.Menu("File", "Print...").PerformClick();
+		Assert.True(ImagingTests.NewPdf(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF"), dtStart));
 	}
 }

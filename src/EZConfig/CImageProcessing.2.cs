@@ -173,6 +173,13 @@ namespace EZConfig
 		/// <summary>the rows of pixels, packed, in the given format of f_nBytes bytes a pixel</summary>
 		private static byte[] Pixels(Bitmap f_pBitmap, PixelFormat f_Format, int f_nBytes)
 		{
+			if (f_pBitmap.PixelFormat != f_Format)
+			{
+				Bitmap pCopy = new Bitmap(f_pBitmap.Width, f_pBitmap.Height, f_Format);
+				using (Graphics g = Graphics.FromImage(pCopy))
+					g.DrawImage(f_pBitmap, 0, 0, f_pBitmap.Width, f_pBitmap.Height);
+				f_pBitmap = pCopy;
+			}
 			BitmapData pData = f_pBitmap.LockBits(new Rectangle(Point.Empty, f_pBitmap.Size), ImageLockMode.ReadOnly, f_Format);
 			int nRow = f_pBitmap.Width * f_nBytes;
 			byte[] px = new byte[nRow * f_pBitmap.Height];

@@ -68,7 +68,7 @@ namespace EZConfig
 		/// </summary>
 		private void ShowImagingView()
 		{
-			if (m_ImagingView == null)
+			if (m_ImagingView == null || m_ImagingView.IsDisposed)
 			{
 				m_pImgSettings = new CImageSettings();
 				LoadControls();
