@@ -76,6 +76,7 @@ namespace EZConfig
 				m_ImagingView.MdiParent = this;
 			}
 			m_pImageSettings.Visible = m_pImageAction.Visible = true;
+			m_mnuScnViewZoomIn.Enabled = m_mnuScnViewZoomOut.Enabled = m_TBScnZoomIn.Enabled = m_TBScnZoomOut.Enabled = true;
 			m_ImagingView.Show();
 		}
 
