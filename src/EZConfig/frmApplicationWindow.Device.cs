@@ -86,6 +86,9 @@ namespace EZConfig
 			EnableDeviceItems(true);
 			ShowImageButtons();
 			IsImagingMessageDisplay();
+			if (LoadSettingsFromFile() && m_pDevice.ReadSettingsFromDevice()) {
+				CreateConfigureForms();
+			}
 			string strSense = DeviceHandler.GetValue(SendDeviceCommand("CBLSNS?", '.'));
 			UpdateAutocableMenu(strSense != null);
 			if (strSense != null) {
@@ -127,6 +130,7 @@ namespace EZConfig
 			m_mnuScnDEVICE_HOLDPOWER.Checked = false;
 			UpdateAutocableMenu(false);
 			EnableDeviceItems(false);
+			DeleteConfigureForms();
 		}
 
 		private void EnableDeviceItems(bool f_bConnected) {

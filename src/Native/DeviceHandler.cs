@@ -18,6 +18,9 @@
  *   SYN T CR, SYN U CR   trigger on, off
  *   SYN C CR buffer,format   image capture into a frame buffer; SYN S CR buffer ships the buffer's
  *                 image; answer SYN I CR format,width,height,length CR and the image's bytes
+ *   FWLOAD record        one packed firmware record (':' length address type data checksum, as
+ *                        bytes), answered FWLOAD + the bytes the scanner holds so far + ACK, or NAK
+ *   FWBOOT               puts the scanner in boot mode (only a firmware download ends it)
  * What the scanner sends while no answer is awaited is received data (a scanned barcode): it
  * goes to the program through the registered ReceivedDataDelegate.
  */
@@ -35,6 +38,8 @@ internal unsafe class DeviceHandler
 	internal static int m_nAnswerTimeout = 1000;
 	/// <summary>the program's receiver of scanned data</summary>
 	internal static Data_Delegate_Wrapper m_pDataCallback;
+	/// <summary>the program's receiver of the firmware transfer's progress; 1 goes on</summary>
+	internal static Progress_Delegate_Wrapper m_pProgressCallback;
 
 	internal static readonly void* m_pApplication = Alloc<int>();
 	internal static readonly CDeviceHandler* m_pInterface = Alloc<CDeviceHandler>();
@@ -202,6 +207,54 @@ internal unsafe class DeviceHandler
 		string strAnswer = m_strAnswer.ToString();
 		int nData = strAnswer.IndexOf('\r', 3) + 1;
 		return nData > 0 && strAnswer.Length - nData >= int.Parse(strAnswer.Substring(3, nData - 4).Split(',')[3]);
+	}
+
+	/// <summary>
+	/// The settings transfer (DSM): sends the messages in turn to the connected device while the
+	/// DSM wrapper reaches it, so that CancelDSMOperation ends the transfer; the connection stays
+	/// usable after that.
+	/// </summary>
+	/// <param name="f_pProgress">told the number of messages answered so far, or null</param>
+	/// <returns>each message's answers; null for one not answered or not sent</returns>
+	internal static string[][] TransferSettings(string[] f_strarrMessages, char f_cEnd, System.Action<int> f_pProgress)
+	{
+		string[][] strarrAnswers = new string[f_strarrMessages.Length][];
+		DeviceHandler pHandler = FromInterface(m_pInterface);
+		if (pHandler == null)
+			return strarrAnswers;
+		m_pDSMWrapper->m_nHandle = pHandler.m_nHandle;
+		for (int i = 0; i < f_strarrMessages.Length && !pHandler.m_bCancelled; i++)
+		{
+			strarrAnswers[i] = pHandler.SendMenuCommand(f_strarrMessages[i], f_cEnd);
+			if (f_pProgress != null)
+				f_pProgress(i + 1);
+		}
+		m_pDSMWrapper->m_nHandle = 0;
+		lock (pHandler)
+			pHandler.m_bCancelled = pHandler.m_pPort == null;
+		return strarrAnswers;
+	}
+
+	/// <summary>
+	/// Sends a firmware image of packed records, one FWLOAD command each, and hands each answer's
+	/// byte count to the progress receiver. Meanwhile the DSM wrapper reaches this device, so that
+	/// cancelling the operation ends the transfer.
+	/// </summary>
+	/// <returns>true when the device took every record</returns>
+	internal bool WriteFirmware(byte[] f_pImage)
+	{
+		bool bTaken = true;
+		m_pDSMWrapper->m_nHandle = m_nHandle;
+		for (int i = 0; bTaken && i < f_pImage.Length; i += f_pImage[i + 1] + 6)
+		{
+			string[] strarrAnswer = SendMenuCommand("FWLOAD" + m_pLatin1.GetString(f_pImage, i, f_pImage[i + 1] + 6), '.');
+			string strReceived = strarrAnswer == null ? null : GetValue(strarrAnswer[0]);
+			Progress_Delegate_Wrapper pCallback = m_pProgressCallback;
+			bTaken = strReceived != null && (pCallback == null
+				|| pCallback._theDelegate(0, 0, f_pImage[i + 1] + 6, int.Parse(strReceived), f_pImage.Length) == 1);
+		}
+		m_pDSMWrapper->m_nHandle = 0;
+		return bTaken;
 	}
 
 	internal void Trigger(bool f_bOn)
