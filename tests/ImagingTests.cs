@@ -299,6 +299,21 @@ public class ImagingTests : IDisposable
 	}
 
 	[Fact]
+	public void PreferencesChooseTheCaptureFormatAndDelay()
+	{
+		OnModal(pForm =>
+		{
+			Find<CheckBox>(pForm, null).Checked = true;
+			Find<ComboBox>(pForm, null).SelectedIndex = (int)frmApplicationWindow.HTAG_IMAGE_FORMATS.HTAG_IMAGE_JPEG;
+			((Button)pForm.AcceptButton).PerformClick();
+		});
+		Menu("File", "Preferences...").PerformClick();
+		Assert.Equal("JPEG", m_pMain.ComboHandel.Text);
+		Assert.True(m_pMain.m_bIsJPEGFileFormat && frmApplicationWindow.m_bIsImageDelayOn);
+		frmApplicationWindow.m_bIsImageDelayOn = false;
+	}
+
+	[Fact]
 	public void PrintGivesPdfAndPreviewShows()
 	{
 		Capture();
