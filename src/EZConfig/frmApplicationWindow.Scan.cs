@@ -44,6 +44,8 @@ namespace EZConfig
 				} else {
 					m_pPrintOption.TextPrint(pText.Text, pText.Font, new SolidBrush(pText.ForeColor));
 				}
+			} else {
+				PrintActiveImage(f_bPreview);
 			}
 		}
 
