@@ -16,27 +16,21 @@ public class SymbologyPriorityTests : IDisposable
 		DeviceHandler.Disconnect();
 	}
 
-	private static T Field<T>(object f_pObject, string f_strName)
+	private static T Field<T>(Form f_pWizard, string f_strName)
 	{
-		return (T)f_pObject.GetType().GetField(f_strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f_pObject);
+		return (T)typeof(frmSymbologyPriority).GetField(f_strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f_pWizard);
 	}
 
 	/// <summary>
 	/// The stand-in's values restored to defaults, then set by the menu message; then the main
-	/// window connects to it at the port settings the user applies.
+	/// window connects to it through Device > Connect.
 	/// </summary>
 	private void Connect(string f_strCommands)
 	{
 		DeviceHandler.Connect("COM1", 115200);
 		SendToScanner("DEFALT", '.');
 		SendToScanner(f_strCommands, '.');
-		m_pMain = new frmApplicationWindow();
-		m_pMain.Show();
-		ComboBox pPort = Field<ComboBox>(m_pMain, "ID_PORTNUMBERCombo");
-		pPort.SelectedIndex = pPort.Items.Add("COM1");
-		Field<ComboBox>(m_pMain, "ID_BAUDRATECombo").SelectedIndex = 9;
-		Field<Button>(m_pMain, "m_pBtnConfigComm").PerformClick();
-		Field<MenuItem>(m_pMain, "m_mnuScnDEVICE_CONNECT").PerformClick();
+		m_pMain = DeviceTests.Connect("COM1");
 	}
 
 	private static unsafe string SendToScanner(string f_strCommand, char f_cEnd)
@@ -59,7 +53,7 @@ public class SymbologyPriorityTests : IDisposable
 			foreach (Control pControl in m_pMain.m_pConfMgr[i].Controls)
 				if (pControl is Button && ((ControlInfo)pControl.Tag).m_strButtonType == "PRIOCMD")
 				{
-					Field<TreeView>(m_pMain, "m_trvLeftDisplay").SelectedNode = Field<TreeNode[]>(m_pMain, "m_arrTreeNodes")[i];
+					DeviceTests.Get<TreeView>(m_pMain, "m_trvLeftDisplay").SelectedNode = DeviceTests.Get<TreeNode[]>(m_pMain, "m_arrTreeNodes")[i];
 					((Button)pControl).PerformClick();
 					return;
 				}
@@ -69,22 +63,10 @@ public class SymbologyPriorityTests : IDisposable
 	/// Runs f_pAction on the wizard once its modal loop shows it, with the items of its lists
 	/// (all symbologies, preferred, low priority) as they were when it showed.
 	/// </summary>
-	private static void InWizard(Action<frmSymbologyPriority, ArrayList[]> f_pAction)
+	private static void InWizard(Action<Form, ArrayList[]> f_pAction)
 	{
-		Timer pTimer = new Timer();
-		pTimer.Interval = 100;
-		pTimer.Tick += delegate
-		{
-			foreach (Form pForm in Application.OpenForms)
-				if (pForm is frmSymbologyPriority && pForm.Visible)
-				{
-					pTimer.Stop();
-					f_pAction((frmSymbologyPriority)pForm, new ArrayList[] { Items(pForm, "m_lstSymbologies"),
-						Items(pForm, "m_lstPreferred"), Items(pForm, "m_lstLowPriority") });
-					return;
-				}
-		};
-		pTimer.Start();
+		DeviceTests.OnDialog(pForm => pForm is frmSymbologyPriority, pForm => f_pAction(pForm, new ArrayList[] { Items(pForm, "m_lstSymbologies"),
+			Items(pForm, "m_lstPreferred"), Items(pForm, "m_lstLowPriority") }));
 	}
 
 	private static ArrayList Items(Form f_pWizard, string f_strList)
@@ -93,7 +75,7 @@ public class SymbologyPriorityTests : IDisposable
 	}
 
 	/// <summary>Selects the item in one of the wizard's lists and clicks a button.</summary>
-	private static void Move(frmSymbologyPriority f_pWizard, string f_strList, string f_strItem, string f_strButton)
+	private static void Move(Form f_pWizard, string f_strList, string f_strItem, string f_strButton)
 	{
 		Field<ListBox>(f_pWizard, f_strList).SelectedItem = f_strItem;
 		Field<Button>(f_pWizard, f_strButton).PerformClick();
@@ -114,7 +96,7 @@ public class SymbologyPriorityTests : IDisposable
 	public void ChoiceInTheWizardIsWrittenToTheScannerAndShownOnReopening()
 	{
 		Connect("");
-		InWizard(delegate(frmSymbologyPriority pWizard, ArrayList[] pLists)
+		InWizard(delegate(Form pWizard, ArrayList[] pLists)
 		{
 			Move(pWizard, "m_lstSymbologies", "Code 128 (j)", "m_btnAddPreferred");
 			Move(pWizard, "m_lstSymbologies", "QR Code (s)", "m_btnAddPreferred");
@@ -122,15 +104,15 @@ public class SymbologyPriorityTests : IDisposable
 			Move(pWizard, "m_lstSymbologies", "UPC-A (c)", "m_btnAddLowPriority");
 			Field<Button>(pWizard, "m_btnOK").PerformClick();
 		});
-		ToolBar pToolBar = Field<ToolBar>(m_pMain, "m_TBScn");
+		ToolBar pToolBar = DeviceTests.Get<ToolBar>(m_pMain, "m_TBScn");
 		typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pToolBar,
 			new object[] { new ToolBarButtonClickEventArgs(pToolBar.Buttons[12]) });
-		Field<MenuItem>(m_pMain, "mnuItemConfWriteSettings").PerformClick();
+		DeviceTests.Get<MenuItem>(m_pMain, "mnuItemConfWriteSettings").PerformClick();
 		Assert.Equal("PRISYM736A\x06", SendToScanner("PRISYM?", '.'));
 		Assert.Equal("PRILOW63\x06", SendToScanner("PRILOW?", '.'));
-		Field<MenuItem>(m_pMain, "m_mnuScnDEVICE_CONNECT").PerformClick();
+		DeviceTests.Get<MenuItem>(m_pMain, "m_mnuScnDEVICE_CONNECT").PerformClick();
 		ArrayList[] pShown = null;
-		InWizard(delegate(frmSymbologyPriority pWizard, ArrayList[] pLists)
+		InWizard(delegate(Form pWizard, ArrayList[] pLists)
 		{
 			pShown = pLists;
 			pWizard.Close();
@@ -147,7 +129,7 @@ public class SymbologyPriorityTests : IDisposable
 		Connect("PRISYM6A");
 		frmApplicationWindow.m_pDevice.m_bNewCodeIdSupport = true;
 		ArrayList[] pMoved = null;
-		InWizard(delegate(frmSymbologyPriority pWizard, ArrayList[] pLists)
+		InWizard(delegate(Form pWizard, ArrayList[] pLists)
 		{
 			Move(pWizard, "m_lstPreferred", "Code 128 (6A)", "m_btnRemovePreferred");
 			Move(pWizard, "m_lstSymbologies", "Aztec (7A)", "m_btnAddLowPriority");

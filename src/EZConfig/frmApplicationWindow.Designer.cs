@@ -157,6 +157,10 @@ namespace EZConfig
 			this.m_mnuScnViewString.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnViewF2, this.m_mnuScnViewF3, this.m_mnuScnViewF4,
 				this.m_mnuScnViewF5, this.m_mnuScnViewF6, this.m_mnuScnViewF7, this.m_mnuScnViewF8, this.m_mnuScnViewF9,
 				this.m_mnuScnViewF10, this.m_mnuScnViewF11, this.m_mnuScnViewF12 });
+			foreach (MenuItem pItem in this.m_mnuScnViewString.MenuItems) {
+				pItem.Shortcut = Shortcut.F2 + pItem.Index;
+				pItem.Click += new EventHandler(this.m_mnuScnViewString_Click);
+			}
 			this.m_mnuScnDEVICE.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnDEVICE_CONNECT, this.m_mnuScnDEVICE_SELECT,
 				this.m_mnuScnDEVICE_INTERFACE_SELECT, this.m_mnuScnDEVICE_DISCONNECT, this.mnuDeviceSep1, this.mnuItemConfWriteSettings,
 				this.mnuItemConfWriteAllTables, this.m_mnuScnStopReader, this.m_mnuForceReaderToBootMode, this.mnuDeviceSep2,
@@ -179,6 +183,8 @@ namespace EZConfig
 			this.menuItem9.Click += new EventHandler(this.mnuSaveImageSettingToFile_Click);
 			this.mnuWriteSettingToDevice.Click += new EventHandler(this.mnuWriteImageSettingToDevice);
 			this.m_mnuScnFileSetup.Click += new EventHandler(this.m_mnuScnFileSetup_Click);
+			this.m_mnuScnFileSaveAS.Click += new EventHandler(this.m_mnuScnFileSaveAS_Click);
+			this.m_mnuScnFilePreview.Click += new EventHandler(this.m_mnuScnFilePreview_Click);
 			this.m_mnuScnFilePrint.Click += new EventHandler(this.PrintActiveWindowContents);
 			this.mnuItemConfPrintClone.Click += new EventHandler(this.mnuPrintCloningBarcode_Click);
 			this.mnuItemConfPrint2DClone.Click += new EventHandler(this.mnuPrint2DCloningBarcode_Click);
@@ -201,11 +207,14 @@ namespace EZConfig
 			this.m_mnuScnStrSet9.Click += new EventHandler(this.m_mnuScnStrSet9_Click);
 			this.m_mnuScnStrSet10.Click += new EventHandler(this.m_mnuScnStrSet10_Click);
 			this.mnuItemConfFileDesc.Click += new EventHandler(this.mnuFileDescription_Click);
+			this.m_mnuForceReaderToBootMode.Click += new EventHandler(this.m_mnuForceReaderToBootMode_Click);
 			this.m_mnuScnView.Select += new EventHandler(this.m_mnuScnView_Select);
 			this.m_mnuScnViewToolBar.Click += new EventHandler(this.m_mnuScnViewTOOLBAR_Click);
 			this.m_mnuScnFunExplorer.Click += new EventHandler(this.m_mnuScnFunExplorer_Click);
 			this.m_mnuScnViewPortSettings.Click += new EventHandler(this.m_mnuScnViewPORTSETTINGS_Click);
 			this.mnuViewImageSettings.Click += new EventHandler(this.mnuViewImageSettings_Click);
+			this.m_mnuScnViewDataWindow.Click += new EventHandler(this.m_mnuScnViewDataWindow_Click);
+			this.m_mnuScnViewCommand.Click += new EventHandler(this.m_mnuScnViewCommand_Click);
 			this.m_mnuScnViewZoomIn.Click += new EventHandler(this.ImageZoomIn);
 			this.m_mnuScnViewZoomOut.Click += new EventHandler(this.ImageZoomOut);
 			this.mnuViewRestoreDefault.Click += new EventHandler(this.mnuRestoreDefaultLayout_Click);
@@ -532,6 +541,10 @@ namespace EZConfig
 			this.m_pLblSelFileForm.Text = "File format:";
 			this.m_pCmbFileFormat.Bounds = new Rectangle(110, 8, 130, 21);
 			this.m_pCmbFileFormat.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.m_pCmbFileFormat.Items.AddRange(new object[] { "KIM", "TIFF binary", "TIFF group 4", "TIFF grayscale", "Unformatted binary",
+				"Unformatted grayscale", "JPEG", "Outlined image", "BMP" });
+			this.m_pCmbFileFormat.SelectedIndexChanged += new EventHandler(this.m_pCmbFileFormat_SelectedIndexChanged);
+			this.m_pCmbFileFormat.SelectedIndex = (int)HTAG_IMAGE_FORMATS.HTAG_IMAGE_BMP;
 			this.m_pLblImgQuality.Location = new Point(8, 44);
 			this.m_pLblImgQuality.Text = "JPEG quality:";
 			this.m_pLblQualityPer.Location = new Point(110, 44);
@@ -561,6 +574,7 @@ namespace EZConfig
 			this.m_pLblImageProfile.Text = "Image profile:";
 			this.m_pCmbImageProfile.Bounds = new Rectangle(110, 8, 130, 21);
 			this.m_pCmbImageProfile.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.m_pCmbImageProfile.Items.AddRange(new object[] { "Bright light", "Low light", "Manual", "Normal light" });
 			this.m_pCmbImageProfile.SelectedIndexChanged += new EventHandler(this.CmbImageProfile_SelectedIndexChanged);
 			this.m_pLblExposure.Location = new Point(8, 44);
 			this.m_pLblExposure.Text = "Exposure:";
@@ -620,6 +634,7 @@ namespace EZConfig
 			this.m_pChkEdgeSharpeningEnabler.Text = "Edge sharpen";
 			this.m_pChkEdgeSharpeningEnabler.CheckedChanged += new EventHandler(this.m_pChkEdgeSharpeningEnabler_CheckedChanged);
 			this.m_pTxtEdgeSharpPer.Bounds = new Rectangle(150, 10, 50, 20);
+			this.m_pTxtEdgeSharpPer.Leave += new EventHandler(this.m_pTxtProcessingPer_Leave);
 			this.m_pLblEdgeSharpPer.Bounds = new Rectangle(204, 12, 36, 20);
 			this.m_pTbrEdgeSharp.Bounds = new Rectangle(8, 34, 230, 45);
 			this.m_pTbrEdgeSharp.Maximum = 23;
@@ -628,6 +643,7 @@ namespace EZConfig
 			this.m_pChkDocFilterEnabler.Text = "Document filter";
 			this.m_pChkDocFilterEnabler.CheckedChanged += new EventHandler(this.m_pChkDocFilterEnabler_CheckedChanged);
 			this.m_pTxtDocFilterPer.Bounds = new Rectangle(150, 82, 50, 20);
+			this.m_pTxtDocFilterPer.Leave += new EventHandler(this.m_pTxtProcessingPer_Leave);
 			this.m_pLblDocFilterPer.Bounds = new Rectangle(204, 84, 36, 20);
 			this.m_pTbrDocumentFilter.Bounds = new Rectangle(8, 106, 230, 45);
 			this.m_pTbrDocumentFilter.Maximum = 17;
@@ -636,6 +652,7 @@ namespace EZConfig
 			this.m_pChkGammaCorrEnabler.Text = "Gamma";
 			this.m_pChkGammaCorrEnabler.CheckedChanged += new EventHandler(this.m_pChkGammaCorrEnabler_CheckedChanged);
 			this.m_pTxtGammaCorrPer.Bounds = new Rectangle(150, 154, 50, 20);
+			this.m_pTxtGammaCorrPer.Leave += new EventHandler(this.m_pTxtProcessingPer_Leave);
 			this.m_pLblGammPer.Bounds = new Rectangle(204, 156, 36, 20);
 			this.m_pTbrGamma.Bounds = new Rectangle(8, 178, 230, 45);
 			this.m_pTbrGamma.Maximum = 1000;
@@ -666,6 +683,7 @@ namespace EZConfig
 			this.m_pImageAction.Controls.AddRange(new Control[] { this.m_pBtnCaptureImage, this.m_pBtnCaptureProcess, this.m_pchkImgAutocrop });
 			this.m_pBtnCaptureImage.Bounds = new Rectangle(8, 8, 110, 23);
 			this.m_pBtnCaptureImage.Text = "Capture Image";
+			this.m_pBtnCaptureImage.Click += new EventHandler(this.m_pBtnCaptureImage_Click);
 			this.m_pBtnCaptureProcess.Bounds = new Rectangle(124, 8, 160, 23);
 			this.m_pBtnCaptureProcess.Text = "Capture Processed Image";
 			this.m_pBtnCaptureProcess.Click += new EventHandler(this.m_pBtnCaptureProcess_Click);

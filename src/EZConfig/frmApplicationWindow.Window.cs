@@ -90,10 +90,7 @@ namespace EZConfig
 			}
 			switch (m_CurrentNode) {
 			case CurrentSelection.SCAN_VIEW:
-				m_frmData.Show();
-				if (m_CmdForm != null) {
-					m_CmdForm.Show();
-				}
+				ShowScanWindows();
 				ShowHideMultipleForms(m_ArrScanImgList, true);
 				break;
 			case CurrentSelection.CONFIGURE_VIEW:
@@ -103,15 +100,11 @@ namespace EZConfig
 				}
 				break;
 			case CurrentSelection.IMAGING_VIEW:
-				if (m_ImagingView != null) {
-					m_ImagingView.Show();
-				}
+				ShowImagingView();
 				ShowHideMultipleForms(m_ArrImgList, true);
 				break;
 			case CurrentSelection.DOWNLOAD_VIEW:
-				if (m_DownloadForm != null) {
-					m_DownloadForm.Show();
-				}
+				ShowDownloadForm();
 				break;
 			}
 			m_pImageSettings.Visible = m_pImageAction.Visible = mnuViewImageSettings.Checked
@@ -194,11 +187,8 @@ namespace EZConfig
 		/// </summary>
 		private void SetScanDataDefaultSettings()
 		{
+			ShowScanWindows();
 			m_frmData.WindowState = FormWindowState.Normal;
-			m_frmData.Show();
-			if (m_CmdForm != null) {
-				m_CmdForm.Show();
-			}
 			LayoutMdi(MdiLayout.TileHorizontal);
 		}
 
@@ -231,6 +221,7 @@ namespace EZConfig
 		private void m_mnuScnFilePreferences_Click(object sender, EventArgs e)
 		{
 			new frmPreferences().ShowDialog(this);
+			m_pCmbFileFormat.SelectedIndex = m_iFileFormat;
 		}
 
 		#region String sets

@@ -8,12 +8,19 @@
  *
  * Wire format (Latin-1):
  *   menu message  SYN M CR [#table] cmd {';' cmd} end; end '.' stores, '!' applies for now;
- *                 cmd = 6-character tag + value, or tag + '?' current, '^' default, '*' range
+ *                 cmd = 6-character tag + value, or tag + '?' current, '^' default, '*' range;
+ *                 '?', '^' or '*' alone asks it of every tag
  *   answer        each cmd echoed (a query with its answer in place of ?, ^, *) + ACK (done),
  *                 ENQ (unknown tag) or NAK (value out of range), ';' between, then the end
  *   REVISN?       answers the identity: "name: value" lines (Product ID, Base Number, Revision,
  *                 Serial Number, Software Revision, and Image Sensor for an imager)
+ *   SYN cmd CR    non-menu command, such as the two below
  *   SYN T CR, SYN U CR   trigger on, off
+ *   SYN C CR buffer,format   image capture into a frame buffer; SYN S CR buffer ships the buffer's
+ *                 image; answer SYN I CR format,width,height,length CR and the image's bytes
+ *   FWLOAD record        one packed firmware record (':' length address type data checksum, as
+ *                        bytes), answered FWLOAD + the bytes the scanner holds so far + ACK, or NAK
+ *   FWBOOT               puts the scanner in boot mode (only a firmware download ends it)
  * What the scanner sends while no answer is awaited is received data (a scanned barcode): it
  * goes to the program through the registered ReceivedDataDelegate.
  */
@@ -31,6 +38,8 @@ internal unsafe class DeviceHandler
 	internal static int m_nAnswerTimeout = 1000;
 	/// <summary>the program's receiver of scanned data</summary>
 	internal static Data_Delegate_Wrapper m_pDataCallback;
+	/// <summary>the program's receiver of the firmware transfer's progress; 1 goes on</summary>
+	internal static Progress_Delegate_Wrapper m_pProgressCallback;
 
 	internal static readonly void* m_pApplication = Alloc<int>();
 	internal static readonly CDeviceHandler* m_pInterface = Alloc<CDeviceHandler>();
@@ -155,6 +164,51 @@ internal unsafe class DeviceHandler
 		return strarrAnswers.ToArray();
 	}
 
+	/// <summary>true while the awaited answer is an image</summary>
+	private bool m_bImageRequest;
+
+	/// <summary>
+	/// Captures into a frame buffer (f_nFormat an HTAG format) or, with f_nFormat &lt; 0, asks for
+	/// the image in the frame buffer, and waits for it.
+	/// </summary>
+	/// <returns>the image as sent, or null when none came; f_narrInfo gets its format, width and height</returns>
+	internal byte[] RequestImage(int f_nBuffer, int f_nFormat, int[] f_narrInfo)
+	{
+		string strAnswer;
+		lock (m_pRequestLock)
+		{
+			lock (this)
+			{
+				m_strAnswer = new StringBuilder();
+				m_bImageRequest = true;
+				m_pAnswered.Reset();
+			}
+			Write(f_nFormat < 0 ? "\u0016S\r" + f_nBuffer : "\u0016C\r" + f_nBuffer + "," + f_nFormat);
+			bool bAnswered = m_pAnswered.WaitOne(m_nAnswerTimeout * 10);
+			lock (this)
+			{
+				strAnswer = bAnswered && !m_bCancelled ? m_strAnswer.ToString() : null;
+				m_strAnswer = null;
+				m_bImageRequest = false;
+			}
+		}
+		if (strAnswer == null)
+			return null;
+		int nData = strAnswer.IndexOf('\r', 3) + 1;
+		string[] strarrInfo = strAnswer.Substring(3, nData - 4).Split(',');
+		for (int i = 0; i < 3; i++)
+			f_narrInfo[i] = int.Parse(strarrInfo[i]);
+		return m_pLatin1.GetBytes(strAnswer.Substring(nData));
+	}
+
+	/// <summary>the image answer SYN I CR format,width,height,length CR has all its bytes</summary>
+	private bool IsImageComplete()
+	{
+		string strAnswer = m_strAnswer.ToString();
+		int nData = strAnswer.IndexOf('\r', 3) + 1;
+		return nData > 0 && strAnswer.Length - nData >= int.Parse(strAnswer.Substring(3, nData - 4).Split(',')[3]);
+	}
+
 	/// <summary>
 	/// The settings transfer (DSM): sends the messages in turn to the connected device while the
 	/// DSM wrapper reaches it, so that CancelDSMOperation ends the transfer; the connection stays
@@ -181,9 +235,47 @@ internal unsafe class DeviceHandler
 		return strarrAnswers;
 	}
 
+	/// <summary>
+	/// Sends a firmware image of packed records, one FWLOAD command each, and hands each answer's
+	/// byte count to the progress receiver. Meanwhile the DSM wrapper reaches this device, so that
+	/// cancelling the operation ends the transfer.
+	/// </summary>
+	/// <returns>true when the device took every record</returns>
+	internal bool WriteFirmware(byte[] f_pImage)
+	{
+		bool bTaken = true;
+		m_pDSMWrapper->m_nHandle = m_nHandle;
+		for (int i = 0; bTaken && i < f_pImage.Length; i += f_pImage[i + 1] + 6)
+		{
+			string[] strarrAnswer = SendMenuCommand("FWLOAD" + m_pLatin1.GetString(f_pImage, i, f_pImage[i + 1] + 6), '.');
+			string strReceived = strarrAnswer == null ? null : GetValue(strarrAnswer[0]);
+			Progress_Delegate_Wrapper pCallback = m_pProgressCallback;
+			bTaken = strReceived != null && (pCallback == null
+				|| pCallback._theDelegate(0, 0, f_pImage[i + 1] + 6, int.Parse(strReceived), f_pImage.Length) == 1);
+		}
+		m_pDSMWrapper->m_nHandle = 0;
+		return bTaken;
+	}
+
 	internal void Trigger(bool f_bOn)
 	{
 		Write(f_bOn ? "\x16T\r" : "\x16U\r");
+	}
+
+	/// <summary>
+	/// Sends a non-menu command: SYN cmd CR. What the scanner answers is received data.
+	/// </summary>
+	internal void SendNonMenuCommand(string f_strCommand)
+	{
+		Write("\x16" + f_strCommand + "\r");
+	}
+
+	/// <summary>
+	/// Sends a message as it is. What the scanner answers is received data.
+	/// </summary>
+	internal void SendRawCommand(string f_strMessage)
+	{
+		Write(f_strMessage);
 	}
 
 	private void Write(string f_strMessage)
@@ -200,7 +292,7 @@ internal unsafe class DeviceHandler
 			{
 				m_strAnswer.Append(m_pLatin1.GetString(f_pData));
 				int n = m_strAnswer.Length;
-				if (n >= 2 && (m_strAnswer[n - 1] == '.' || m_strAnswer[n - 1] == '!')
+				if (m_bImageRequest ? IsImageComplete() : n >= 2 && (m_strAnswer[n - 1] == '.' || m_strAnswer[n - 1] == '!')
 					&& (m_strAnswer[n - 2] == ACK || m_strAnswer[n - 2] == ENQ || m_strAnswer[n - 2] == NAK))
 					m_pAnswered.Set();
 				return;
