@@ -16,7 +16,16 @@ namespace EZConfig
 		/// A device without sub products is always connected to them.
 		/// </summary>
 		public virtual bool IsSubProductConnected() { return true; }
-		public void GetAllSymbologies(ref StringCollection f_pStrarrSymbologies) { throw new NotImplementedException("Symbology priority wizard"); }
+		/// <summary>
+		/// Adds the names of the device's symbologies, in the order of its symbology name table.
+		/// </summary>
+		public void GetAllSymbologies(ref StringCollection f_pStrarrSymbologies)
+		{
+			foreach (string strName in m_strarraySymbolName)
+			{
+				f_pStrarrSymbologies.Add(strName);
+			}
+		}
 
 		/// <summary>
 		/// Lets the user choose the firmware file when none is given and refuses a file made for a
