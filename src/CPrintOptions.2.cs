@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Specialized;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
 using System.Windows.Forms;
 
 public partial class CPrintOptions
@@ -16,7 +18,102 @@ public partial class CPrintOptions
         return false;
     }
 
-    private void printConf_PrintPage(object sender, PrintPageEventArgs e) { throw new NotImplementedException("Configuration files, printing and cloning barcodes"); }
+    /// <summary>the cloning barcode images, one a page; the next image or configuration row to print</summary>
+    private Image[] m_pImages;
+    private int m_nNext;
+
+    /// <summary>
+    /// Prints the configuration in three columns, setting, current value and range, a row for
+    /// each entry of the collections; a row that doesn't fit goes to the next page.
+    /// </summary>
+    private void printConf_PrintPage(object sender, PrintPageEventArgs e)
+    {
+        Rectangle rectMargin = e.MarginBounds;
+        float lfLineHeight = m_pFont.GetHeight(e.Graphics);
+        float lfYPos = rectMargin.Top;
+        int[] nColumns = { rectMargin.Left, rectMargin.Left + rectMargin.Width * 22 / 100, rectMargin.Left + rectMargin.Width * 36 / 100, rectMargin.Right };
+        for (; m_nNext < m_strarrSetting.Count; m_nNext++)
+        {
+            string[] strarrRow = { m_strarrSetting[m_nNext], m_strarrCurrent[m_nNext], m_strarrRange[m_nNext] };
+            int nLines = 1;
+            for (int nColumn = 0; nColumn < 3; nColumn++)
+            {
+                strarrRow[nColumn] = WrapText(strarrRow[nColumn], (int)((nColumns[nColumn + 1] - nColumns[nColumn]) / m_pFont.Size));
+                nLines = Math.Max(nLines, strarrRow[nColumn].Split('\n').Length);
+            }
+            if (lfYPos + nLines * lfLineHeight > rectMargin.Bottom && lfYPos > rectMargin.Top)
+            {
+                e.HasMorePages = true;
+                return;
+            }
+            for (int nColumn = 0; nColumn < 3; nColumn++)
+                e.Graphics.DrawString(strarrRow[nColumn], m_pFont, m_pBrush, nColumns[nColumn], lfYPos);
+            lfYPos += nLines * lfLineHeight;
+        }
+        m_nNext = 0;
+    }
+
+    /// <returns>the text in lines of at most f_nChars characters, broken after a space where it has one</returns>
+    private static string WrapText(string f_strText, int f_nChars)
+    {
+        string strLines = "";
+        while (f_strText.Length > f_nChars)
+        {
+            int nBreak = f_strText.LastIndexOf(' ', f_nChars) + 1;
+            if (nBreak == 0)
+                nBreak = f_nChars;
+            strLines += f_strText.Substring(0, nBreak) + "\n";
+            f_strText = f_strText.Substring(nBreak);
+        }
+        return strLines + f_strText;
+    }
+
+    /// <summary>
+    /// Prints the interface barcode with its text lines under it, after the print dialog.
+    /// </summary>
+    public void PrintRS232BarCode(Image f_pImage, string f_pStrText, Font f_font, Brush f_pBrush)
+    {
+        m_pImage = f_pImage;
+        m_pStringReader = new StringReader(f_pStrText);
+        Print(PrintOptions.PRINT_RS232_BAR_CODE, f_font, f_pBrush);
+    }
+
+    /// <summary>
+    /// Prints the cloning barcode images, one a page under the text, after the print dialog.
+    /// </summary>
+    public void PrintCloningBarCode(Image[] f_pImages, string f_pStrText, Font f_font, Brush f_pBrush)
+    {
+        m_pImages = f_pImages;
+        m_pStrText = f_pStrText;
+        Print(PrintOptions.PRINT_CLONING_BAR_CODE, f_font, f_pBrush);
+    }
+
+    /// <summary>
+    /// Prints the configuration that ConfTextPreview would show, after the print dialog.
+    /// </summary>
+    public void ConfTextPrint(StringCollection f_strarrSetting, StringCollection f_strarrCurrent, StringCollection f_strarrRange, Font f_font, Brush f_pBrush)
+    {
+        m_strarrSetting = f_strarrSetting;
+        m_strarrCurrent = f_strarrCurrent;
+        m_strarrRange = f_strarrRange;
+        Print(PrintOptions.PRINT_TEXT, f_font, f_pBrush);
+    }
+
+    /// <summary>
+    /// Prints after the print dialog. The print controller is set anew, since a print preview
+    /// leaves its own in the document.
+    /// </summary>
+    private void Print(PrintOptions f_PrintOpt, Font f_font, Brush f_pBrush)
+    {
+        m_PrintOpt = f_PrintOpt;
+        m_pFont = f_font;
+        m_pBrush = f_pBrush;
+        m_pPrintDoc.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
+        m_pDlgPrint.Document = m_pPrintDoc;
+        if (IsPrinterInstalled() && m_pDlgPrint.ShowDialog() == DialogResult.OK)
+            m_pPrintDoc.Print();
+    }
+
     public void PrintImage(Image f_pImage) { throw new NotImplementedException("Imaging module"); }
     public void ImagePreview(Image f_pImage) { throw new NotImplementedException("Imaging module"); }
 }

@@ -43,7 +43,7 @@ public partial class CPrintOptions
         m_pPrintPreview = new PrintPreviewDialog();
         m_pDlgPrint.PrinterSettings = new PrinterSettings(); 
         m_pPrintDoc.PrinterSettings = m_pDlgPrint.PrinterSettings ;
-        m_bFromConfigure = true;
+        m_bFromConfigure = f_bFromConfigure;
         m_pStrLine = null;
     }
 
@@ -87,7 +87,7 @@ public partial class CPrintOptions
 			SolidBrush pBrush = m_pBrush as SolidBrush;
 
 			float nLinesPerPage = (float)((float)e.MarginBounds.Height / (float)pFont.GetHeight(e.Graphics));
-			int nCharPerLines = (int)(e.MarginBounds.Height / pFont.Size);
+			int nCharPerLines = (int)(e.MarginBounds.Width / pFont.Size);
 			for(k = 0;k < nLinesPerPage; k++)
 			{
 				if(m_pStrLine == null && CPrintGlobalData.nPrevPrintData == 0)
@@ -158,6 +158,17 @@ public partial class CPrintOptions
 				}
 			}
 			e.HasMorePages = false;
+		}
+		if(m_PrintOpt == PrintOptions.PRINT_CLONING_BAR_CODE)
+		{
+			Image pImage = m_pImages[m_nNext++];
+			float lfScale = Math.Min(1, Math.Min(e.MarginBounds.Width / (float)pImage.Width, e.MarginBounds.Height * 0.8f / pImage.Height));
+			e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+			e.Graphics.DrawImage(pImage, lfXPos, lfYPos, pImage.Width * lfScale, pImage.Height * lfScale);
+			e.Graphics.DrawString(m_pStrText, m_pFont, m_pBrush, lfXPos, lfYPos + pImage.Height * lfScale * 1.1f);
+			e.HasMorePages = m_nNext < m_pImages.Length;
+			if(!e.HasMorePages)
+				m_nNext = 0;
 		}
 	}
 

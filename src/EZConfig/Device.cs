@@ -30,6 +30,7 @@ namespace EZConfig
 
 		protected string m_strCommPort;
 
+		[NonSerialized]
 		private unsafe CDeviceConfigurationSettings* deviceConfigurationSettings;
 
 		private string m_strInterfaceCommand;
@@ -42,6 +43,7 @@ namespace EZConfig
 
 		private int m_nDSMPushRet;
 
+		[NonSerialized]
 		public FormConfigureProgressBar m_progressCtrl;
 
 		public ArrayList m_ObArraySettings;

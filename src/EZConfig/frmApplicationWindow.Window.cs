@@ -39,6 +39,12 @@ namespace EZConfig
 			if (m_bApplicationIsClosing) {
 				return;
 			}
+			if (!AskToSaveConfiguration()) {
+				if (e != null) {
+					e.Cancel = true;
+				}
+				return;
+			}
 			m_bApplicationIsClosing = true;
 			if (Module1.g_bDeviceStatus) {
 				DisconnectDevice();
@@ -130,7 +136,7 @@ namespace EZConfig
 				pItems.AddRange(m_mnuScnViewString.MenuItems);
 				break;
 			case CurrentSelection.CONFIGURE_VIEW:
-				pItems.AddRange(new MenuItem[] { m_mnuScnFileSep3, mnuItemConfPrintConfiguration, mnuItemConfPrintClone,
+				pItems.AddRange(new MenuItem[] { m_mnuScnFileClose, mnuCloseSep, m_mnuScnFileSep3, mnuItemConfPrintConfiguration, mnuItemConfPrintClone,
 					mnuItemConfPrint2DClone, mnuItemConfPrintRS232, mnuItemPrintConfUSBSerCOM, m_mnuScnEdit_CUT, m_mnuScnEdit_COPY,
 					m_mnuScnEdit_PASTE, m_mnuScnEdit_CLEARALL, mnuItemConfFileDesc, mnuDeviceSep1, mnuItemConfWriteSettings,
 					mnuItemConfWriteAllTables, mnuWindowSep1, mnuItemConfNext, mnuItemConfPrev });

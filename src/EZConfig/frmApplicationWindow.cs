@@ -989,7 +989,7 @@ namespace EZConfig {
 		/// <param name="e">Event</param>
 		private void m_mnuScnFileSetup_Click(object sender, EventArgs e) {
 			if (KillFocus()) {
-				m_pPrintOption.DisplayPageSettings();
+				(m_CurrentNode == CurrentSelection.CONFIGURE_VIEW ? m_pConfPrintOption : m_pPrintOption).DisplayPageSettings();
 			}
 		}
 
