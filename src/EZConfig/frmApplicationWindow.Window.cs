@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
-using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 
@@ -28,6 +27,19 @@ namespace EZConfig
 			Exception pException = e.ExceptionObject as Exception;
 			MessageBox.Show(pException != null ? pException.Message : Convert.ToString(e.ExceptionObject),
 				Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+
+		/// <summary>
+		/// Menu keys run their handlers here, where Mono does not hand errors to ThreadException.
+		/// </summary>
+		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			try {
+				return base.ProcessCmdKey(ref msg, keyData);
+			} catch (Exception pException) {
+				ThreadExceptionEventHandlerFunction(this, new System.Threading.ThreadExceptionEventArgs(pException));
+				return true;
+			}
 		}
 
 		/// <summary>
@@ -84,10 +96,7 @@ namespace EZConfig
 			}
 			switch (m_CurrentNode) {
 			case CurrentSelection.SCAN_VIEW:
-				m_frmData.Show();
-				if (m_CmdForm != null) {
-					m_CmdForm.Show();
-				}
+				ShowScanWindows();
 				ShowHideMultipleForms(m_ArrScanImgList, true);
 				break;
 			case CurrentSelection.CONFIGURE_VIEW:
@@ -188,11 +197,8 @@ namespace EZConfig
 		/// </summary>
 		private void SetScanDataDefaultSettings()
 		{
+			ShowScanWindows();
 			m_frmData.WindowState = FormWindowState.Normal;
-			m_frmData.Show();
-			if (m_CmdForm != null) {
-				m_CmdForm.Show();
-			}
 			LayoutMdi(MdiLayout.TileHorizontal);
 		}
 
