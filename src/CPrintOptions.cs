@@ -225,12 +225,7 @@ public partial class CPrintOptions
     {
         m_pStrText = f_pStrText;
         m_pStringReader = new StringReader(f_pStrText);
-        m_pFont = f_font;
-        m_pBrush = f_pBrush;
-        m_PrintOpt = PrintOptions.PRINT_TEXT;
-        m_pDlgPrint.Document = m_pPrintDoc;
-        if(IsPrinterInstalled() && m_pDlgPrint.ShowDialog() == DialogResult.OK)
-            m_pPrintDoc.Print();
+        Print(PrintOptions.PRINT_TEXT, f_font, f_pBrush);
     }
 
 

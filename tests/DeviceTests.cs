@@ -258,7 +258,7 @@ public class DeviceTests : IDisposable
 		DeviceHandler.Connect("COM1", 115200);
 		DeviceHandler pHandler = DeviceHandler.FromInterface(Module1.GetDeviceInterface());
 		string[] strarrAnswers = pHandler.SendMenuCommand("#1PRE_EN0;XYZXYZ1;PRE_EN7;PRE_EN?;TERMID*", '!');
-		Assert.Equal(new string[] { "PRE_EN0\x06", "XYZXYZ1\x05", "PRE_EN7\x15", "PRE_EN0\x06", "TERMID000,001,002\x06" }, strarrAnswers);
+		Assert.Equal(new string[] { "PRE_EN0\x06", "XYZXYZ1\x05", "PRE_EN7\x15", "PRE_EN0\x06", "TERMID000,001,002,003\x06" }, strarrAnswers);
 		Assert.Equal("1", DeviceHandler.GetValue(pHandler.SendMenuCommand("PRE_EN?", '.')[0]));
 	}
 }

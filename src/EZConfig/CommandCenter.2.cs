@@ -34,6 +34,7 @@ namespace EZConfig
 			this.m_btnDisplaySettingRanges = new Button();
 			this.m_btnDisplayFirmwareRevision = new Button();
 			this.m_btnBuildCommandBarCode = new Button();
+			this.m_btnBuild1DCommandBarCode = new Button();
 			this.m_mnuUndo = new MenuItem("&Undo", new EventHandler(this.m_mnuUndo_Click));
 			this.m_mnuSep1 = new MenuItem("-");
 			this.m_mnuCut = new MenuItem("Cu&t", new EventHandler(this.m_mnuCut_Click));
@@ -53,12 +54,12 @@ namespace EZConfig
 			this.m_cmbComm.KeyPress += new KeyPressEventHandler(this.m_cmbComm_KeyPress);
 			this.m_cmbComm.TextChanged += new EventHandler(this.m_cmbComm_TextChanged);
 			Button[] pButtons = { this.m_btnSendMenuCmd, this.m_btnSendNonMenuCmd, this.m_btnSendRawCmd, this.m_btnDispalyAllSetting,
-				this.m_btnDisplaySettingRanges, this.m_btnDisplayFirmwareRevision, this.m_btnBuildCommandBarCode };
+				this.m_btnDisplaySettingRanges, this.m_btnDisplayFirmwareRevision, this.m_btnBuildCommandBarCode, this.m_btnBuild1DCommandBarCode };
 			string[] strCaptions = { "Send Menu Command", "Send Non-Menu Command", "Send Raw Command", "Display All Settings",
-				"Display Setting Ranges", "Display Firmware Revision", "Build Command Barcode" };
+				"Display Setting Ranges", "Display Firmware Revision", "Build Command Barcode", "Build 1D Command Barcode" };
 			EventHandler[] pHandlers = { this.m_btnSendMenuCmd_Click, this.m_btnSendNonMenuCmd_Click, this.m_btnSendRawCmd_Click,
 				this.m_btnDispalyAllSetting_Click, this.m_btnDisplaySettingRanges_Click, this.m_btnDisplayFirmwareRevision_Click,
-				this.m_btnBuildCommandBarCode_Click };
+				this.m_btnBuildCommandBarCode_Click, this.m_btnBuild1DCommandBarCode_Click };
 			for (int i = 0; i < pButtons.Length; i++) {
 				pButtons[i].Bounds = new Rectangle(8 + 162 * (i % 3), 40 + 30 * (i / 3), 156, 24);
 				pButtons[i].Text = strCaptions[i];
@@ -174,6 +175,15 @@ namespace EZConfig
 		private void m_mnuDelete_Click(object sender, EventArgs e)
 		{
 			m_cmbComm.SelectedText = "";
+		}
+
+		/// <summary>
+		/// The typed command as linear barcodes, in the dialog of the linear cloning barcode.
+		/// </summary>
+		private void m_btnBuild1DCommandBarCode_Click(object sender, EventArgs e)
+		{
+			CloningBarCodeDlg.UpdateBarCodeString(m_cmbComm.Text, frmApplicationWindow.m_pDevice == null ? "" : frmApplicationWindow.m_pDevice.m_pDeviceName.GetProductName());
+			CloningBarCodeDlg.LaunchLinearBarCodeDialog();
 		}
 
 		/// <summary>

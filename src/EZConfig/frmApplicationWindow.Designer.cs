@@ -203,9 +203,7 @@ namespace EZConfig
 			this.m_mnuScnStrSet9.Click += new EventHandler(this.m_mnuScnStrSet9_Click);
 			this.m_mnuScnStrSet10.Click += new EventHandler(this.m_mnuScnStrSet10_Click);
 			this.mnuItemConfFileDesc.Click += new EventHandler(this.mnuFileDescription_Click);
-			this.m_mnuScnFileSaveAS.Click += new EventHandler(this.mnuConfFileSaveAs_Click);
 			this.m_mnuScnFileClose.Click += new EventHandler(this.mnuConfFileClose_Click);
-			this.m_mnuScnFilePreview.Click += new EventHandler(this.mnuConfPrintPreview_Click);
 			this.mnuItemConfPrintConfiguration.Click += new EventHandler(this.mnuPrintConfiguration_Click);
 			this.mnuItemConfPrintRS232.Click += new EventHandler(this.mnuPrintRS232BarCode_Click);
 			this.mnuItemPrintConfUSBSerCOM.Click += new EventHandler(this.mnuPrintUSBSerialBarCode_Click);

@@ -23,17 +23,17 @@ namespace EZConfig
 		private string m_strSavedConfiguration;
 
 		/// <summary>
-		/// Handles the file events of the Configure view.
+		/// Handles the file events of the Configure view; Save from the Save As item asks for the file.
 		/// </summary>
 		/// <returns>false for any other event</returns>
-		private bool ConfigureFileEventHandler(int f_nEventIndex)
+		private bool ConfigureFileEventHandler(object sender, int f_nEventIndex)
 		{
 			switch (f_nEventIndex) {
 			case ConfMenu.OPENFILE:
 				OpenConfigurationFile();
 				break;
 			case ConfMenu.SAVEFILE:
-				SaveConfigurationFile(false);
+				SaveConfigurationFile(sender == m_mnuScnFileSaveAS);
 				break;
 			case ConfMenu.FILEDESCRIPTION:
 				EditFileDescription();
@@ -165,13 +165,6 @@ namespace EZConfig
 			return false;
 		}
 
-		private void mnuConfFileSaveAs_Click(object sender, EventArgs e)
-		{
-			if (m_CurrentNode == CurrentSelection.CONFIGURE_VIEW && KillFocus()) {
-				SaveConfigurationFile(true);
-			}
-		}
-
 		/// <summary>
 		/// File > Close in the Configure view: the configuration no longer has a file, after the
 		/// question whether to save its changes.
@@ -219,8 +212,8 @@ namespace EZConfig
 
 		/// -------------------------------------------------------------------------
 		/// <summary>
-		/// File > Print Configuration, and Print Preview in the Configure view: every setting's
-		/// name, current value and range, printed or previewed.
+		/// File > Print Configuration, and Print and Print Preview in the Configure view: every
+		/// setting's name, current value and range, printed or previewed.
 		/// </summary>
 		private void PrintConfiguration(bool f_bPreview)
 		{
@@ -255,13 +248,6 @@ namespace EZConfig
 		private void mnuPrintConfiguration_Click(object sender, EventArgs e)
 		{
 			PrintConfiguration(false);
-		}
-
-		private void mnuConfPrintPreview_Click(object sender, EventArgs e)
-		{
-			if (m_CurrentNode == CurrentSelection.CONFIGURE_VIEW) {
-				PrintConfiguration(true);
-			}
 		}
 
 		/// -------------------------------------------------------------------------

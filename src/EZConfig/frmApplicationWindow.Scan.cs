@@ -33,7 +33,8 @@ namespace EZConfig
 		}
 
 		/// <summary>
-		/// Prints, or previews, what the current view shows: in the Scan view the scan data text.
+		/// Prints, or previews, what the current view shows: in the Scan view the scan data text, in
+		/// the Configure view the configuration.
 		/// </summary>
 		private void PrintActiveWindow(bool f_bPreview)
 		{
@@ -44,6 +45,8 @@ namespace EZConfig
 				} else {
 					m_pPrintOption.TextPrint(pText.Text, pText.Font, new SolidBrush(pText.ForeColor));
 				}
+			} else if (m_CurrentNode == CurrentSelection.CONFIGURE_VIEW) {
+				PrintConfiguration(f_bPreview);
 			}
 		}
 
