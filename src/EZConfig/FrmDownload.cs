@@ -115,12 +115,27 @@ public partial class frmDownload : System.Windows.Forms.Form
 
 	private void m_CmbListOfDevices_DropDown(object sender, System.EventArgs e)
 	{
-		
+		if(!m_bListPopulated)
+		{
+			m_CmbListOfDevices.Items.Clear();
+			m_CmbListOfDevices.Items.AddRange(new object[] { m_pDevice.m_pDeviceName.GetProductName(), GetStringLiteral("IDS_AUX_DEVICE") });
+			m_CmbListOfDevices.SelectedIndex = 0;
+			m_bListPopulated = true;
+		}
 	}
 
 	
 	public int ReportProgress(int f_iTransferType, int f_iEventType, int f_iNumberOfBytesSentSinceLastUpdate, int f_iTotalBytesTransmitted, int f_iTotalBytesToBeSent)
 	{
+		// The bar moves by percent, so that the window keeps its time for the user.
+		long nPercent = f_iTotalBytesTransmitted * 100L / f_iTotalBytesToBeSent;
+		if(nPercent != (f_iTotalBytesTransmitted - f_iNumberOfBytesSentSinceLastUpdate) * 100L / f_iTotalBytesToBeSent)
+		{
+			l_pDownloadProgress.Invoke(new MethodInvoker(delegate {
+				l_pDownloadProgress.SetRange(0, 100);
+				l_pDownloadProgress.SetPos((int)nPercent);
+			}));
+		}
 		return m_pDevice.ReportProgress(f_iTransferType, f_iEventType, f_iNumberOfBytesSentSinceLastUpdate, f_iTotalBytesTransmitted, f_iTotalBytesToBeSent);
 	}
 

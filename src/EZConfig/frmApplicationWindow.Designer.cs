@@ -209,6 +209,7 @@ namespace EZConfig
 			this.mnuItemPrintConfUSBSerCOM.Click += new EventHandler(this.mnuPrintUSBSerialBarCode_Click);
 			this.m_pConfigureOpenFileDlg = new OpenFileDialog();
 			this.m_pConfigureOpenFileDlg.Filter = "Configuration files (*.cfg)|*.cfg|All files (*.*)|*.*";
+			this.m_mnuForceReaderToBootMode.Click += new EventHandler(this.m_mnuForceReaderToBootMode_Click);
 			this.m_mnuScnView.Select += new EventHandler(this.m_mnuScnView_Select);
 			this.m_mnuScnViewToolBar.Click += new EventHandler(this.m_mnuScnViewTOOLBAR_Click);
 			this.m_mnuScnFunExplorer.Click += new EventHandler(this.m_mnuScnFunExplorer_Click);
