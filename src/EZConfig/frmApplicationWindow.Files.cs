@@ -25,8 +25,7 @@ namespace EZConfig
 		/// <summary>
 		/// Handles the file events of the Configure view; Save from the Save As item asks for the file.
 		/// </summary>
-		/// <returns>false for any other event</returns>
-		private bool ConfigureFileEventHandler(object sender, int f_nEventIndex)
+		private void ConfigureFileEventHandler(object sender, int f_nEventIndex)
 		{
 			switch (f_nEventIndex) {
 			case ConfMenu.OPENFILE:
@@ -42,10 +41,7 @@ namespace EZConfig
 			case ConfMenu.PRINT2DCLONE:
 				PrintCloningBarCode(f_nEventIndex == ConfMenu.PRINT2DCLONE);
 				break;
-			default:
-				return false;
 			}
-			return true;
 		}
 
 		/// -------------------------------------------------------------------------
@@ -89,6 +85,9 @@ namespace EZConfig
 				pFileDevice.m_pDeviceName = new DeviceName(ref strName);
 				m_pOfflineDevice = m_pDevice = pFileDevice;
 				m_pLblModelNumber_Text.Text = pFileDevice.m_pDeviceName.GetProductName();
+				if (PrepareDeviceTabFileData()) {
+					CreateConfigureForms();
+				}
 			}
 			m_strFileName = m_pConfigureOpenFileDlg.FileName;
 			m_ConfigFileInfo = pInfo;
@@ -166,15 +165,22 @@ namespace EZConfig
 		}
 
 		/// <summary>
-		/// File > Close in the Configure view: the configuration no longer has a file, after the
-		/// question whether to save its changes.
+		/// File > Close in the Configure view, after the question whether to save the changes: the
+		/// connected device's configuration no longer has a file; an offline one is closed.
 		/// </summary>
 		private void mnuConfFileClose_Click(object sender, EventArgs e)
 		{
-			if (m_CurrentNode == CurrentSelection.CONFIGURE_VIEW && KillFocus() && AskToSaveConfiguration()) {
-				m_strFileName = null;
-				m_ConfigFileInfo = null;
+			if (m_CurrentNode != CurrentSelection.CONFIGURE_VIEW || !KillFocus() || !AskToSaveConfiguration()) {
+				return;
+			}
+			m_strFileName = null;
+			m_ConfigFileInfo = null;
+			if (m_pOnlineDevice != null) {
 				RememberSavedConfiguration();
+			} else {
+				DeleteConfigureForms();
+				m_pOfflineDevice = m_pDevice = null;
+				m_pLblModelNumber_Text.Text = "";
 			}
 		}
 
