@@ -199,7 +199,7 @@ public class ScanTests : IDisposable
 		Send("m_btnDispalyAllSetting", "");
 		Assert.Contains("TERMID000<ACK>\n", WaitFor("PWRHLD"));
 		Send("m_btnDisplaySettingRanges", "");
-		Assert.Contains("TERMID000,001,002<ACK>\n", WaitFor("000,001"));
+		Assert.Contains("TERMID000,001,002,003<ACK>\n", WaitFor("000,001"));
 		Send("m_btnDisplayFirmwareRevision", "");
 		Assert.Contains("Serial Number: SB0123456789", WaitFor("REVISN"));
 	}

@@ -39,7 +39,6 @@ namespace EZConfig
 			this.label1.Text = "Barcode size:";
 			this.m_TrackBarCodeSize.Bounds = new Rectangle(100, 354, 200, 45);
 			this.m_TrackBarCodeSize.Minimum = 1;
-			this.m_TrackBarCodeSize.ValueChanged += new EventHandler(this.OnTracBarValue_Changed);
 			this.m_TrackBarCodeSize.KeyPress += new KeyPressEventHandler(this.m_TrackBarCodeSize_KeyPress);
 			this.label2.Bounds = new Rectangle(308, 354, 204, 40);
 			this.m_buttonPrevImage.Bounds = new Rectangle(8, 408, 75, 24);
@@ -79,7 +78,9 @@ namespace EZConfig
 		private void BuildBarCode(int f_nImage)
 		{
 			if (f_nImage == 1) {
+				// wired only now: Mono raises ValueChanged when it makes the track bar's window
 				m_TrackBarCodeSize.Value = m_nXDimension;
+				m_TrackBarCodeSize.ValueChanged += new EventHandler(this.OnTracBarValue_Changed);
 				label2.Text = m_strDeviceName + "\n" + m_strFileName;
 			}
 			m_bmImageDataFormat = null;

@@ -233,10 +233,10 @@ namespace EZConfig
 			m_strarrSettingValue.Add(GetStringLiteral("IDS_PRINT_VALUE"));
 			m_strarrSettingRange.Add(GetStringLiteral("IDS_PRINT_RANGE"));
 			foreach (DeviceSetting pSetting in m_pDevice.m_ObArraySettings) {
-				string strValue = pSetting.GetCurrentValue(m_pDevice);
-				if (strValue == "" && pSetting.m_nMin == pSetting.m_nMax) {
+				if (pSetting.m_bType) {
 					continue;
 				}
+				string strValue = pSetting.GetCurrentValue(m_pDevice);
 				string strName = GetDisplayString(pSetting.m_strCmd);
 				m_strarrSettingName.Add(strName == pSetting.m_strCmd ? strName : pSetting.m_strCmd + " " + strName);
 				int nIndex = pSetting.m_strarrayList.IndexOf(strValue);
@@ -270,7 +270,7 @@ namespace EZConfig
 			ArrayList pCommands = new ArrayList();
 			foreach (DeviceSetting pSetting in m_pDevice.m_ObArraySettings) {
 				string strValue = pSetting.GetCurrentValue(m_pDevice);
-				if (strValue != pSetting.m_strDefault) {
+				if (!pSetting.m_bType && strValue != pSetting.m_strDefault) {
 					pCommands.Add(pSetting.m_strCmd + strValue);
 				}
 			}
