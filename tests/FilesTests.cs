@@ -264,7 +264,7 @@ public class FilesTests : IDisposable
 		});
 		Click("mnuItemConfPrint2DClone");
 		Assert.Equal(new[] { "DEFALT;CBLSNS0." }, strarrDecoded);
-		Assert.Equal(nWidths[0] * 2, nWidths[1]);
+		Assert.Equal(new[] { 19 * 3, 19 * 6 }, nWidths);
 	}
 
 	[Fact]

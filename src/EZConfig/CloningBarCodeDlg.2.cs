@@ -129,6 +129,7 @@ namespace EZConfig
 		{
 			BarcodeWriter pWriter = new BarcodeWriter();
 			pWriter.Format = f_Format;
+			pWriter.Options = new EncodingOptions();
 			BitMatrix pMatrix = pWriter.Encode(f_strText);
 			pWriter.Options.Width = pMatrix.Width * f_nXDimension;
 			pWriter.Options.Height = (f_Format == BarcodeFormat.AZTEC ? pMatrix.Height : 40) * f_nXDimension;
