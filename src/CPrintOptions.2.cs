@@ -114,8 +114,23 @@ public partial class CPrintOptions
             m_pPrintDoc.Print();
     }
 
-    public void PrintImage(Image f_pImage) { throw new NotImplementedException("Imaging module"); }
-    public void ImagePreview(Image f_pImage) { throw new NotImplementedException("Imaging module"); }
+    /// <summary>
+    /// Prints the image at the top left margin after the print dialog.
+    /// </summary>
+    public void PrintImage(Image f_pImage)
+    {
+        m_pImage = f_pImage;
+        Print(PrintOptions.PRINT_IMAGE, m_pFont, m_pBrush);
+    }
+
+    public void ImagePreview(Image f_pImage)
+    {
+        m_pImage = f_pImage;
+        m_PrintOpt = PrintOptions.PRINT_IMAGE;
+        m_pPrintPreview.Document = m_pPrintDoc;
+        if (IsPrinterInstalled())
+            m_pPrintPreview.ShowDialog();
+    }
 }
 
 /// <summary>

@@ -34,7 +34,7 @@ namespace EZConfig
 
 		/// <summary>
 		/// Prints, or previews, what the current view shows: in the Scan view the scan data text, in
-		/// the Configure view the configuration.
+		/// the Configure view the configuration, else the active image.
 		/// </summary>
 		private void PrintActiveWindow(bool f_bPreview)
 		{
@@ -47,6 +47,8 @@ namespace EZConfig
 				}
 			} else if (m_CurrentNode == CurrentSelection.CONFIGURE_VIEW) {
 				PrintConfiguration(f_bPreview);
+			} else {
+				PrintActiveImage(f_bPreview);
 			}
 		}
 
