@@ -154,21 +154,12 @@ public class DownloadTests : IDisposable
 		frmDownload pForm = ShowDownload();
 		string strFile = MakeFirmware("31204790", 21, 64, false);
 		string[] strarrSeen = new string[2];
-		OnForm("DialogForm", pOpen =>
+		ImagingTests.AnswerFileDialog(strFile, 1);
+		OnForm("COpenFirmWareFileDialog", pPreview =>
 		{
-			for (int i = 0; i < 20; i++)	// Mono's file dialog lists the folder on a thread of its own
-			{
-				Application.DoEvents();
-				System.Threading.Thread.Sleep(50);
-			}
-			pOpen.ActiveControl.Text = strFile;
-			((Button)pOpen.AcceptButton).PerformClick();
-			OnForm("COpenFirmWareFileDialog", pPreview =>
-			{
-				strarrSeen[0] = Field<TextBox>(pPreview, "m_tbRevision").Text;
-				strarrSeen[1] = Field<TextBox>(pPreview, "m_tbFileDescrition").Text;
-				((Button)pPreview.AcceptButton).PerformClick();
-			});
+			strarrSeen[0] = Field<TextBox>(pPreview, "m_tbRevision").Text;
+			strarrSeen[1] = Field<TextBox>(pPreview, "m_tbFileDescrition").Text;
+			((Button)pPreview.AcceptButton).PerformClick();
 		});
 		Field<Button>(pForm, "m_btnBrowse").PerformClick();
 		Assert.Equal(new string[] { "31204790-21", "Test firmware" }, strarrSeen);

@@ -72,13 +72,6 @@ public class ScanTests : IDisposable
 		DeviceTests.OnDialog(pForm => pForm.Modal, pForm => { f_pAction(pForm); ((Button)pForm.AcceptButton).PerformClick(); });
 	}
 
-	private static void EnterFileName(Form f_pDialog, string f_strFile)
-	{
-		Func<Control, System.Collections.Generic.IEnumerable<Control>> pAll = null;
-		pAll = pControl => pControl.Controls.Cast<Control>().SelectMany(pChild => new[] { pChild }.Concat(pAll(pChild)));
-		pAll(f_pDialog).OfType<ComboBox>().First(pCombo => pCombo.DropDownStyle == ComboBoxStyle.DropDown).Text = f_strFile;
-	}
-
 	[Fact]
 	public void ScanNodeShowsScanDataAndCommandCenter()
 	{
@@ -143,10 +136,10 @@ public class ScanTests : IDisposable
 		string strFile = Path.Combine(Path.GetTempPath(), "ScanTests.txt");
 		File.Delete(strFile);
 		Data.m_rtbScanData.Text = "0123456789012\nHELLO WORLD\n";
-		Accept(pDialog => EnterFileName(pDialog, strFile));
+		ImagingTests.AnswerFileDialog(strFile, 1);
 		Click(m_pMain, "m_mnuScnFileSaveAS");
 		Data.m_rtbScanData.Clear();
-		Accept(pDialog => EnterFileName(pDialog, strFile));
+		ImagingTests.AnswerFileDialog(strFile, 1);
 		Raise(Field<ToolBar>(m_pMain, "m_TBScn"), "OnButtonClick", new ToolBarButtonClickEventArgs(Field<ToolBarButton>(m_pMain, "m_TBScnOPEN")));
 		Assert.Equal("0123456789012\nHELLO WORLD\n", Data.m_rtbScanData.Text);
 		File.Delete(strFile);
