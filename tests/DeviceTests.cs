@@ -52,6 +52,7 @@ public class DeviceTests : IDisposable
 	/// </summary>
 	internal static frmApplicationWindow Connect(string f_strPort)
 	{
+		frmApplicationWindow.m_ImagingView = null;	// an earlier test's window made it
 		frmApplicationWindow pMain = new frmApplicationWindow();
 		pMain.Show();
 		ComboBox pPorts = Get<ComboBox>(pMain, "ID_PORTNUMBERCombo");

@@ -92,6 +92,7 @@ public class DownloadTests : IDisposable
 	/// </summary>
 	private frmDownload ShowDownload()
 	{
+		frmApplicationWindow.m_ImagingView = null;	// an earlier test's window made it
 		m_pMain = new frmApplicationWindow();
 		m_pMain.Show();
 		ComboBox pPort = Field<ComboBox>(m_pMain, "ID_PORTNUMBERCombo");

@@ -19,6 +19,7 @@ public class ImagingTests : IDisposable
 
 	public ImagingTests()
 	{
+		frmApplicationWindow.m_ImagingView = null;	// an earlier test's window made it
 		Directory.CreateDirectory(m_strDir);
 		m_pMain.Show();
 		Application.DoEvents();

@@ -13,6 +13,7 @@ public class MainWindowTests : IDisposable
 
 	public MainWindowTests()
 	{
+		frmApplicationWindow.m_ImagingView = null;	// an earlier test's window made it
 		m_pMain = new frmApplicationWindow();
 		m_pMain.Show();
 	}
@@ -211,7 +212,7 @@ public class MainWindowTests : IDisposable
 			Application.ThreadException += frmApplicationWindow.ThreadExceptionEventHandlerFunction;
 			pMain = new frmApplicationWindow();
 			bool bThrown = false;
-			pMain.Paint += delegate
+			System.Linq.Enumerable.First(System.Linq.Enumerable.OfType<MdiClient>(pMain.Controls)).Paint += delegate
 			{
 				if (!bThrown)
 				{

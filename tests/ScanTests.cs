@@ -17,6 +17,7 @@ public class ScanTests : IDisposable
 
 	public ScanTests()
 	{
+		frmApplicationWindow.m_ImagingView = null;	// an earlier test's window made it
 		m_pMain.Show();
 	}
 

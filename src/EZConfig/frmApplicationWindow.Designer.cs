@@ -295,6 +295,7 @@ namespace EZConfig
 			this.m_TBScnHELP.ToolTipText = "Context Help";
 			this.m_TBScnABOUT.ToolTipText = "About";
 			this.m_TBScn.ImageList = this.m_scnImgList;
+			this.m_TBScn.ButtonSize = new Size(36, 36);	// a toolbar 40 high, as the left dock bar's Resize leaves above it
 			this.m_TBScn.ShowToolTips = true;
 			this.m_TBScn.ButtonClick += new ToolBarButtonClickEventHandler(this.m_TBScnButtonClick);
 			this.m_CmbBxDeviceTable = new ComboBox();

@@ -119,7 +119,7 @@ namespace EZConfig
 				foreach (Control pControl in MdiParent.Controls)
 					if (pControl is MdiClient)
 						m_objMdiClientArea = pControl.ClientRectangle;
-			if (rcArea == m_objMdiClientArea && Bounds == rcArea)
+			if (rcArea == m_objMdiClientArea && (Bounds == rcArea || WindowState == FormWindowState.Maximized))
 				return;
 			Bounds = m_objMdiClientArea;
 			AdjustSizeOfOpenImage();
