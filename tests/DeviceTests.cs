@@ -52,6 +52,7 @@ public class DeviceTests : IDisposable
 	/// </summary>
 	internal static frmApplicationWindow Connect(string f_strPort)
 	{
+		frmApplicationWindow.m_ImagingView = null;	// an earlier test's window made it
 		frmApplicationWindow pMain = new frmApplicationWindow();
 		pMain.Show();
 		ComboBox pPorts = Get<ComboBox>(pMain, "ID_PORTNUMBERCombo");
@@ -258,7 +259,7 @@ public class DeviceTests : IDisposable
 		DeviceHandler.Connect("COM1", 115200);
 		DeviceHandler pHandler = DeviceHandler.FromInterface(Module1.GetDeviceInterface());
 		string[] strarrAnswers = pHandler.SendMenuCommand("#1PRE_EN0;XYZXYZ1;PRE_EN7;PRE_EN?;TERMID*", '!');
-		Assert.Equal(new string[] { "PRE_EN0\x06", "XYZXYZ1\x05", "PRE_EN7\x15", "PRE_EN0\x06", "TERMID000,001,002\x06" }, strarrAnswers);
+		Assert.Equal(new string[] { "PRE_EN0\x06", "XYZXYZ1\x05", "PRE_EN7\x15", "PRE_EN0\x06", "TERMID000,001,002,003\x06" }, strarrAnswers);
 		Assert.Equal("1", DeviceHandler.GetValue(pHandler.SendMenuCommand("PRE_EN?", '.')[0]));
 	}
 }

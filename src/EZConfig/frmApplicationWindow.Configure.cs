@@ -61,6 +61,9 @@ namespace EZConfig
 			case (int)FormConfigure.m_configureEvents.EV_DATA_WIZARD_CLICK:
 				OnDataFormatterWizard();
 				break;
+			default:
+				ConfigureFileEventHandler(sender, f_nEventIndex);
+				break;
 			}
 		}
 
@@ -210,7 +213,8 @@ namespace EZConfig
 		/// -------------------------------------------------------------------------
 		/// <summary>
 		/// Builds the device's configure pages, their tree items under Configure, Symbologies and
-		/// Linear, and the table box of a device that shows one; the pages show the device's values.
+		/// Linear, and the table box of a device that shows one; the pages show the device's values,
+		/// which are then the unchanged configuration.
 		/// </summary>
 		private void CreateConfigureForms() {
 			DeleteConfigureForms();
@@ -248,6 +252,7 @@ namespace EZConfig
 			m_bCmbBoxDevTableExists = m_pDevice.DisplayTableBox();
 			m_CmbBxDeviceTable.SelectedIndex = m_pDevice.GetCurrentTable();
 			ShowHideGroupTableComboBox(m_TBScn.Visible);
+			RememberSavedConfiguration();
 		}
 
 		/// -------------------------------------------------------------------------

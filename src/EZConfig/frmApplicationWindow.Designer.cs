@@ -207,6 +207,12 @@ namespace EZConfig
 			this.m_mnuScnStrSet9.Click += new EventHandler(this.m_mnuScnStrSet9_Click);
 			this.m_mnuScnStrSet10.Click += new EventHandler(this.m_mnuScnStrSet10_Click);
 			this.mnuItemConfFileDesc.Click += new EventHandler(this.mnuFileDescription_Click);
+			this.m_mnuScnFileClose.Click += new EventHandler(this.mnuConfFileClose_Click);
+			this.mnuItemConfPrintConfiguration.Click += new EventHandler(this.mnuPrintConfiguration_Click);
+			this.mnuItemConfPrintRS232.Click += new EventHandler(this.mnuPrintRS232BarCode_Click);
+			this.mnuItemPrintConfUSBSerCOM.Click += new EventHandler(this.mnuPrintUSBSerialBarCode_Click);
+			this.m_pConfigureOpenFileDlg = new OpenFileDialog();
+			this.m_pConfigureOpenFileDlg.Filter = "Configuration files (*.cfg)|*.cfg|All files (*.*)|*.*";
 			this.m_mnuForceReaderToBootMode.Click += new EventHandler(this.m_mnuForceReaderToBootMode_Click);
 			this.m_mnuScnView.Select += new EventHandler(this.m_mnuScnView_Select);
 			this.m_mnuScnViewToolBar.Click += new EventHandler(this.m_mnuScnViewTOOLBAR_Click);
@@ -295,6 +301,7 @@ namespace EZConfig
 			this.m_TBScnHELP.ToolTipText = "Context Help";
 			this.m_TBScnABOUT.ToolTipText = "About";
 			this.m_TBScn.ImageList = this.m_scnImgList;
+			this.m_TBScn.ButtonSize = new Size(36, 36);	// a toolbar 40 high, as the left dock bar's Resize leaves above it
 			this.m_TBScn.ShowToolTips = true;
 			this.m_TBScn.ButtonClick += new ToolBarButtonClickEventHandler(this.m_TBScnButtonClick);
 			this.m_CmbBxDeviceTable = new ComboBox();
