@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using EZConfig;
@@ -369,19 +370,36 @@ public class FormatterTests
 			Assert.Equal(new string[] { "SUFBK26A58\x06", "DFMBK30099739999F1\x06", "DFM_EN4\x06" },
 				DeviceHandler.FromInterface(Module1.GetDeviceInterface()).SendMenuCommand("SUFBK2?;DFMBK3?;DFM_EN?", '.'));
 			Get<MenuItem>(pMain, "m_mnuScnDEVICE_CONNECT").PerformClick();
-			TreeView pTree = Get<TreeView>(pMain, "m_trvLeftDisplay");
-			foreach (TreeNode pNode in pTree.Nodes[1].Nodes)
-				pTree.SelectedNode = pNode.Text == "Data Edit" ? pNode : pTree.SelectedNode;
-			Button pDataFormatter = null;
-			for (int i = 0; i < pMain.m_pConfMgr.m_nCountOfFormsBuilt; i++)
-				foreach (Control pControl in pMain.m_pConfMgr[i].Controls)
-					pDataFormatter = pControl.Text == "Data Formatter..." ? (Button)pControl : pDataFormatter;
-			Drive(pDataFormatter.PerformClick, On<FormDataFormatter>(f =>
+			Action pReadRows = () =>
 			{
-				pRows = new string[] { Rows(f, "m_LstBxPrefix")[0], Rows(f, "m_pLstBxDataFormat")[0] };
-				Assert.True(Get<RadioButton>(f, "m_pRadioBtnDFRequired").Checked);
-				Click(f, "button10");
-			}));
+				TreeView pTree = Get<TreeView>(pMain, "m_trvLeftDisplay");
+				foreach (TreeNode pNode in pTree.Nodes[1].Nodes)
+					pTree.SelectedNode = pNode.Text == "Data Edit" ? pNode : pTree.SelectedNode;
+				Button pDataFormatter = null;
+				for (int i = 0; i < pMain.m_pConfMgr.m_nCountOfFormsBuilt; i++)
+					foreach (Control pControl in pMain.m_pConfMgr[i].Controls)
+						pDataFormatter = pControl.Text == "Data Formatter..." ? (Button)pControl : pDataFormatter;
+				Drive(pDataFormatter.PerformClick, On<FormDataFormatter>(f =>
+				{
+					pRows = new string[] { Rows(f, "m_LstBxPrefix")[0], Rows(f, "m_pLstBxDataFormat")[0] };
+					Assert.True(Get<RadioButton>(f, "m_pRadioBtnDFRequired").Checked);
+					Click(f, "button10");
+				}));
+			};
+			pReadRows();
+			Assert.Equal(new string[] { "Code 128    Suffix: X", "Pri    Any Terminal    QR Code    Any length    {F1}" }, pRows);
+			// the entries survive a configuration file's Save and Open
+			string strFile = Path.Combine(Path.GetTempPath(), "FormatterTests.cfg");
+			File.Delete(strFile);
+			ImagingTests.AnswerFileDialog(strFile, 1);
+			Get<MenuItem>(pMain, "m_mnuScnFileSaveAS").PerformClick();
+			frmApplicationWindow.m_pDevice.m_ObArrayPrefixSuffix[0].Clear();
+			frmApplicationWindow.m_pDevice.m_ObArrayFormat[0].Clear();
+			pRows = null;
+			ImagingTests.AnswerFileDialog(strFile, 1);
+			Get<MenuItem>(pMain, "m_mnuScnFILE_OPEN").PerformClick();
+			File.Delete(strFile);
+			pReadRows();
 		}
 		finally
 		{
