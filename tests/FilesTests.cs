@@ -83,15 +83,7 @@ public class FilesTests : IDisposable
 
 	private static void AnswerFileDialog(string f_strFile)
 	{
-		DeviceTests.OnDialog(pForm => pForm.GetType().Name == "DialogForm", pForm =>
-		{
-			pForm.Controls.Cast<Control>().Concat(pForm.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()))
-				.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = f_strFile;
-			// Mono's dialog lists its folder on a worker thread that fails once the dialog is gone
-			for (int i = 0; i < 20; i++, Thread.Sleep(50))
-				Application.DoEvents();
-			((Button)pForm.AcceptButton).PerformClick();
-		});
+		ImagingTests.AnswerFileDialog(f_strFile, 1);
 	}
 
 	/// <summary>

@@ -95,12 +95,22 @@ public class ImagingTests : IDisposable
 			pCombos[0].SelectedIndex = f_nFilter - 1;
 			pCombos[1].Text = f_strFile;
 			Control pFiles = All(pForm).First(c => c.GetType().Name == "MWFFileView");
-			pFiles.GetType().GetMethod("StopThumbnailCreation", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pFiles, null);
 			Timer pAccept = new Timer();
 			pAccept.Interval = 700;
 			pAccept.Tick += delegate
 			{
 				pAccept.Stop();
+				// Closing stops Mono's thumbnail thread under a lock that the thread holds while it
+				// invokes this thread; so it is told to stop once it doesn't hold the lock.
+				object pThumbnails = pFiles.GetType().GetField("thumbCreator", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pFiles);
+				if (pThumbnails != null)
+				{
+					object pLock = pThumbnails.GetType().GetField("lockobject", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pThumbnails);
+					while (!System.Threading.Monitor.TryEnter(pLock))
+						Application.DoEvents();
+					pThumbnails.GetType().GetField("stopped", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(pThumbnails, true);
+					System.Threading.Monitor.Exit(pLock);
+				}
 				((Button)pForm.AcceptButton).PerformClick();
 			};
 			pAccept.Start();
@@ -127,6 +137,9 @@ public class ImagingTests : IDisposable
 		Find<Button>(m_pMain, "Capture Image").PerformClick();
 		Application.DoEvents();
 	}
+
+	/// <summary>the stand-in's lines; its imager shows the one that the next trigger scans</summary>
+	internal static readonly string[] FieldOfView = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "fieldofview.txt"));
 
 	internal static string Decode(Image f_pImage)
 	{
@@ -167,7 +180,8 @@ public class ImagingTests : IDisposable
 		Find<Button>(m_pMain, "Capture Image").PerformClick();
 		Assert.True(Find<Label>(m_pMain, "Connect a device with an imager to capture images.").Visible);
 		Capture();
-		Assert.Equal("0123456789012", Decode(m_pView.CurrentImage));
+		string strScanned = Decode(m_pView.CurrentImage);
+		Assert.Contains(strScanned, FieldOfView);
 		Assert.Equal(new Size(640, 480), View(0).Image.Size);
 		Assert.Contains("640 x 480", m_pMain.m_panel7.Text);
 		Find<CheckBox>(m_pMain, "Auto crop").Checked = true;
@@ -176,7 +190,7 @@ public class ImagingTests : IDisposable
 		Application.DoEvents();
 		Image pProcessed = View(1).Image;
 		Assert.True(pProcessed.Width < 640 && pProcessed.Height < 480);
-		Assert.Equal("0123456789012", Decode(pProcessed));
+		Assert.Equal(strScanned, Decode(pProcessed));
 		Assert.Equal(1, m_pView.m_ptbCtrlImageOps.SelectedIndex);
 	}
 
@@ -449,7 +463,7 @@ public class ImageWindowTests : IDisposable
 		{
 			m_pImaging.Menu("Device", "Ship Image to Serial Port").PerformClick();
 			ChildForm pShipped = (ChildForm)m_pImaging.m_pMain.ActiveMdiChild;
-			Assert.Equal("0123456789012", ImagingTests.Decode(pShipped.m_picDisplayImg.Image));
+			Assert.Contains(ImagingTests.Decode(pShipped.m_picDisplayImg.Image), ImagingTests.FieldOfView);
 			bool bAsked = false;
 			Timer pPrompt = ImagingTests.OnModal(pForm =>
 			{

@@ -51,7 +51,7 @@ public class SymbologyPriorityTests : IDisposable
 	{
 		for (int i = 0; i < m_pMain.m_pConfMgr.m_nCountOfFormsBuilt; i++)
 			foreach (Control pControl in m_pMain.m_pConfMgr[i].Controls)
-				if (pControl is Button && ((ControlInfo)pControl.Tag).m_strButtonType == "PRIOCMD")
+				if (pControl is Button && pControl.Tag is ControlInfo && ((ControlInfo)pControl.Tag).m_strButtonType == "PRIOCMD")
 				{
 					DeviceTests.Get<TreeView>(m_pMain, "m_trvLeftDisplay").SelectedNode = DeviceTests.Get<TreeNode[]>(m_pMain, "m_arrTreeNodes")[i];
 					((Button)pControl).PerformClick();
