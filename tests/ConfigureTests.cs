@@ -25,16 +25,21 @@ public class ConfigureTests : IDisposable
 	/// The stand-in's values restored to defaults, then set by the menu message; then the main
 	/// window connects to it through Device > Connect.
 	/// </summary>
-	private void Connect(string f_strCommands)
+	internal static frmApplicationWindow ConnectAtDefaults(string f_strCommands)
 	{
 		DeviceHandler.Connect("COM1", 115200);
 		SendToScanner("DEFALT", '.');
 		SendToScanner(f_strCommands, '.');
-		m_pMain = DeviceTests.Connect("COM1");
+		return DeviceTests.Connect("COM1");
+	}
+
+	private void Connect(string f_strCommands)
+	{
+		m_pMain = ConnectAtDefaults(f_strCommands);
 	}
 
 	/// <returns>the connected scanner's answer to one command</returns>
-	private static unsafe string SendToScanner(string f_strCommand, char f_cEnd)
+	internal static unsafe string SendToScanner(string f_strCommand, char f_cEnd)
 	{
 		return DeviceHandler.FromInterface(Module1.GetDeviceInterface()).SendMenuCommand(f_strCommand, f_cEnd)[0];
 	}

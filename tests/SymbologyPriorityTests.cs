@@ -27,15 +27,7 @@ public class SymbologyPriorityTests : IDisposable
 	/// </summary>
 	private void Connect(string f_strCommands)
 	{
-		DeviceHandler.Connect("COM1", 115200);
-		SendToScanner("DEFALT", '.');
-		SendToScanner(f_strCommands, '.');
-		m_pMain = DeviceTests.Connect("COM1");
-	}
-
-	private static unsafe string SendToScanner(string f_strCommand, char f_cEnd)
-	{
-		return DeviceHandler.FromInterface(Module1.GetDeviceInterface()).SendMenuCommand(f_strCommand, f_cEnd)[0];
+		m_pMain = ConfigureTests.ConnectAtDefaults(f_strCommands);
 	}
 
 	private static string CurrentValue(string f_strCmd)
@@ -108,8 +100,8 @@ public class SymbologyPriorityTests : IDisposable
 		typeof(ToolBar).GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pToolBar,
 			new object[] { new ToolBarButtonClickEventArgs(pToolBar.Buttons[12]) });
 		DeviceTests.Get<MenuItem>(m_pMain, "mnuItemConfWriteSettings").PerformClick();
-		Assert.Equal("PRISYM736A\x06", SendToScanner("PRISYM?", '.'));
-		Assert.Equal("PRILOW63\x06", SendToScanner("PRILOW?", '.'));
+		Assert.Equal("PRISYM736A\x06", ConfigureTests.SendToScanner("PRISYM?", '.'));
+		Assert.Equal("PRILOW63\x06", ConfigureTests.SendToScanner("PRILOW?", '.'));
 		DeviceTests.Get<MenuItem>(m_pMain, "m_mnuScnDEVICE_CONNECT").PerformClick();
 		ArrayList[] pShown = null;
 		InWizard(delegate(Form pWizard, ArrayList[] pLists)
