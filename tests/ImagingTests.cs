@@ -257,10 +257,11 @@ public class ImagingTests : IDisposable
 		Assert.Equal("( 30,40 )", m_pMain.m_panel2.Text);
 		Menu("View", "On-Spot Magnifier On").PerformClick();
 		Assert.Equal("On-Spot Magnifier Off", Menu("View").MenuItems.Cast<MenuItem>().First(m => m.Text.StartsWith("On-Spot")).Text);
-		Raise(pView, "MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 30, 40, 0));
+		Point ptPointer = pView.PointToClient(Cursor.Position); // the magnifier, beside the pointer, then covers no part that the pointer is over
+		Raise(pView, "MouseDown", new MouseEventArgs(MouseButtons.Left, 1, ptPointer.X, ptPointer.Y, 0));
 		Form pZoom = Application.OpenForms.OfType<frmZoom>().Single();
 		Assert.True(pZoom.Visible && pZoom.BackgroundImage != null);
-		Raise(pView, "MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 30, 40, 0));
+		Raise(pView, "MouseUp", new MouseEventArgs(MouseButtons.Left, 1, ptPointer.X, ptPointer.Y, 0));
 		Assert.False(pZoom.Visible);
 		Menu("View", "Full Screen").PerformClick();
 		Form pFull = Application.OpenForms.Cast<Form>().First(f => f.Bounds == Screen.PrimaryScreen.Bounds);
