@@ -100,10 +100,7 @@ public class FilesTests : IDisposable
 
 	private static void WaitForPdf(DateTime f_dtStart)
 	{
-		string strPdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
-		for (int i = 0; i < 100 && !(Directory.Exists(strPdfs) && Directory.GetFiles(strPdfs).Any(p => File.GetLastWriteTime(p) >= f_dtStart)); i++)
-			Thread.Sleep(100);
-		Assert.Contains(Directory.GetFiles(strPdfs), p => File.GetLastWriteTime(p) >= f_dtStart);
+		Assert.True(ImagingTests.NewPdf(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF"), f_dtStart));
 	}
 
 	/// <returns>the texts of the barcodes in the image, from top to bottom</returns>

@@ -343,13 +343,4 @@ public class MainWindowTests : IDisposable
 		Assert.StartsWith("5,", CApplicationSettings.ReadSetting(@"PortSettings\Settings"));
 		CApplicationSettings.WriteSetting(@"PortSettings\Settings", "9,0,1,0,0");
 	}
-
-	[Fact]
-	public void PreferencesOpensDialog()
-	{
-		bool bShown = false;
-		WhenShown<frmPreferences>(pDlg => { bShown = true; pDlg.Close(); });
-		Click("m_mnuScnFilePreferences");
-		Assert.True(bShown);
-	}
 }

@@ -149,14 +149,11 @@ public class ScanTests : IDisposable
 	[Fact]
 	public void PrintProducesPdfAndPreviewShows()
 	{
-		string strPdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
 		DateTime pStart = DateTime.Now.AddSeconds(-1);
 		Data.m_rtbScanData.Text = "0123456789012";
 		Accept(pDialog => { });
 		Click(m_pMain, "m_mnuScnFilePrint");
-		for (int i = 0; i < 100 && !Directory.GetFiles(strPdfs).Any(strFile => File.GetLastWriteTime(strFile) > pStart); i++)
-			Thread.Sleep(100);
-		Assert.Contains(Directory.GetFiles(strPdfs), strFile => File.GetLastWriteTime(strFile) > pStart);
+		Assert.True(ImagingTests.NewPdf(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), pStart));
 		bool bShown = false;
 		DeviceTests.OnDialog(pForm => pForm is PrintPreviewDialog, pForm => { bShown = true; pForm.Close(); });
 		Click(m_pMain, "m_mnuScnFilePreview");

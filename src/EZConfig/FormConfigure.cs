@@ -415,7 +415,7 @@ namespace EZConfig
 		/// <summary>
 		/// This structure is used to register a group box header
 		/// </summary>
-		public struct STATICGROUPTYPE
+		public class STATICGROUPTYPE
 		{
 			public string				m_strName;		// Name - used for the Help "Main Topic"
 			public int					m_nStartIndex;

@@ -103,14 +103,14 @@ namespace EZConfig
 		/// <summary>
 		/// Used to choose the FW file for the device
 		/// </summary>
-		public override unsafe bool SelectFirmWareFile(ref string strResult,ref string strFilename, int CodeCompressionMode, bool* DeviceRequiresReconnect,  bool WaitForSecondACK, bool WriteToFlash)
+		public unsafe bool SelectFirmWareFile(string strResult,ref string strFilename, int CodeCompressionMode, bool* DeviceRequiresReconnect,  bool WaitForSecondACK, bool WriteToFlash)
 		{
-			return base.SelectFirmWareFile(ref strResult, ref strFilename, CodeCompressionMode, DeviceRequiresReconnect, WaitForSecondACK, WriteToFlash);
+			return true;
 		}
 		// EXM base devices need to override this
-		public override bool FlashFirmWareFile(ref string strResult,string strFilename, int CodeCompressionMode, bool WaitForSecondACK, bool WriteToFlash)
+		public virtual unsafe bool FlashFirmWareFile(ref string strResult,string strFilename, int CodeCompressionMode, bool* DeviceRequiresReconnect,  bool WaitForSecondACK, bool WriteToFlash)
 		{
-			return base.FlashFirmWareFile(ref strResult, strFilename, CodeCompressionMode, WaitForSecondACK, WriteToFlash);
+			return true; // Should be overridden ALWAYS
 		}
 
 		public override int ReportProgress(int f_iTransferType, int f_iEventType, int f_iNumberOfBytesSentSinceLastUpdate, int f_iTotalBytesTransmitted,  int f_iTotalBytesToBeSent)

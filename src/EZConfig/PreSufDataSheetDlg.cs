@@ -3,7 +3,7 @@ namespace EZConfig
 	using System;
 	using System.ComponentModel;
 	using System.Windows.Forms;
-	public partial class PreSufDataSheetDlg : Form
+	public class PreSufDataSheetDlg : System.Windows.Forms.Form
 	{
 		#region Fields
 
