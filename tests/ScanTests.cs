@@ -245,4 +245,45 @@ public class ScanTests : IDisposable
 		Raise(m_pMain, "ProcessCmdKey", pMessage, Keys.F2);
 		Assert.Contains("PRE_EN1<ACK>", WaitFor("PRE_EN"));
 	}
+
+	[Fact]
+	public void ConnectFromTheMenuLeavesTheScanWindowsFileItemsEnabled()
+	{
+		Data.Activate();
+		Connect();
+		Assert.True(Field<MenuItem>(m_pMain, "m_mnuScnFileSave").Enabled && Field<MenuItem>(m_pMain, "m_mnuScnFilePrint").Enabled);
+		Assert.True(Field<ToolBarButton>(m_pMain, "m_TBScnSAVE").Enabled && Field<MenuItem>(m_pMain, "m_mnuScnEdit_PASTE").Enabled);
+	}
+
+	[Fact]
+	public void ContextMenusOpenWithAnEmptyClipboardAndPasteNothing()
+	{
+		Clipboard.Clear();
+		Data.m_rtbScanData.Text = "AB";
+		Raise(Field<ContextMenu>(Data, "m_mnuPopUp"), "OnPopup", EventArgs.Empty);
+		Assert.False(Field<MenuItem>(Data, "m_mnuPaste").Enabled);
+		Click(Data, "m_mnuPaste");
+		Assert.Equal("AB", Data.m_rtbScanData.Text);
+		Raise(Field<ContextMenu>(Commands, "m_mnuPopUp"), "OnPopup", EventArgs.Empty);
+		Assert.False(Field<MenuItem>(Commands, "m_mnuPaste").Enabled);
+		Click(Commands, "m_mnuPaste");
+	}
+
+	[Fact]
+	public void EditMenuCutsCopiesPastesAndClearsTheScanData()
+	{
+		RichTextBox pText = Data.m_rtbScanData;
+		pText.Text = "ABCDEF";
+		pText.Select(0, 2);
+		Click(m_pMain, "m_mnuScnEdit_CUT");
+		Assert.Equal("CDEF", pText.Text);
+		pText.Select(4, 0);
+		Click(m_pMain, "m_mnuScnEdit_PASTE");
+		Assert.Equal("CDEFAB", pText.Text);
+		pText.Select(1, 1);
+		Click(m_pMain, "m_mnuScnEdit_COPY");
+		Assert.Equal("D", Clipboard.GetText());
+		Click(m_pMain, "m_mnuScnEdit_CLEARALL");
+		Assert.Equal("", pText.Text);
+	}
 }

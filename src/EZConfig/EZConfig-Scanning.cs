@@ -663,7 +663,7 @@ namespace EZConfig
 		/// </summary>
 		private void m_mnuPaste_Click(object sender, EventArgs e)
 		{
-			if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if (Clipboard.ContainsData(DataFormats.Text))
 			{
 				object clipboardData = Clipboard.GetDataObject().GetData(DataFormats.Text);
 				if (clipboardData != null)
@@ -685,7 +685,7 @@ namespace EZConfig
 		/// </summary>
 		private void m_mnuPopUp_Popup(object sender, EventArgs e)
 		{
-			if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Text))
+			if (Clipboard.ContainsData(DataFormats.Text))
 			{
 				this.m_mnuPaste.Enabled = true;
 			}

@@ -421,7 +421,7 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 	private void m_mnuPopUp_Popup(object sender, System.EventArgs e)
 	{
 		//pastepart
-		if( Clipboard.GetDataObject().GetDataPresent( DataFormats.Text ) )
+		if( Clipboard.ContainsData( DataFormats.Text ) )
 		{
 			m_mnuPaste.Enabled = true;
 		}
@@ -484,7 +484,7 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 
 	private void m_mnuPaste_Click(object sender, System.EventArgs e)
 	{
-		if( Clipboard.GetDataObject().GetDataPresent( DataFormats.Text ) )
+		if( Clipboard.ContainsData( DataFormats.Text ) )
 		{
 			
 			Object l_pClipData = Clipboard.GetDataObject().GetData( DataFormats.Text );
@@ -499,6 +499,22 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 	{
 		m_mnuCopy_Click(sender, e);
 		m_rtbScanData.SelectedText = "";
+	}
+
+	/// <summary>
+	/// The main window's Edit > Cut, Copy, Paste and Clear All (known by their text), done as this
+	/// window's own menu and Clear button do.
+	/// </summary>
+	public void OnMainWndEditItem(string f_strItem)
+	{
+		if(f_strItem == m_mnuMainWndCut.Text)
+			m_mnuCut_Click(this, EventArgs.Empty);
+		else if(f_strItem == m_mnuMainWndCopy.Text)
+			m_mnuCopy_Click(this, EventArgs.Empty);
+		else if(f_strItem == m_mnuMainWndPaste.Text)
+			m_mnuPaste_Click(this, EventArgs.Empty);
+		else
+			ScanDataClear_Click(this, EventArgs.Empty);
 	}
 
 	private void m_mnuDelete_Click(object sender, System.EventArgs e)

@@ -222,6 +222,11 @@ namespace EZConfig
 			m_pConfMgr.SetupDeviceFile(ref m_pDevice, ref m_pDeviceDataFile);
 			m_pConfMgr.BuildForms();
 			m_arrTreeNodes = new TreeNode[m_pConfMgr.m_nCountOfFormsBuilt];
+			// Mono activates each page it is given before the active child, which then misses its next Activated
+			Form pActive = ActiveMdiChild;
+			if (pActive != null) {
+				pActive.SendToBack();
+			}
 			for (int idx = 0; idx < m_pConfMgr.m_nCountOfFormsBuilt; idx++) {
 				m_pConfMgr[idx].MdiParent = this;
 				m_pConfMgr[idx].m_pEventHandler += new FormConfigure.ConfigureFormEventHandler(ConfigureDelegatedEventHandler);
@@ -243,6 +248,9 @@ namespace EZConfig
 				}
 				pNode.Tag = m_pConfMgr[idx];
 				m_arrTreeNodes[idx] = pNode;
+			}
+			if (pActive != null) {
+				pActive.Activate();
 			}
 			UpdateAllConfigureForms();
 			m_CmbBxDeviceTable.Items.Clear();
@@ -280,10 +288,15 @@ namespace EZConfig
 
 		/// -------------------------------------------------------------------------
 		/// <summary>
-		/// Edit > Cut, Copy, Paste, Clear All in the focused text box of a configure page; the item
-		/// is known by its text, as Mono's menu of a maximized page holds copies of the items.
+		/// Edit > Cut, Copy, Paste, Clear All on the scan data in the Scan view, else in the focused
+		/// text box of a configure page; the item is known by its text, as Mono's menu of a
+		/// maximized page holds copies of the items.
 		/// </summary>
 		private void OnEditItem_Click(object sender, EventArgs e) {
+			if (m_CurrentNode == CurrentSelection.SCAN_VIEW) {
+				m_frmData.OnMainWndEditItem(((MenuItem)sender).Text);
+				return;
+			}
 			TextBox pTextBox = m_pCurrentFocusedTxtBox;
 			if (m_CurrentNode != CurrentSelection.CONFIGURE_VIEW || pTextBox == null || pTextBox.IsDisposed) {
 				return;
