@@ -18,6 +18,18 @@ public partial class CPrintOptions
         return false;
     }
 
+    /// <summary>
+    /// Makes the page draw in points, the unit in which Mono's printed page draws text whatever
+    /// unit it is given, so that the preview lays the page out as it is printed.
+    /// </summary>
+    /// <returns>the margins in points; the page gives them in hundredths of an inch</returns>
+    private static Rectangle MarginsInPoints(PrintPageEventArgs e)
+    {
+        e.Graphics.PageUnit = GraphicsUnit.Point;
+        Rectangle rect = e.MarginBounds;
+        return new Rectangle(rect.X * 72 / 100, rect.Y * 72 / 100, rect.Width * 72 / 100, rect.Height * 72 / 100);
+    }
+
     /// <summary>the cloning barcode images, one a page; the next image or configuration row to print</summary>
     private Image[] m_pImages;
     private int m_nNext;
@@ -28,7 +40,7 @@ public partial class CPrintOptions
     /// </summary>
     private void printConf_PrintPage(object sender, PrintPageEventArgs e)
     {
-        Rectangle rectMargin = e.MarginBounds;
+        Rectangle rectMargin = MarginsInPoints(e);
         float lfLineHeight = m_pFont.GetHeight(e.Graphics);
         float lfYPos = rectMargin.Top;
         int[] nColumns = { rectMargin.Left, rectMargin.Left + rectMargin.Width * 22 / 100, rectMargin.Left + rectMargin.Width * 36 / 100, rectMargin.Right };
@@ -47,7 +59,11 @@ public partial class CPrintOptions
                 return;
             }
             for (int nColumn = 0; nColumn < 3; nColumn++)
-                e.Graphics.DrawString(strarrRow[nColumn], m_pFont, m_pBrush, nColumns[nColumn], lfYPos);
+            {
+                string[] strarrLines = strarrRow[nColumn].Split('\n');
+                for (int nLine = 0; nLine < strarrLines.Length; nLine++)
+                    e.Graphics.DrawString(strarrLines[nLine], m_pFont, m_pBrush, nColumns[nColumn], lfYPos + nLine * lfLineHeight);
+            }
             lfYPos += nLines * lfLineHeight;
         }
         m_nNext = 0;
@@ -101,7 +117,8 @@ public partial class CPrintOptions
 
     /// <summary>
     /// Prints after the print dialog. The print controller is set anew, since a print preview
-    /// leaves its own in the document.
+    /// leaves its own in the document; then the plain one is put back, as Mono's preview would
+    /// print through one with a status dialog.
     /// </summary>
     private void Print(PrintOptions f_PrintOpt, Font f_font, Brush f_pBrush)
     {
@@ -112,6 +129,7 @@ public partial class CPrintOptions
         m_pDlgPrint.Document = m_pPrintDoc;
         if (IsPrinterInstalled() && m_pDlgPrint.ShowDialog() == DialogResult.OK)
             m_pPrintDoc.Print();
+        m_pPrintDoc.PrintController = new StandardPrintController();
     }
 
     /// <summary>

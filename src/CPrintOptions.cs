@@ -67,10 +67,10 @@ public partial class CPrintOptions
 		float lfXPos;
 		float lfYPos = 0;
 		string strData = null;
+		Rectangle rectMargin = MarginsInPoints(e);
 
-
-		lfXPos = e.MarginBounds.Left;
-		lfYPos = e.MarginBounds.Top;
+		lfXPos = rectMargin.Left;
+		lfYPos = rectMargin.Top;
 
 		System.Drawing.Rectangle rectPrintSize = e.PageBounds;
 		int nPageWd = System.Convert.ToInt32(rectPrintSize.Right); 
@@ -86,8 +86,8 @@ public partial class CPrintOptions
 			Font pFont = m_pFont;
 			SolidBrush pBrush = m_pBrush as SolidBrush;
 
-			float nLinesPerPage = (float)((float)e.MarginBounds.Height / (float)pFont.GetHeight(e.Graphics));
-			int nCharPerLines = (int)(e.MarginBounds.Width / pFont.Size);
+			float nLinesPerPage = (float)((float)rectMargin.Height / (float)pFont.GetHeight(e.Graphics));
+			int nCharPerLines = (int)(rectMargin.Width / pFont.Size);
 			for(k = 0;k < nLinesPerPage; k++)
 			{
 				if(m_pStrLine == null && CPrintGlobalData.nPrevPrintData == 0)
@@ -162,7 +162,7 @@ public partial class CPrintOptions
 		if(m_PrintOpt == PrintOptions.PRINT_CLONING_BAR_CODE)
 		{
 			Image pImage = m_pImages[m_nNext++];
-			float lfScale = Math.Min(1, Math.Min(e.MarginBounds.Width / (float)pImage.Width, e.MarginBounds.Height * 0.8f / pImage.Height));
+			float lfScale = Math.Min(1, Math.Min(rectMargin.Width / (float)pImage.Width, rectMargin.Height * 0.8f / pImage.Height));
 			e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
 			e.Graphics.DrawImage(pImage, lfXPos, lfYPos, pImage.Width * lfScale, pImage.Height * lfScale);
 			e.Graphics.DrawString(m_pStrText, m_pFont, m_pBrush, lfXPos, lfYPos + pImage.Height * lfScale * 1.1f);

@@ -200,7 +200,9 @@ public class FilesTests : IDisposable
 		DateTime dtStart = DateTime.Now.AddSeconds(-1);
 		DeviceTests.OnDialog(pForm => pForm.AcceptButton != null, pForm => ((Button)pForm.AcceptButton).PerformClick());
 		Click("mnuItemConfPrintConfiguration");
-		WaitForPdf(dtStart);
+		string strPrinted = ImagingTests.PdfText(dtStart);
+		foreach (string strSetting in Field<System.Collections.Specialized.StringCollection>("m_strarrSettingName").Cast<string>().Skip(1))
+			Assert.Single(System.Text.RegularExpressions.Regex.Matches(strPrinted, @"\b" + strSetting.Split(' ')[0] + @"\b"));
 		int nRow = Field<System.Collections.Specialized.StringCollection>("m_strarrSettingName").IndexOf("CBLSNS Automatic interface detection");
 		Assert.Equal("Off", Field<System.Collections.Specialized.StringCollection>("m_strarrSettingValue")[nRow]);
 		Assert.Equal("Off, On", Field<System.Collections.Specialized.StringCollection>("m_strarrSettingRange")[nRow]);

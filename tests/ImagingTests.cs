@@ -161,6 +161,23 @@ public class ImagingTests : IDisposable
 		return false;
 	}
 
+	/// <summary>the text (pdftotext) of the PDF printed into ~/PDF after the time, within ten seconds</summary>
+	internal static string PdfText(DateTime f_dtAfter)
+	{
+		string strFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+		Assert.True(NewPdf(strFolder, f_dtAfter));
+		string strPdf = Directory.GetFiles(strFolder, "*.pdf").OrderBy(File.GetLastWriteTime).Last();
+		for (int i = 0; ; i++, System.Threading.Thread.Sleep(500))
+		{
+			System.Diagnostics.Process pText = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + strPdf + "\" -")
+				{ UseShellExecute = false, RedirectStandardOutput = true });
+			string strText = pText.StandardOutput.ReadToEnd();
+			pText.WaitForExit();
+			if (pText.ExitCode == 0 || i == 20)
+				return strText;
+		}
+	}
+
 	[Fact]
 	public void ImagingNodeShowsTheViewInTheAreaThePanelsLeave()
 	{

@@ -147,17 +147,28 @@ public class ScanTests : IDisposable
 	}
 
 	[Fact]
-	public void PrintProducesPdfAndPreviewShows()
+	public void PrintedTextHasEveryLineAndALaterPreviewShowsThePage()
 	{
 		DateTime pStart = DateTime.Now.AddSeconds(-1);
-		Data.m_rtbScanData.Text = "0123456789012";
+		string[] strarrLines = Enumerable.Range(1, 130).Select(i => "LINE" + i).ToArray();
+		Data.m_rtbScanData.Text = string.Join("\n", strarrLines);
 		Accept(pDialog => { });
 		Click(m_pMain, "m_mnuScnFilePrint");
-		Assert.True(ImagingTests.NewPdf(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), pStart));
-		bool bShown = false;
-		DeviceTests.OnDialog(pForm => pForm is PrintPreviewDialog, pForm => { bShown = true; pForm.Close(); });
+		string[] strarrPrinted = ImagingTests.PdfText(pStart).Split(new[] { '\n', '\f' }, StringSplitOptions.RemoveEmptyEntries);
+		Assert.Equal(strarrLines, strarrPrinted.Where(str => str.StartsWith("LINE")));
+		int nPagePixels = -1;
+		DeviceTests.OnDialog(pForm => pForm is PrintPreviewDialog, pForm =>
+		{
+			Control pPreview = ((PrintPreviewDialog)pForm).PrintPreviewControl;
+			using (Bitmap pShot = new Bitmap(pPreview.Width, pPreview.Height))
+			{
+				pPreview.DrawToBitmap(pShot, new Rectangle(Point.Empty, pShot.Size));
+				nPagePixels = Enumerable.Range(0, pShot.Height).Count(y => pShot.GetPixel(pShot.Width / 2, y).ToArgb() == Color.White.ToArgb());
+			}
+			pForm.Close();
+		});
 		Click(m_pMain, "m_mnuScnFilePreview");
-		Assert.True(bShown);
+		Assert.True(nPagePixels > 50, nPagePixels + " white pixels down the preview");
 	}
 
 	[Fact]
