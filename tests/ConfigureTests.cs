@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Windows.Forms;
 using EZConfig;
 using Xunit;
@@ -272,5 +273,33 @@ public class ConfigureTests : IDisposable
 		foreach (DeviceSetting pSetting in pDevice.m_ObArraySettings)
 			if (pSetting.m_strCmd == "PRE_EN")
 				Assert.Equal(new object[] { "1", "0", "1" }, pSetting.m_strarrayCurrent.ToArray());
+	}
+
+	/// <returns>a menu of the main window as Mono shows it: that of a maximized page holds copies of the items</returns>
+	internal static MenuItem ShownMenu(frmApplicationWindow f_pMain, string f_strMenu)
+	{
+		Application.DoEvents();
+		Menu pShown = (Menu)typeof(Form).GetProperty("ActiveMenu", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f_pMain);
+		return pShown.MenuItems.Cast<MenuItem>().First(p => p.Text.Replace("&", "") == f_strMenu);
+	}
+
+	private string[] ShownItems(string f_strMenu)
+	{
+		return ShownMenu(m_pMain, f_strMenu).MenuItems.Cast<MenuItem>().Where(p => p.Visible).Select(p => p.Text.Replace("&", "")).ToArray();
+	}
+
+	[Fact]
+	public void PagesShowTheConfigureMenusAfterADisconnectAndConnect()
+	{
+		Connect("");
+		TreeView pTree = Field<TreeView>("m_trvLeftDisplay");
+		pTree.SelectedNode = PageNode("Configure.Interface");
+		Assert.Contains("Write Settings", ShownItems("Device"));
+		pTree.SelectedNode = pTree.Nodes[0];
+		Field<MenuItem>("m_mnuScnDEVICE_DISCONNECT").PerformClick();
+		Field<MenuItem>("m_mnuScnDEVICE_CONNECT").PerformClick();
+		pTree.SelectedNode = PageNode("Configure.Data Edit");
+		Assert.Contains("Write Settings", ShownItems("Device"));
+		Assert.DoesNotContain("Modify String Sets...", ShownItems("Edit"));
 	}
 }

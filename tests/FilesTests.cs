@@ -314,4 +314,35 @@ public class FilesTests : IDisposable
 		Click("mnuItemPrintConfUSBSerCOM");
 		Assert.Equal(new[] { "TERMID003." }, strarrDecoded);
 	}
+
+	[Fact]
+	public void SaveAsOfAnOpenedFileFromAMaximizedPagesMenuAsksForTheName()
+	{
+		Connect();
+		Field<TreeView>("m_trvLeftDisplay").SelectedNode = Field<TreeView>("m_trvLeftDisplay").Nodes[1].Nodes[0];
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFileSave");
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFILE_OPEN");
+		string strOther = Path.Combine(Path.GetDirectoryName(m_strFile), "other.cfg");
+		File.Delete(strOther);
+		AnswerFileDialog(strOther);
+		ConfigureTests.ShownMenu(m_pMain, "File").MenuItems.Cast<MenuItem>().First(p => p.Text == "Save &As...").PerformClick();
+		Assert.True(File.Exists(strOther));
+		File.Delete(strOther);
+	}
+
+	[Fact]
+	public void PriorityWizardShowsTheOpenedFilesPriority()
+	{
+		Connect();
+		foreach (DeviceSetting pSetting in frmApplicationWindow.m_pDevice.m_ObArraySettings)
+			if (pSetting.m_strCmd == "PRISYM")
+				pSetting.SetCurrentValue(frmApplicationWindow.m_pDevice, "7A6A");
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFileSaveAS");
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFILE_OPEN");
+		Assert.Equal(new object[] { "Aztec", "Code 128" }, m_pMain.m_pPreferedSymbology.m_arrSymbologyList.ToArray());
+	}
 }

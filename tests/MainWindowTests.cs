@@ -126,7 +126,9 @@ public class MainWindowTests : IDisposable
 	[Fact]
 	public void FunctionExplorerShowsClosedDockBar()
 	{
-		Get<Button>("m_btnCloseDockBar").PerformClick();
+		Button pClose = Get<Button>("m_btnCloseDockBar");
+		Assert.InRange(pClose.Left + pClose.Width / 2, 0, Get<Panel>("m_pnlLeftDockBar").ClientSize.Width);
+		pClose.PerformClick();
 		Assert.False(Get<Panel>("m_pnlLeftDockBar").Visible);
 		Click("m_mnuScnFunExplorer");
 		Assert.True(Get<Panel>("m_pnlLeftDockBar").Visible);

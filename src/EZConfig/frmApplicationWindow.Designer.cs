@@ -712,6 +712,7 @@ namespace EZConfig
 			this.MdiChildActivate += new EventHandler(this.frmApplicationWindow_MdiChildActivate);
 			this.Activated += new EventHandler(this.frmApplicationWindow_ChildActivate);
 			this.Resize += new EventHandler(this.frmImageOperations_Resize);
+			this.Load += new EventHandler(this.pnlDockBar_Resize);	// Mono scales the dock bar's controls after its Resize
 			this.ResumeLayout(false);
 		}
 	}

@@ -24,6 +24,7 @@ namespace EZConfig
 
 		/// <summary>
 		/// Handles the file events of the Configure view; Save from the Save As item asks for the file.
+		/// The item is known by its text, as Mono's menu of a maximized page holds copies of the items.
 		/// </summary>
 		private void ConfigureFileEventHandler(object sender, int f_nEventIndex)
 		{
@@ -32,7 +33,7 @@ namespace EZConfig
 				OpenConfigurationFile();
 				break;
 			case ConfMenu.SAVEFILE:
-				SaveConfigurationFile(sender == m_mnuScnFileSaveAS);
+				SaveConfigurationFile(sender is MenuItem && ((MenuItem)sender).Text == m_mnuScnFileSaveAS.Text);
 				break;
 			case ConfMenu.FILEDESCRIPTION:
 				EditFileDescription();
@@ -93,6 +94,7 @@ namespace EZConfig
 			m_ConfigFileInfo = pInfo;
 			RememberSavedConfiguration();
 			UpdateAllConfigureForms();
+			m_pPreferedSymbology = new PreferedSymbology(m_pDevice);
 		}
 
 		/// -------------------------------------------------------------------------

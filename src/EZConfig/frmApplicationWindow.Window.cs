@@ -91,6 +91,10 @@ namespace EZConfig
 				break;
 			}
 			Module1.g_bScanModule = m_CurrentNode == CurrentSelection.SCAN_VIEW;
+			// the menus first: Mono gives a child it maximizes as it shows a copy of them
+			HideAllMenuItems();
+			ShowHideMenuItems();
+			ShowHideToolbarButton();
 			foreach (Form pChild in MdiChildren) {
 				pChild.Hide();
 			}
@@ -115,9 +119,6 @@ namespace EZConfig
 			}
 			m_pImageSettings.Visible = m_pImageAction.Visible = mnuViewImageSettings.Checked
 				= m_CurrentNode == CurrentSelection.IMAGING_VIEW;
-			HideAllMenuItems();
-			ShowHideMenuItems();
-			ShowHideToolbarButton();
 			ShowHideGroupTableComboBox(m_TBScn.Visible);
 		}
 
