@@ -145,6 +145,8 @@ internal partial class Module1
 			pImageProcessing.OpenImage(f_strFile, narrInfo[0]);
 			pImage = pImageProcessing.m_pImage;
 		}
+		if (pImage.PixelFormat != PixelFormat.Format8bppIndexed)	// the imager's gray image, as a JPEG decodes to 24 bits, which Mono does not draw on screen
+			pImage = CImageProcessing.NewBitmap(CImageProcessing.GrayPixels(pImage), pImage.Width, pImage.Height, 1);
 		pImage.Save(f_strFile + ".bmp", ImageFormat.Bmp);
 		return CreateDibDoc(pImage);
 	}

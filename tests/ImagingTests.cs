@@ -209,6 +209,11 @@ public class ImagingTests : IDisposable
 		Assert.True(pProcessed.Width < 640 && pProcessed.Height < 480);
 		Assert.Equal(strScanned, Decode(pProcessed));
 		Assert.Equal(1, m_pView.m_ptbCtrlImageOps.SelectedIndex);
+		m_pMain.ComboHandel.SelectedIndex = (int)frmApplicationWindow.HTAG_IMAGE_FORMATS.HTAG_IMAGE_JPEG;
+		Find<Button>(m_pMain, "Capture Processed Image").PerformClick();
+		Application.DoEvents();
+		Assert.Equal(PixelFormat.Format8bppIndexed, View(1).Image.PixelFormat);	// Mono's picture boxes draw no 24-bit image
+		Assert.Equal(strScanned, Decode(View(1).Image));
 	}
 
 	[Fact]
@@ -473,7 +478,9 @@ public class ImageWindowTests : IDisposable
 	public void ShippedImageOpensAndClosingAsksToSaveIt()
 	{
 		m_pImaging.Capture();
+		Assert.False(m_pImaging.Menu("Device", "Ship Image to Serial Port").Enabled);
 		Open(MakeImage("bmp", 16, 16));
+		Assert.True(m_pImaging.Menu("Device", "Ship Image to Serial Port").Enabled && m_pImaging.Menu("Device", "Ship Image Properties").Enabled);
 		m_pImaging.Menu("Device", "Ship Image Properties", "Buffer 1").PerformClick();
 		string strSaved = Path.Combine(ImagingTests.m_strDir, "shipped.bmp");
 		File.Delete(strSaved);
@@ -499,6 +506,14 @@ public class ImageWindowTests : IDisposable
 			Assert.True(pShipped.IsDisposed);
 		}
 		Assert.Equal(new Size(640, 480), Image.FromFile(strSaved).Size);
+	}
+
+	[Fact]
+	public void FileCloseClosesTheActiveImageWindow()
+	{
+		ChildForm pChild = Open(MakeImage("bmp", 16, 16));
+		m_pImaging.Menu("File", "Close").PerformClick();
+		Assert.True(pChild.IsDisposed);
 	}
 
 	[Fact]

@@ -30,6 +30,8 @@ namespace EZConfig
 			this.Controls.Add(this.m_picDisplayImg);
 			this.Load += new EventHandler(this.ChildForm_Load);
 			this.Closing += new CancelEventHandler(this.ChildForm_Closing);
+			this.Activated += new EventHandler(this.ChildForm_Activated);
+			this.Deactivate += new EventHandler(this.ChildForm_Deactivate);
 			this.MouseDown += new MouseEventHandler(this.ChildForm_MouseDown);
 			this.MouseMove += new MouseEventHandler(this.ChildForm_MouseMove);
 		}
@@ -58,6 +60,30 @@ namespace EZConfig
 			m_pFrmParent.Menu.MenuItems[5].MenuItems.Add(m_NewMenuItem);
 			Closed += delegate { m_NewMenuItem.Parent.MenuItems.Remove(m_NewMenuItem); };
 			InitializeControls(true);
+		}
+
+		private void ChildForm_Activated(object sender, EventArgs e)
+		{
+			EnableShipImage(true);
+		}
+
+		private void ChildForm_Deactivate(object sender, EventArgs e)
+		{
+			EnableShipImage(false);
+		}
+
+		/// <summary>
+		/// Device > Ship Image to Serial Port and Ship Image Properties serve the active image
+		/// window while the main window has a device to ship from.
+		/// </summary>
+		private void EnableShipImage(bool f_bActive)
+		{
+			frmApplicationWindow pMain = (frmApplicationWindow)MdiParent;
+			m_mnuDeviceSubItems = pMain.Menu.MenuItems[3];
+			m_mnuImageToSerialPort = m_mnuDeviceSubItems.MenuItems[14];
+			m_mnuImageShiping = m_mnuDeviceSubItems.MenuItems[15];
+			m_mnuImageToSerialPort.Enabled = f_bActive && pMain.m_bShowShipImageMenuItem;
+			m_mnuImageShiping.Enabled = f_bActive && pMain.m_bShowShipImagePropertiesMenuItem;
 		}
 
 		/// <summary>

@@ -168,10 +168,16 @@ namespace EZConfig
 
 		/// <summary>
 		/// File > Close in the Configure view, after the question whether to save the changes: the
-		/// connected device's configuration no longer has a file; an offline one is closed.
+		/// connected device's configuration no longer has a file; an offline one is closed. In the
+		/// Imaging view the active image window closes, as it closes itself.
 		/// </summary>
 		private void mnuConfFileClose_Click(object sender, EventArgs e)
 		{
+			ChildForm pChild = ActiveMdiChild as ChildForm;
+			if (m_CurrentNode == CurrentSelection.IMAGING_VIEW && pChild != null) {
+				pChild.Close();
+				return;
+			}
 			if (m_CurrentNode != CurrentSelection.CONFIGURE_VIEW || !KillFocus() || !AskToSaveConfiguration()) {
 				return;
 			}

@@ -2816,6 +2816,8 @@ namespace EZConfig {
 			try {
 				m_mnuScnDEVICE_HOLDPOWER.Enabled = f_nIsEnable;
 				m_mnuScnDEVICE_TRIGGERON.Enabled = f_nIsEnable;
+				m_bShowShipImageMenuItem = m_bShowShipImagePropertiesMenuItem = f_nIsEnable;
+				m_mnuScnDEVICE_SERIALPORT.Enabled = m_mnuScnDEVICE_SHIP.Enabled = f_nIsEnable && ActiveMdiChild is ChildForm;
 				if(!f_nIsEnable) {
 					m_mnuScnDEVICE_SERIALPORT.Enabled = false;
 					m_mnuScnDEVICE_SHIP.Enabled = false;
