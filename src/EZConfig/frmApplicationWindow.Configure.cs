@@ -222,7 +222,7 @@ namespace EZConfig
 			m_pConfMgr.SetupDeviceFile(ref m_pDevice, ref m_pDeviceDataFile);
 			m_pConfMgr.BuildForms();
 			m_arrTreeNodes = new TreeNode[m_pConfMgr.m_nCountOfFormsBuilt];
-			// Mono activates each page it is given before the active child, which then misses its next Activated
+			// Mono deactivates the topmost active child for good as it is given each page: the child waits behind them
 			Form pActive = ActiveMdiChild;
 			if (pActive != null) {
 				pActive.SendToBack();
