@@ -100,7 +100,7 @@ public class FilesTests : IDisposable
 
 	private static void WaitForPdf(DateTime f_dtStart)
 	{
-		Assert.True(ImagingTests.NewPdf(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF"), f_dtStart));
+		Assert.True(ImagingTests.NewPdf(f_dtStart));
 	}
 
 	/// <returns>the texts of the barcodes in the image, from top to bottom</returns>

@@ -152,11 +152,14 @@ public class ImagingTests : IDisposable
 		return Convert.ToBase64String(CImageProcessing.GrayPixels(new Bitmap(f_pImage)));
 	}
 
-	/// <summary>true when a PDF is printed into the folder after the time, within ten seconds</summary>
-	internal static bool NewPdf(string f_strFolder, DateTime f_dtAfter)
+	/// <summary>where the printer stand-in puts the printed pages; cups-pdf makes it with its first job</summary>
+	private static readonly string m_strPdfDir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
+
+	/// <summary>true when a PDF is printed into the printer stand-in's folder after the time, within ten seconds</summary>
+	internal static bool NewPdf(DateTime f_dtAfter)
 	{
 		for (int i = 0; i < 100; i++, System.Threading.Thread.Sleep(100))
-			if (Directory.Exists(f_strFolder) && Directory.GetFiles(f_strFolder, "*.pdf").Any(f => File.GetLastWriteTime(f) > f_dtAfter))
+			if (Directory.Exists(m_strPdfDir) && Directory.GetFiles(m_strPdfDir, "*.pdf").Any(f => File.GetLastWriteTime(f) > f_dtAfter))
 				return true;
 		return false;
 	}
@@ -164,9 +167,8 @@ public class ImagingTests : IDisposable
 	/// <summary>the text (pdftotext) of the PDF printed into ~/PDF after the time, within ten seconds</summary>
 	internal static string PdfText(DateTime f_dtAfter)
 	{
-		string strFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
-		Assert.True(NewPdf(strFolder, f_dtAfter));
-		string strPdf = Directory.GetFiles(strFolder, "*.pdf").OrderBy(File.GetLastWriteTime).Last();
+		Assert.True(NewPdf(f_dtAfter));
+		string strPdf = Directory.GetFiles(m_strPdfDir, "*.pdf").OrderBy(File.GetLastWriteTime).Last();
 		for (int i = 0; ; i++, System.Threading.Thread.Sleep(500))
 		{
 			System.Diagnostics.Process pText = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + strPdf + "\" -")
@@ -355,13 +357,12 @@ public class ImagingTests : IDisposable
 	public void PrintGivesPdfAndPreviewShows()
 	{
 		Capture();
-		string strPdfs = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF");
 		DateTime dtStart = DateTime.Now.AddSeconds(-1);
 		OnModal(p => p.Close());
 		Menu("File", "Print Preview").PerformClick();
 		OnModal(p => ((Button)p.AcceptButton).PerformClick());
 		ClickToolbar(2);
-		Assert.True(NewPdf(strPdfs, dtStart));
+		Assert.True(NewPdf(dtStart));
 	}
 }
 
@@ -523,6 +524,6 @@ public class ImageWindowTests : IDisposable
 		DateTime dtStart = DateTime.Now.AddSeconds(-1);
 		ImagingTests.OnModal(p => ((Button)p.AcceptButton).PerformClick());
 		m_pImaging.Menu("File", "Print...").PerformClick();
-		Assert.True(ImagingTests.NewPdf(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "PDF"), dtStart));
+		Assert.True(ImagingTests.NewPdf(dtStart));
 	}
 }
