@@ -28,9 +28,13 @@ public class StartTests
 		}
 		Assert.True(bSplashSeen);
 		Assert.NotNull(pMain);
+		bool bSplashOpen = false;	// the splash must have closed before the main window shows
+		foreach (Form pForm in Application.OpenForms)
+			bSplashOpen |= pForm is AboutDlg;
 		Assert.True(pMain.IsMdiContainer);
 		pMain.Invoke(new MethodInvoker(pMain.Close));
 		Assert.True(pThread.Join(10000));
+		Assert.False(bSplashOpen);
 	}
 
 	[Fact]

@@ -126,14 +126,17 @@ namespace EZConfig
         public static void CloseForm()
         {
             // The form is not closed here; it closes on its own thread once the timer has faded it
-            // out.
+            // out. The caller waits for that, as Mono's Windows Forms takes one UI thread at a time.
+            while (m_pSlashThread != null && m_pAboutDlg == null)
+                Thread.Sleep(TIMER_INTERVAL);
             if (m_pAboutDlg!= null && m_pAboutDlg.IsDisposed == false)
             {
                 // Make it start going away.
                 m_dblOpacityIncrement = -m_dblOpacityDecrement;
             }
-            // The statics are cleared straight away, so a later ShowSplashScreen passes its null
-            // check even while the old form is still fading.
+            if (m_pSlashThread != null)
+                m_pSlashThread.Join();
+            // The statics are cleared, so a later ShowSplashScreen passes its null check.
             m_pSlashThread = null;
             m_pAboutDlg = null;
         }
