@@ -266,6 +266,38 @@ public class ScanTests : IDisposable
 		Assert.True(Field<ToolBarButton>(m_pMain, "m_TBScnSAVE").Enabled && Field<MenuItem>(m_pMain, "m_mnuScnEdit_PASTE").Enabled);
 	}
 
+	/// <summary>A click into a window as Mono's X11 layer passes it on: the window hears of it (WM_PARENTNOTIFY of WM_LBUTTONDOWN) and activates itself.</summary>
+	private static void ClickInto(Form f_pForm)
+	{
+		Message pMessage = Message.Create(f_pForm.Handle, 0x210, (IntPtr)0x201, IntPtr.Zero);
+		typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f_pForm, new object[] { pMessage });
+	}
+
+	[Fact]
+	public void ScanDataItemsAreEnabledWhileTheScanDataWindowIsActive()
+	{
+		MenuItem pSave = Field<MenuItem>(m_pMain, "m_mnuScnFileSave");
+		Application.DoEvents();
+		Assert.True(pSave.Enabled && m_pMain.ActiveMdiChild == Data);
+		for (int i = 0; i < 2; i++)
+		{
+			ClickInto(Commands);
+			Assert.False(pSave.Enabled);
+			ClickInto(Data);
+			Assert.True(pSave.Enabled && Field<MenuItem>(m_pMain, "m_mnuScnEdit_CUT").Enabled);
+		}
+	}
+
+	[Fact]
+	public void ConfigurePagesGetTheFileAndEditItemsTheCommandCenterTook()
+	{
+		Connect();
+		ClickInto(Commands);
+		TreeView pTree = Field<TreeView>(m_pMain, "m_trvLeftDisplay");
+		pTree.SelectedNode = pTree.Nodes[1].Nodes[0];
+		Assert.True(ConfigureTests.ShownMenu(m_pMain, "File").MenuItems[2].Enabled && ConfigureTests.ShownMenu(m_pMain, "Edit").MenuItems[0].Enabled);
+	}
+
 	[Fact]
 	public void ContextMenusOpenWithAnEmptyClipboardAndPasteNothing()
 	{

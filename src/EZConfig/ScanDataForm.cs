@@ -157,6 +157,12 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 		this.Load += new EventHandler(this.ScanDataForm_Load);
 		this.Activated += new EventHandler(this.ScanDataForm_Activated);
 		this.Deactivate += new EventHandler(this.ScanDataForm_Deactivate);
+		// Mono raises neither for a window that a click activates: the focus of its controls tells
+		foreach (Control pControl in this.Controls)
+		{
+			pControl.GotFocus += new EventHandler(this.ScanDataForm_Activated);
+			pControl.LostFocus += new EventHandler(this.ScanDataControl_LostFocus);
+		}
 		this.SizeChanged += new EventHandler(this.ScanDataForm_SizeChanged);
 		this.ResumeLayout(false);
 	}
@@ -416,6 +422,14 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 			EnableOrDisable(false);
 		}
 		SaveScanWindowDimensions();
+	}
+
+	private void ScanDataControl_LostFocus(object f_pSender, System.EventArgs f_pE)
+	{
+		if(MdiParent.ActiveMdiChild != this)
+		{
+			ScanDataForm_Deactivate(f_pSender, f_pE);
+		}
 	}
 
 	private void m_mnuPopUp_Popup(object sender, System.EventArgs e)

@@ -54,7 +54,8 @@ namespace EZConfig
 
 		/// <summary>
 		/// Shows the command center and the scan data window, each made anew when it was closed;
-		/// the scan data window shows last, so that it is the active one.
+		/// the scan data window shows last and in front, so that it is the active one (Mono keeps the
+		/// first child in front of those shown before the main window).
 		/// </summary>
 		private void ShowScanWindows()
 		{
@@ -68,6 +69,7 @@ namespace EZConfig
 			}
 			m_CmdForm.Show();
 			m_frmData.Show();
+			m_frmData.BringToFront();
 		}
 
 		private void m_mnuScnViewDataWindow_Click(object sender, EventArgs e)

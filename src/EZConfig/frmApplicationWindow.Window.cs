@@ -94,6 +94,10 @@ namespace EZConfig
 			// the menus first: Mono gives a child it maximizes as it shows a copy of them
 			HideAllMenuItems();
 			ShowHideMenuItems();
+			if (!Module1.g_bScanModule) {	// the scan data window may have left these grey
+				EnableMenuItems();
+				m_mnuScnEdit_CUT.Enabled = m_mnuScnEdit_COPY.Enabled = m_mnuScnEdit_PASTE.Enabled = m_TBScnSAVE.Enabled = m_TBScnPRINT.Enabled = true;
+			}
 			ShowHideToolbarButton();
 			foreach (Form pChild in MdiChildren) {
 				pChild.Hide();
