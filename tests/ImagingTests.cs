@@ -458,7 +458,30 @@ public class ImageWindowTests : IDisposable
 		Assert.Equal(new Point(-40, -30), pChild.AutoScrollPosition);
 		Assert.Equal(new Size(640, 480), pPicture.Size);
 		Assert.Equal("( 30,35 )", m_pImaging.m_pMain.m_panel2.Text);
-		Assert.Contains(m_pImaging.Menu("Window").MenuItems.Cast<MenuItem>(), m => m.Text == pChild.Text);
+	}
+
+	[Fact]
+	public void ColourImageFileShowsOnScreenAtItsSize()
+	{
+		string strFile = Path.Combine(ImagingTests.m_strDir, "colour.bmp");
+		using (Bitmap pCode = new ZXing.BarcodeWriter { Format = ZXing.BarcodeFormat.CODE_128, Options = { Width = 200, Height = 80 } }.Write("COLOUR24"))
+			pCode.Clone(new Rectangle(Point.Empty, pCode.Size), PixelFormat.Format24bppRgb).Save(strFile, ImageFormat.Bmp);
+		PictureBox pPicture = Open(strFile).m_picDisplayImg;
+		Application.DoEvents();
+		Bitmap pShot = new Bitmap(pPicture.Width, pPicture.Height);
+		using (Graphics g = Graphics.FromImage(pShot))
+			g.CopyFromScreen(pPicture.PointToScreen(Point.Empty), Point.Empty, pShot.Size);
+		Assert.Equal("COLOUR24", ImagingTests.Decode(pShot));
+	}
+
+	[Fact]
+	public void ImageWindowIsListedOnceInTheWindowMenu()
+	{
+		ChildForm pChild = Open(MakeImage("bmp", 16, 16));
+		MenuItem pWindow = m_pImaging.Menu("Window");
+		// Mono lists the child windows as it draws the menu
+		typeof(MenuItem).GetMethod("PopulateWindowMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pWindow, null);
+		Assert.Single(pWindow.MenuItems.Cast<MenuItem>(), m => m.Visible && m.Text.EndsWith(pChild.Text));
 	}
 
 	[Fact]

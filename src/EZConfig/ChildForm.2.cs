@@ -1,13 +1,12 @@
 /*
  * The image window's layout, zoom, pan and save. Like the barcode window, it uses the main
- * window's status bar and adds its entry to the main window's Window menu.
+ * window's status bar; the main window's Window menu lists it among its child windows.
  */
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using XtendedMenu;
 
 namespace EZConfig
 {
@@ -37,13 +36,14 @@ namespace EZConfig
 		}
 
 		/// <summary>
-		/// Shows m_Img at 100% under the file name and joins the main window's status bar and Window menu.
+		/// Shows m_Img at 100% under the file name and joins the main window's status bar; Mono's picture
+		/// box draws no 24-bit image at its own size, so it shows a copy of it.
 		/// </summary>
 		private unsafe void InitializeControls()
 		{
 			m_pDibDoc = Module1.CreateDibDoc((Bitmap)m_Img);
 			Text = m_strFilePath;
-			m_picDisplayImg.Image = m_Img;
+			m_picDisplayImg.Image = new Bitmap(m_Img);
 			m_picDisplayImg.Size = m_Img.Size;
 			m_zoomPer = 100;
 			m_pFrmParent = MdiParent;
@@ -55,10 +55,6 @@ namespace EZConfig
 			m_Panel1 = m_Panel[1];
 			m_Panel3 = m_Panel[3];
 			m_Panel0.Text = Path.GetFileName(m_strFilePath);
-			m_NewMenuItem = new XtendedMenuItem(Text);
-			m_NewMenuItem.Click += new EventHandler(this.My_Click);
-			m_pFrmParent.Menu.MenuItems[5].MenuItems.Add(m_NewMenuItem);
-			Closed += delegate { m_NewMenuItem.Parent.MenuItems.Remove(m_NewMenuItem); };
 			InitializeControls(true);
 		}
 
