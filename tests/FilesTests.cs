@@ -332,6 +332,68 @@ public class FilesTests : IDisposable
 		File.Delete(strOther);
 	}
 
+	/// <summary>Device > Select Device without a scanner, choosing the model of the device list's row.</summary>
+	private void SelectModel(int f_nRow)
+	{
+		DeviceTests.OnDialog(pForm => pForm.Controls.Count == 3 && pForm.Controls[0] is ListBox, pForm =>
+		{
+			((ListBox)pForm.Controls[0]).SelectedIndex = f_nRow;
+			((Button)pForm.AcceptButton).PerformClick();
+		});
+		Click("m_mnuScnDEVICE_SELECT");
+	}
+
+	[Fact]
+	public void ChosenModelIsConfiguredSavedAndOpenedAgainWithoutScanner()
+	{
+		m_pMain = new frmApplicationWindow();
+		m_pMain.Show();
+		Field<TreeView>("m_trvLeftDisplay").SelectedNode = Field<TreeView>("m_trvLeftDisplay").Nodes[1];
+		SelectModel(1);
+		Assert.True(IsChecked("CBLSNS"));
+		Check("CBLSNS", false);
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFileSaveAS");
+		SelectModel(1);
+		Assert.True(IsChecked("CBLSNS"));
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFILE_OPEN");
+		Assert.False(IsChecked("CBLSNS"));
+	}
+
+	[Fact]
+	public void ToolbarWizardButtonServesAChosenModel()
+	{
+		m_pMain = new frmApplicationWindow();
+		m_pMain.Show();
+		SelectModel(3);
+		ToolBarButton pButton = Field<ToolBarButton>("m_tbSymbologyPriority");
+		bool bShown = false;
+		DeviceTests.OnDialog(pForm => pForm is frmSymbologyPriority, pForm => { bShown = true; pForm.Close(); });
+		Field<ToolBar>("m_TBScn").GetType().GetMethod("OnButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Field<ToolBar>("m_TBScn"),
+			new object[] { new ToolBarButtonClickEventArgs(pButton) });
+		Assert.True(pButton.Enabled && bShown);
+	}
+
+	[Fact]
+	public void PagesGoingLeaveTheConfigureViewShown()
+	{
+		Connect();
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFileSaveAS");
+		TreeView pTree = Field<TreeView>("m_trvLeftDisplay");
+		pTree.SelectedNode = pTree.Nodes[1].Nodes[1];
+		Click("m_mnuScnDEVICE_DISCONNECT");
+		Assert.Same(pTree.Nodes[1], pTree.SelectedNode);
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFILE_OPEN");
+		pTree.SelectedNode = pTree.Nodes[2].Nodes[0];
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFILE_OPEN");
+		Assert.Same(pTree.Nodes[1].Nodes[0], pTree.SelectedNode);
+		Assert.True(m_pMain.m_pConfMgr[0].Visible);
+	}
+
 	[Fact]
 	public void PriorityWizardShowsTheOpenedFilesPriority()
 	{

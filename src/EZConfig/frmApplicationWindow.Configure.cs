@@ -214,7 +214,8 @@ namespace EZConfig
 		/// <summary>
 		/// Builds the device's configure pages, their tree items under Configure, Symbologies and
 		/// Linear, and the table box of a device that shows one; the pages show the device's values,
-		/// which are then the unchanged configuration.
+		/// which are then the unchanged configuration. The Configure view shows the first page, and the
+		/// toolbar's priority wizard serves the pages.
 		/// </summary>
 		private void CreateConfigureForms() {
 			DeleteConfigureForms();
@@ -261,15 +262,23 @@ namespace EZConfig
 			m_CmbBxDeviceTable.SelectedIndex = m_pDevice.GetCurrentTable();
 			ShowHideGroupTableComboBox(m_TBScn.Visible);
 			RememberSavedConfiguration();
+			m_tbSymbologyPriority.Enabled = true;
+			if (m_CurrentNode == CurrentSelection.CONFIGURE_VIEW) {
+				m_trvLeftDisplay.SelectedNode = m_arrTreeNodes[0];
+			}
 		}
 
 		/// -------------------------------------------------------------------------
 		/// <summary>
-		/// Closes the configure pages and removes their tree items.
+		/// Closes the configure pages and removes their tree items; the Configure view then shows its
+		/// node.
 		/// </summary>
 		private void DeleteConfigureForms() {
 			if (m_pConfMgr == null) {
 				return;
+			}
+			if (m_CurrentNode == CurrentSelection.CONFIGURE_VIEW) {
+				m_trvLeftDisplay.SelectedNode = m_trvLeftDisplay.Nodes[1];	// Configure, which stays
 			}
 			m_arrTreeNodes = null;
 			for (int idx = m_trvLeftDisplay.Nodes.Count - 1; idx >= 0; idx--) {

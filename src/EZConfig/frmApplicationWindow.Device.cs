@@ -186,7 +186,7 @@ namespace EZConfig
 		/// -------------------------------------------------------------------------
 		/// <summary>
 		/// Device > Select Device: the user picks the model to work with while no device is
-		/// connected.
+		/// connected; its pages show the defaults of its settings definitions.
 		/// </summary>
 		private void m_mnuScnDEVICE_SELECT_Click(object sender, EventArgs e) {
 			string strName = "Revision: 999";
@@ -197,6 +197,10 @@ namespace EZConfig
 				m_pOfflineDevice.m_pDeviceName = pName;
 				m_pDevice = m_pOfflineDevice;
 				m_pLblModelNumber_Text.Text = pName.GetProductName();
+				if (LoadSettingsFromFile()) {
+					CreateConfigureForms();
+				}
+				m_pPreferedSymbology = new PreferedSymbology(m_pDevice);
 			}
 		}
 
