@@ -145,7 +145,7 @@ internal partial class Module1
 			pImageProcessing.OpenImage(f_strFile, narrInfo[0]);
 			pImage = pImageProcessing.m_pImage;
 		}
-		if (pImage.PixelFormat != PixelFormat.Format8bppIndexed)	// the imager's gray image, as a JPEG decodes to 24 bits, which Mono does not draw on screen
+		if (pImage.PixelFormat != PixelFormat.Format8bppIndexed)	// the imager's image stays 8-bit gray, as a JPEG of it decodes to 24 bits
 			pImage = CImageProcessing.NewBitmap(CImageProcessing.GrayPixels(pImage), pImage.Width, pImage.Height, 1);
 		pImage.Save(f_strFile + ".bmp", ImageFormat.Bmp);
 		return CreateDibDoc(pImage);
