@@ -289,6 +289,18 @@ public class ScanTests : IDisposable
 	}
 
 	[Fact]
+	public void ScanDataTextTakesTheFocusBackFromAClosedDialog()
+	{
+		Data.m_rtbScanData.Focus();
+		DeviceTests.OnDialog(pForm => pForm.Modal, pForm => pForm.DialogResult = DialogResult.Cancel);
+		Click(m_pMain, "m_mnuScnFileSaveAS");
+		Application.DoEvents();
+		Assert.True(Data.m_rtbScanData.Focused);
+		ClickInto(Commands);
+		Assert.False(Field<MenuItem>(m_pMain, "m_mnuScnFileSave").Enabled);
+	}
+
+	[Fact]
 	public void ConfigurePagesGetTheFileAndEditItemsTheCommandCenterTook()
 	{
 		Connect();

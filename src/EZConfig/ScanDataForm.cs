@@ -164,6 +164,7 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 			pControl.LostFocus += new EventHandler(this.ScanDataControl_LostFocus);
 		}
 		this.SizeChanged += new EventHandler(this.ScanDataForm_SizeChanged);
+		this.EnabledChanged += new EventHandler(this.ScanDataForm_EnabledChanged);
 		this.ResumeLayout(false);
 	}
 
@@ -429,6 +430,19 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 		if(MdiParent.ActiveMdiChild != this)
 		{
 			ScanDataForm_Deactivate(f_pSender, f_pE);
+		}
+	}
+
+	/// <summary>
+	/// A closing dialog enables the windows again and, under Mono, leaves the focus with none of
+	/// them: while this window is the active one, it and the control that had the focus take it
+	/// back once the dialog is gone.
+	/// </summary>
+	private void ScanDataForm_EnabledChanged(object f_pSender, System.EventArgs f_pE)
+	{
+		if(Enabled && MdiParent.ActiveMdiChild == this && ActiveControl != null)
+		{
+			BeginInvoke(new MethodInvoker(delegate { Activate(); ActiveControl.Focus(); }));
 		}
 	}
 
