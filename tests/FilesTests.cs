@@ -362,6 +362,26 @@ public class FilesTests : IDisposable
 	}
 
 	[Fact]
+	public void SelectDeviceAsksToSaveTheChangesAndStartsWithoutTheOpenedFile()
+	{
+		m_pMain = new frmApplicationWindow();
+		m_pMain.Show();
+		Field<TreeView>("m_trvLeftDisplay").SelectedNode = Field<TreeView>("m_trvLeftDisplay").Nodes[1];
+		SelectModel(1);
+		AnswerFileDialog(m_strFile);
+		Click("m_mnuScnFileSaveAS");
+		byte[] arrSaved = File.ReadAllBytes(m_strFile);
+		Check("CBLSNS", false);
+		System.Windows.Forms.Timer pQuestion = DeviceTests.OnDialog(pForm => pForm.GetType().Name.Contains("MessageBox"), pForm => pForm.DialogResult = DialogResult.No);
+		SelectModel(3);
+		Assert.False(pQuestion.Enabled);
+		System.Windows.Forms.Timer pFileDialog = DeviceTests.OnDialog(pForm => pForm.Modal, pForm => pForm.DialogResult = DialogResult.Cancel);
+		Click("m_mnuScnFileSave");
+		Assert.False(pFileDialog.Enabled);
+		Assert.Equal(arrSaved, File.ReadAllBytes(m_strFile));
+	}
+
+	[Fact]
 	public void ToolbarWizardButtonServesAChosenModel()
 	{
 		m_pMain = new frmApplicationWindow();

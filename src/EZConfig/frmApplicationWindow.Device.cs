@@ -186,9 +186,13 @@ namespace EZConfig
 		/// -------------------------------------------------------------------------
 		/// <summary>
 		/// Device > Select Device: the user picks the model to work with while no device is
-		/// connected; its pages show the defaults of its settings definitions.
+		/// connected, after the question whether to save the changes; its pages show the defaults of
+		/// its settings definitions, in a configuration that has no file yet.
 		/// </summary>
 		private void m_mnuScnDEVICE_SELECT_Click(object sender, EventArgs e) {
+			if (!KillFocus() || !AskToSaveConfiguration()) {
+				return;
+			}
 			string strName = "Revision: 999";
 			DeviceName pName = new DeviceName(ref strName);
 			Type pDeviceClass = pName.GetDeviceRuntimeClass();
@@ -197,6 +201,8 @@ namespace EZConfig
 				m_pOfflineDevice.m_pDeviceName = pName;
 				m_pDevice = m_pOfflineDevice;
 				m_pLblModelNumber_Text.Text = pName.GetProductName();
+				m_strFileName = null;
+				m_ConfigFileInfo = null;
 				if (LoadSettingsFromFile()) {
 					CreateConfigureForms();
 				}
