@@ -481,7 +481,7 @@ public class ImageWindowTests : IDisposable
 		MenuItem pWindow = m_pImaging.Menu("Window");
 		// Mono lists the child windows as it draws the menu
 		typeof(MenuItem).GetMethod("PopulateWindowMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pWindow, null);
-		Assert.Single(pWindow.MenuItems.Cast<MenuItem>(), m => m.Visible && m.Text.EndsWith(pChild.Text));
+		Assert.Single(pWindow.MenuItems.Cast<MenuItem>(), m => m.Visible && m.Checked && m.Text.EndsWith(pChild.Text));
 	}
 
 	[Fact]
@@ -496,6 +496,19 @@ public class ImageWindowTests : IDisposable
 		Assert.Equal((short)CImageProcessing.FileOpenStatus.IMAGE_OPEN_KIM, pImage.OpenImage(strKim, 0));
 		Assert.Equal(new Size(64, 48), pImage.m_pImage.Size);
 		Assert.Equal(strKim, pChild.Text);
+	}
+
+	[Fact]
+	public void ShippedImageWindowComesBackWithTheImagingView()
+	{
+		m_pImaging.Capture();
+		Open(MakeImage("bmp", 16, 16));
+		m_pImaging.Menu("Device", "Ship Image to Serial Port").PerformClick();
+		ChildForm pShipped = (ChildForm)m_pImaging.m_pMain.ActiveMdiChild;
+		TreeView pTree = m_pImaging.m_pMain.TreeViewLftDisplayHandle;
+		pTree.SelectedNode = pTree.Nodes[0];
+		pTree.SelectedNode = pTree.Nodes.Cast<TreeNode>().First(pNode => pNode.Text == "Imaging");
+		Assert.True(pShipped.Visible && pShipped.m_NewMenuItem.Visible);
 	}
 
 	[Fact]

@@ -289,6 +289,21 @@ public class ScanTests : IDisposable
 	}
 
 	[Fact]
+	public void CommandBarcodeWindowComesBackWithTheScanViewListedOnce()
+	{
+		Send("m_btnBuildCommandBarCode", "PRE_EN0");
+		BarCodeWindow pWindow = Commands.m_BarWin;
+		TreeView pTree = Field<TreeView>(m_pMain, "m_trvLeftDisplay");
+		pTree.SelectedNode = pTree.Nodes[2];
+		pTree.SelectedNode = pTree.Nodes[0];
+		MenuItem pWindowMenu = m_pMain.Menu.MenuItems[5];
+		// Mono lists the child windows of an MdiList menu as it draws it
+		typeof(MenuItem).GetMethod("PopulateWindowMenu", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pWindowMenu, null);
+		Assert.True(pWindow.Visible);
+		Assert.Single(pWindowMenu.MenuItems.Cast<MenuItem>(), pItem => pItem.Visible && pItem.Text.EndsWith(pWindow.Text));
+	}
+
+	[Fact]
 	public void ScanDataTextTakesTheFocusBackFromAClosedDialog()
 	{
 		Data.m_rtbScanData.Focus();

@@ -181,6 +181,8 @@ namespace EZConfig
             m_mnuTemp = new MenuItem(this.Text, new EventHandler(My_Click));
 
             l_pParentMenu.MenuItems.Add(m_mnuTemp);
+            // the module switch hides the menu's items: the entry shows while the window does
+            VisibleChanged += delegate { m_mnuTemp.Visible = Visible; };
             m_picBarCode.Paint += new PaintEventHandler(this.m_picBarCode_Paint);
 
             m_CtrlCollection = this.MdiParent.Controls;

@@ -1,12 +1,13 @@
 /*
  * The image window's layout, zoom, pan and save. Like the barcode window, it uses the main
- * window's status bar; the main window's Window menu lists it among its child windows.
+ * window's status bar and adds its entry to the main window's Window menu.
  */
 using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using XtendedMenu;
 
 namespace EZConfig
 {
@@ -36,8 +37,8 @@ namespace EZConfig
 		}
 
 		/// <summary>
-		/// Shows m_Img at 100% under the file name and joins the main window's status bar; Mono's picture
-		/// box draws no 24-bit image at its own size, so it shows a copy of it.
+		/// Shows m_Img at 100% under the file name and joins the main window's status bar and Window
+		/// menu; Mono's picture box draws no 24-bit image at its own size, so it shows a copy of it.
 		/// </summary>
 		private unsafe void InitializeControls()
 		{
@@ -55,16 +56,23 @@ namespace EZConfig
 			m_Panel1 = m_Panel[1];
 			m_Panel3 = m_Panel[3];
 			m_Panel0.Text = Path.GetFileName(m_strFilePath);
+			m_NewMenuItem = new XtendedMenuItem(Text);
+			m_NewMenuItem.Click += new EventHandler(this.My_Click);
+			m_pFrmParent.Menu.MenuItems[5].MenuItems.Add(m_NewMenuItem);
+			Closed += delegate { m_NewMenuItem.Parent.MenuItems.Remove(m_NewMenuItem); };
+			VisibleChanged += delegate { m_NewMenuItem.Visible = Visible; };
 			InitializeControls(true);
 		}
 
 		private void ChildForm_Activated(object sender, EventArgs e)
 		{
+			m_NewMenuItem.Checked = true;
 			EnableShipImage(true);
 		}
 
 		private void ChildForm_Deactivate(object sender, EventArgs e)
 		{
+			m_NewMenuItem.Checked = false;
 			EnableShipImage(false);
 		}
 
@@ -144,6 +152,7 @@ namespace EZConfig
 			pChild.m_Img = Module1.g_ArrDibImages[pDibDoc->m_nHandle];
 			pChild.m_bIsOpenFromDevice = true;
 			pChild.m_bIsImageSaved = false;
+			((frmApplicationWindow)m_pFrmParent).m_ArrImgList.Add(pChild);
 			pChild.Show();
 		}
 	}

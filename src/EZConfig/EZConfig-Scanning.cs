@@ -736,6 +736,7 @@ namespace EZConfig
 		{
 			this.m_BarWin = new BarCodeWindow();
 			this.m_BarWin.MdiParent = this.MdiParent;
+			((frmApplicationWindow)this.MdiParent).m_ArrScanImgList.Add(this.m_BarWin);
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]

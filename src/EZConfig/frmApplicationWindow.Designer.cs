@@ -168,7 +168,6 @@ namespace EZConfig
 				this.m_mnuScnDEVICE_SERIALPORT, this.m_mnuScnDEVICE_SHIP });
 			this.m_mnuScnDEVICE_SHIP.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnDEVICE_Buffer1, this.m_mnuScnDEVICE_Buffer2 });
 			this.m_mnuScnCOMMUNICATIONS.MenuItems.Add(this.m_mnuScnCOMMUNICATIONS_PORTSETTINGS);
-			this.m_mnuScnWINDOW.MdiList = true;
 			this.m_mnuScnWINDOW.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnWINDOW_CASCADE, this.m_mnuScnWINDOW_TILE,
 				this.m_mnuScnWINDOW_CLOSEALL, this.mnuWindowSep1, this.mnuItemConfNext, this.mnuItemConfPrev });
 			this.m_mnuScnHELP.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnHELP_TOPICS, this.m_mnuScnHELP_ABOUT });

@@ -165,8 +165,8 @@ namespace EZConfig {
 		private bool m_bIsConfigCommActivated;
 		private bool m_bIsConnectionInProgress;
 		private bool m_bApplicationIsClosing;
-		private ArrayList m_ArrImgList;
-		private ArrayList m_ArrScanImgList;
+		internal ArrayList m_ArrImgList;
+		internal ArrayList m_ArrScanImgList;
 		// Model Number Label in Device Info
 		private System.Windows.Forms.Label m_pLblModelNumber;
 		private System.Windows.Forms.Label m_pLblFirmwareRevision;
