@@ -49,6 +49,7 @@ internal class Intel
 		m_hCompressedBuffer = pCompressed;
 		if (pCompressed == null)
 		{
+			Marshal.FreeHGlobal((IntPtr)pFileBuffer);
 			return false;
 		}
 		m_pCompressedIntel = pCompressed;
@@ -65,6 +66,7 @@ internal class Intel
 
 				if ((uint)(pDest - pCompressed) >= nCompressedSize)
 				{
+					Marshal.FreeHGlobal((IntPtr)pFileBuffer);
 					return false;
 				}
 
@@ -84,6 +86,7 @@ internal class Intel
 
 				if (nFileLength - nIndex < 2u || (uint)(pDest - pCompressed) + 2u > nCompressedSize)
 				{
+					Marshal.FreeHGlobal((IntPtr)pFileBuffer);
 					return false;
 				}
 
@@ -114,6 +117,7 @@ internal class Intel
 					if ((uint)nRemaining > (nFileLength - nIndex) / 2u ||
 						(uint)nRemaining > nCompressedSize - (uint)(pDest - pCompressed))
 					{
+						Marshal.FreeHGlobal((IntPtr)pFileBuffer);
 						return false;
 					}
 					do
@@ -134,6 +138,7 @@ internal class Intel
 
 				if ((nChecksum & 255u) != 0u)
 				{
+					Marshal.FreeHGlobal((IntPtr)pFileBuffer);
 					return false;
 				}
 			}

@@ -30,7 +30,11 @@ namespace EZConfig
             IntPtr src = new IntPtr(hBitmap);
             // The managed Bitmap is built before Cleanup runs, since Cleanup deletes the GDI
             // bitmap it is read from.
-            System.Drawing.Bitmap capture = new System.Drawing.Bitmap(System.Drawing.Image.FromHbitmap(src), System.Drawing.Image.FromHbitmap(dst).Width, System.Drawing.Image.FromHbitmap(p).Height);
+            System.Drawing.Bitmap capture;
+            using (System.Drawing.Image pSrc = System.Drawing.Image.FromHbitmap(src), pDst = System.Drawing.Image.FromHbitmap(dst), pImage = System.Drawing.Image.FromHbitmap(p))
+            {
+                capture = new System.Drawing.Bitmap(pSrc, pDst.Width, pImage.Height);
+            }
             Cleanup(f_Handle, hBitmap, hdcSrc, hdcDest);
             return capture;
         }

@@ -313,6 +313,7 @@ namespace EZConfig
                     m_picDisplayImg.Image.Height);
                 System.Drawing.Graphics m_Graphics = System.Drawing.Graphics.FromImage(m_CurrentImage);
                 m_Graphics.DrawImage(m_picDisplayImg.Image, 0, 0);
+                m_Graphics.Dispose();
                 return m_CurrentImage;
             }
         }

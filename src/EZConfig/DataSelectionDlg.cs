@@ -89,6 +89,7 @@ namespace EZConfig
 			dlg.ShowDialog();
 
 			m_pStrData = m_pStrData + dlg.m_pStrTotalData;
+			dlg.Dispose();
 
 			UpdateEditBox();
 		}

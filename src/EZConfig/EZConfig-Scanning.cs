@@ -429,7 +429,7 @@ namespace EZConfig
 		/// it runs the function chosen by l_nCommandFunctionNo, or nothing when
 		/// Module1.g_bCanSendCommand is false. It then resets SendCommandEvent before setting
 		/// WaitCommandEvent, so a click made right after the worker turns idle is not wiped out.
-		/// Exceptions are caught so the loop keeps running.
+		/// Exceptions are caught so the loop keeps running, and the worker then turns idle as well.
 		/// </summary>
 		private unsafe void CommandThread()
 		{
@@ -485,6 +485,8 @@ namespace EZConfig
 				}
 				catch (Exception)
 				{
+					Module1.ResetEvent(SendCommandEvent);
+					Module1.SetEvent(WaitCommandEvent);
 				}
 			}
 			while (true);

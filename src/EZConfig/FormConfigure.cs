@@ -291,6 +291,7 @@ namespace EZConfig
 							nMaxWidth = nWidth;
 					}
 				}
+				g.Dispose();
 				if (pComboBox.Items.Count > 0)
 				{
                     string strCurrentValue = f_pSetting.GetCurrentValue(Device);	// Get Device[index] value

@@ -22,7 +22,7 @@ namespace EZConfig
 		#endregion
 
 
-		public FormatCommandDlg(StringCollection f_pStrarrSymbologyStrings)
+		public FormatCommandDlg(StringCollection f_pStrarrSymbologyStrings) : this()
 		{
 			m_pStrarraySymbology = f_pStrarrSymbologyStrings;
 		}

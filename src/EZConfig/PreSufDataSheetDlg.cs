@@ -124,6 +124,7 @@ namespace EZConfig
 				m_pStrRightData = dlg.m_pStrRight;
 				m_TxtBxPreSufData.Text = strData;
 			}
+			dlg.Dispose();
 		}
 
 		private void	OnOK_Click(System.Object sender, System.EventArgs e)

@@ -114,6 +114,7 @@ namespace EZConfig
 				m_pStrRightData = dlg.m_pStrRight;
 				m_TxtBxPreSuf.Text = strData;
 			}
+			dlg.Dispose();
 		}
 
 		private void	OnInsertCodeId_Click(System.Object sender, System.EventArgs e)

@@ -870,6 +870,7 @@ namespace EZConfig {
 			SetModifierStrings(pModifier.m_nTempIndex);
 			UpdateSCNMainMenu(pModifier.m_nTempIndex);
 			CheckStringSet(pModifier.m_nTempIndex);
+			pModifier.Dispose();
 		}
 
 		private void UpDateStringMenu(int i) {
@@ -877,7 +878,9 @@ namespace EZConfig {
 
 		private void m_mnuScnHELP_ABOUT_Click(object sender, EventArgs e) {
 			if (KillFocus()) {
-				new AboutDlg().ShowDialog();
+				using (AboutDlg pAbout = new AboutDlg()) {
+					pAbout.ShowDialog();
+				}
 			}
 		}
 
@@ -2723,6 +2726,7 @@ namespace EZConfig {
 			SolidBrush pBrush = new SolidBrush(e.ForeColor);
 			RectangleF rcItem = e.Bounds;
 			e.Graphics.DrawString(strItem, e.Font, pBrush, rcItem);
+			pBrush.Dispose();
 			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected) {
 				m_pTooltip.Show(strItem, ID_PORTNUMBERCombo, 20, e.Bounds.Bottom + 20);
 			}

@@ -363,7 +363,6 @@ namespace EZConfig
 			if (m_pIsThreadSuspend)
 			{
 				m_pIsThreadSuspend = false;
-				m_pThreadTestCycle.Resume();
 			}
 			else
 			{

@@ -219,7 +219,8 @@ namespace EZConfig
 			get
 			{
 				System.Drawing.Image dummy = new Bitmap(m_pPicImageView.Image.Width, m_pPicImageView.Image.Height);
-				Graphics.FromImage(dummy).DrawImage(m_pPicImageView.Image,0,0);
+				using (Graphics g = Graphics.FromImage(dummy))
+					g.DrawImage(m_pPicImageView.Image,0,0);
 				return dummy;
 			}
 		}
@@ -799,9 +800,7 @@ namespace EZConfig
                 }
                 else
                 {
-                    dTemp = Convert.ToDouble(m_pTxtEdgeSharpPer.Text);
-
-                    if ((Int32)dTemp != iTemp)
+                    if (!double.TryParse(m_pTxtEdgeSharpPer.Text, out dTemp) || (Int32)dTemp != iTemp)
                     {
                         Int16 nTemp = iTemp;
                         m_pTxtEdgeSharpPer.Text = nTemp.ToString();
@@ -1229,6 +1228,8 @@ namespace EZConfig
 							m_pPicProcessedImageView.SizeMode = PictureBoxSizeMode.Normal;
 							m_pPicProcessedImageView.Image = Image.FromFile(f_pStrFileName);
 
+							if (m_pBitmapProcessed != null)
+								m_pBitmapProcessed.Dispose();
 							m_pBitmapProcessed =  m_pPicProcessedImageView.Image as Bitmap;
 							if (m_pBitmapProcessed != null)
 							{
@@ -1477,6 +1478,10 @@ namespace EZConfig
 		    do
 		    {
 			    System.Threading.Thread.Sleep(TimeSpan.FromSeconds(m_pTbrCycleSpeed.Value * 0.25));
+			    if (m_pIsThreadSuspend)
+			    {
+				    continue;	// paused: wait for Play or Stop
+			    }
 			
 			    if((nTestCycle&nVar) == nTestCycle)
 			    {
@@ -1499,7 +1504,6 @@ namespace EZConfig
 			
             if(m_pThreadTestCycle !=null && m_pThreadTestCycle.IsAlive)
 			{
-				m_pThreadTestCycle.Suspend();
 				m_pIsThreadSuspend = true;
 			}
 			m_pBtnPlay.Enabled = true;
@@ -1520,7 +1524,6 @@ namespace EZConfig
                 if (m_pIsThreadSuspend == true)
                 {
                     m_pIsThreadSuspend = false;
-                    m_pThreadTestCycle.Resume();
                 }
 			    m_pThreadTestCycle.Join();
 			    m_pThreadTestCycle = null;
@@ -1864,7 +1867,7 @@ namespace EZConfig
         private void m_pPicImageView_MouseLeave(object sender, System.EventArgs e)
         {
             // clears the status bar values unless the cursor is waiting during auto capturing of the image
-            if (this.m_pPicProcessedImageView.Cursor != Cursors.WaitCursor)
+            if (this.m_pPicImageView.Cursor != Cursors.WaitCursor)
             {
                 Form objParent = (Form)this.MdiParent;
                 frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
@@ -2152,7 +2155,7 @@ namespace EZConfig
         public void ReleaseResources()
         {
             System.GC.SuppressFinalize(this);
-            this.Dispose(false);
+            this.Dispose(true);
         }
         #endregion
         #endregion
