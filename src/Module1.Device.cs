@@ -40,7 +40,4 @@ internal partial class Module1
 	}
 
 	internal unsafe static bool IsPreviewSupport(CDeviceHandler* f_pDevice) { return GetImagingStatus(f_pDevice, 0) != 0; }
-	internal unsafe static void* fcb() { return NativeModule.GetApplication(); }
-	internal unsafe static CDSMWrapper* fcm(void* f_pApplication) { return NativeModule.GetDSMWrapper(f_pApplication); }
-	internal unsafe static void fcl(CDSMWrapper* f_pDSMWrapper) { NativeModule.CancelDSMOperation(f_pDSMWrapper); }
 }

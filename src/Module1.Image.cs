@@ -53,18 +53,13 @@ internal partial class Module1
 		}
 	}
 
-	internal unsafe static void fca(CDibDoc* f_pDibDoc, sbyte* f_pszFileName, int f_nFormat)
-	{
-		ImageUnifySaveImage(f_pDibDoc, f_pszFileName, f_nFormat);
-	}
-
 	/// <summary>the device's image channel: 0 detached, 1 attached (an image came), 2 acquiring</summary>
 	internal static int g_nImageChannel;
 
-	internal unsafe static int fbv(void* f_pApplication) { return g_nImageChannel == 2 ? 1 : 0; }
-	internal unsafe static void fbu(void* f_pApplication) { g_nImageChannel = 1; }
-	internal unsafe static int fbt(void* f_pApplication) { return g_nImageChannel != 0 ? 1 : 0; }
-	internal unsafe static void fbs(void* f_pApplication, bool f_bAttach, int f_nA, int f_nB, int f_nC, int f_nD, int f_nE) { g_nImageChannel = f_bAttach ? 1 : 0; }
+	internal unsafe static int IsImageAcquiring(void* f_pApplication) { return g_nImageChannel == 2 ? 1 : 0; }
+	internal unsafe static void StopImageAcquisition(void* f_pApplication) { g_nImageChannel = 1; }
+	internal unsafe static int IsImageChannelAttached(void* f_pApplication) { return g_nImageChannel != 0 ? 1 : 0; }
+	internal unsafe static void AttachImageChannel(void* f_pApplication, bool f_bAttach, int f_nA, int f_nB, int f_nC, int f_nD, int f_nE) { g_nImageChannel = f_bAttach ? 1 : 0; }
 
 	/// <summary>the imager's capture settings, in the order of SendImageSettings' values</summary>
 	private static readonly string[] g_strarrImageTags = { "IMGEXP", "IMGGAN", "IMGLED", "IMGWNL", "IMGWNT", "IMGWNR", "IMGWNB", "IMGQUA", "IMGHIS", "IMGFLP", "IMGGAM", "IMGULT", "IMGEDG" };

@@ -223,7 +223,7 @@ namespace EZConfig
 		public unsafe void SaveImageToDisk(string f_pStrFileName, int f_nFormat)
 		{
 			sbyte* strFileName = (sbyte*)Marshal.StringToHGlobalAnsi(f_pStrFileName).ToPointer();
-			Module1.fca(m_pDibDoc, strFileName, f_nFormat);
+			Module1.ImageUnifySaveImage(m_pDibDoc, strFileName, f_nFormat);
 			// Free the string pointer.
 			IntPtr ptr = new IntPtr(strFileName);
 			Marshal.FreeHGlobal(ptr);
@@ -272,13 +272,13 @@ namespace EZConfig
             }
             m_bIsImageSaved = true;
             //  Detach device if it is open and acquiring
-            if (Module1.fbv(Module1.fcb()) != 0)
+            if (Module1.IsImageAcquiring(NativeModule.GetApplication()) != 0)
             {
-                Module1.fbu(Module1.fcb());
+                Module1.StopImageAcquisition(NativeModule.GetApplication());
             }
-            if( Module1.fbt(Module1.fcb()) != 0)
+            if( Module1.IsImageChannelAttached(NativeModule.GetApplication()) != 0)
             {
-                Module1.fbs(Module1.fcb(), false,0, 0, 0, 6, 1);
+                Module1.AttachImageChannel(NativeModule.GetApplication(), false,0, 0, 0, 6, 1);
             }
 
             //Internal clean up

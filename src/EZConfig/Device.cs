@@ -416,15 +416,15 @@ namespace EZConfig
 		}
 
 		/// <summary>
-		/// Acts only when the lookup through Module1 returns a non-null wrapper pointer. Otherwise
+		/// Acts only when the lookup through NativeModule returns a non-null wrapper pointer. Otherwise
 		/// it does nothing.
 		/// </summary>
 		public unsafe void CancelWriteSettingsOperation()
 		{
-			CDSMWrapper* ptr = Module1.fcm(Module1.fcb());
+			CDSMWrapper* ptr = NativeModule.GetDSMWrapper(NativeModule.GetApplication());
 			if (ptr != null)
 			{
-				Module1.fcl(ptr);
+				NativeModule.CancelDSMOperation(ptr);
 			}
 		}
 
