@@ -9,22 +9,22 @@ internal partial class Module1
 	internal unsafe static int fixedIntState;
 
 	[FixedAddressValueType]
-	internal unsafe static c.Progress.State progressStateA;
+	internal unsafe static CrtImplementationDetails.Progress.State progressStateA;
 
 	[FixedAddressValueType]
 	internal unsafe static bool fixedFlag;
 
 	[FixedAddressValueType]
-	internal unsafe static c.Progress.State progressStateB;
+	internal unsafe static CrtImplementationDetails.Progress.State progressStateB;
 
 	[FixedAddressValueType]
 	internal unsafe static int fixedCounter;
 
 	[FixedAddressValueType]
-	internal unsafe static c.Progress.State progressStateC;
+	internal unsafe static CrtImplementationDetails.Progress.State progressStateC;
 
 	[FixedAddressValueType]
-	internal unsafe static c.Progress.State progressStateD;
+	internal unsafe static CrtImplementationDetails.Progress.State progressStateD;
 
 	[DllImport("kernel32", SetLastError = false, ExactSpelling = false, EntryPoint = "GetPrivateProfileString")]
 	public static extern int GetPrivateProfileString([MarshalAs(UnmanagedType.LPStr)] string section, [MarshalAs(UnmanagedType.LPStr)] string key, [MarshalAs(UnmanagedType.LPStr)] string def, StringBuilder retVal, int size, [MarshalAs(UnmanagedType.LPStr)] string filePath);

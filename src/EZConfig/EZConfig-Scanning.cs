@@ -1188,7 +1188,7 @@ namespace EZConfig
 			if(pDeviceConfig != null)
 			{
 				// The native settings start with the vector of command entries
-				NativeStd.ElementVector* pVector = (NativeStd.ElementVector*) pDeviceConfig;
+				std.vector* pVector = (std.vector*) pDeviceConfig;
 				int* pVectorFields = (int*) pVector;
 				uint nFirst = (uint) pVectorFields[1];
 				int numTable;

@@ -34,7 +34,7 @@ public struct CDSMWrapper
 /// </summary>
 public struct CDeviceConfigurationSettings
 {
-	public NativeStd.ElementVector m_Entries;
+	public std.vector m_Entries;
 	public int nTableNumEntries;
 	public int m_nHandle;
 
@@ -85,13 +85,13 @@ public struct CDeviceConfigurationTable
 	public int m_nTable;
 }
 
-namespace NativeStd
+namespace std
 {
 	/// <summary>
 	/// A vector as the native half lays it out: its first and last element addresses follow one
 	/// leading field.
 	/// </summary>
-	public struct ElementVector
+	public struct vector
 	{
 		public int m_nAllocator;
 		public int m_nFirst;
@@ -150,7 +150,7 @@ public class BarCodeImages
 	}
 }
 
-namespace c
+namespace CrtImplementationDetails
 {
 	internal static class Progress
 	{
