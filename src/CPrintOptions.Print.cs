@@ -43,14 +43,14 @@ public partial class CPrintOptions
         Rectangle rectMargin = MarginsInPoints(e);
         float lfLineHeight = m_pFont.GetHeight(e.Graphics);
         float lfYPos = rectMargin.Top;
-        int[] nColumns = { rectMargin.Left, rectMargin.Left + rectMargin.Width * 22 / 100, rectMargin.Left + rectMargin.Width * 36 / 100, rectMargin.Right };
+        int[] narrColumns = { rectMargin.Left, rectMargin.Left + rectMargin.Width * 22 / 100, rectMargin.Left + rectMargin.Width * 36 / 100, rectMargin.Right };
         for (; m_nNext < m_strarrSetting.Count; m_nNext++)
         {
             string[] strarrRow = { m_strarrSetting[m_nNext], m_strarrCurrent[m_nNext], m_strarrRange[m_nNext] };
             int nLines = 1;
             for (int nColumn = 0; nColumn < 3; nColumn++)
             {
-                strarrRow[nColumn] = WrapText(strarrRow[nColumn], (int)((nColumns[nColumn + 1] - nColumns[nColumn]) / m_pFont.Size));
+                strarrRow[nColumn] = WrapText(strarrRow[nColumn], (int)((narrColumns[nColumn + 1] - narrColumns[nColumn]) / m_pFont.Size));
                 nLines = Math.Max(nLines, strarrRow[nColumn].Split('\n').Length);
             }
             if (lfYPos + nLines * lfLineHeight > rectMargin.Bottom && lfYPos > rectMargin.Top)
@@ -62,7 +62,7 @@ public partial class CPrintOptions
             {
                 string[] strarrLines = strarrRow[nColumn].Split('\n');
                 for (int nLine = 0; nLine < strarrLines.Length; nLine++)
-                    e.Graphics.DrawString(strarrLines[nLine], m_pFont, m_pBrush, nColumns[nColumn], lfYPos + nLine * lfLineHeight);
+                    e.Graphics.DrawString(strarrLines[nLine], m_pFont, m_pBrush, narrColumns[nColumn], lfYPos + nLine * lfLineHeight);
             }
             lfYPos += nLines * lfLineHeight;
         }
