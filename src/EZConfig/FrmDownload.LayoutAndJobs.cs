@@ -153,11 +153,11 @@ namespace EZConfig
 			string strFile = m_tbFilepath.Text;
 			bool bReconnect = false;
 			FormConfigureProgressBar.m_bIsEscPress = false;
-			l_pDownloadProgress = new FormConfigureProgressBar(2, false);
-			l_pDownloadProgress.Text = Text;
-			l_pDownloadProgress[0].Text = GetStringLiteral("IDS_DOWNLOAD_PROGRESS");
-			l_pDownloadProgress[1].Text = GetStringLiteral("IDS_DOWNLOAD_ESCAPE");
-			m_pDevice.m_pDownloadPrgBar = l_pDownloadProgress;
+			m_pDownloadProgress = new FormConfigureProgressBar(2, false);
+			m_pDownloadProgress.Text = Text;
+			m_pDownloadProgress[0].Text = GetStringLiteral("IDS_DOWNLOAD_PROGRESS");
+			m_pDownloadProgress[1].Text = GetStringLiteral("IDS_DOWNLOAD_ESCAPE");
+			m_pDevice.m_pDownloadPrgBar = m_pDownloadProgress;
 			Progress_Delegate_Wrapper pProgress = new Progress_Delegate_Wrapper();
 			pProgress._theDelegate = new ProgressDelegate(ReportProgress);
 			DeviceHandler.m_pProgressCallback = pProgress;
@@ -166,7 +166,7 @@ namespace EZConfig
 			raise_m_pEventHandler(this, (int)m_downloadEvents.EV_ENABLECLOSE);
 			DeviceHandler.m_pProgressCallback = null;
 			m_pDevice.m_pDownloadPrgBar = null;
-			l_pDownloadProgress.Dispose();
+			m_pDownloadProgress.Dispose();
 			m_tbFilepath.Text = strFile;
 			if (!bDone && strResult != "") {
 				MessageBox.Show(this, strResult, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -64,7 +64,7 @@ public partial class frmDownload : System.Windows.Forms.Form
 	
 	private OpenFileDialog m_opendlg;
 	private HelpProvider m_pDownLoadhelpprovider;
-	private FormConfigureProgressBar l_pDownloadProgress;
+	private FormConfigureProgressBar m_pDownloadProgress;
 	public string m_strDeviceDetails;
 	public uint m_nDeviceType;
 	public bool m_bIsDownloadThreadFinished;
@@ -131,9 +131,9 @@ public partial class frmDownload : System.Windows.Forms.Form
 		long nPercent = f_iTotalBytesTransmitted * 100L / f_iTotalBytesToBeSent;
 		if(nPercent != (f_iTotalBytesTransmitted - f_iNumberOfBytesSentSinceLastUpdate) * 100L / f_iTotalBytesToBeSent)
 		{
-			l_pDownloadProgress.Invoke(new MethodInvoker(delegate {
-				l_pDownloadProgress.SetRange(0, 100);
-				l_pDownloadProgress.SetPos((int)nPercent);
+			m_pDownloadProgress.Invoke(new MethodInvoker(delegate {
+				m_pDownloadProgress.SetRange(0, 100);
+				m_pDownloadProgress.SetPos((int)nPercent);
 			}));
 		}
 		return m_pDevice.ReportProgress(f_iTransferType, f_iEventType, f_iNumberOfBytesSentSinceLastUpdate, f_iTotalBytesTransmitted, f_iTotalBytesToBeSent);
