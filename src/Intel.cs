@@ -103,8 +103,8 @@ internal class Intel
 				m_dwComprIndex++;
 
 				byte cLength = (byte)*pDest;
-				uint nChecksum = (uint)cLength;
-				ushort nRecordBytes = (ushort)cLength;
+				uint nChecksum = cLength;
+				ushort nRecordBytes = cLength;
 				pDest++;
 				m_dwComprIndex++;
 
