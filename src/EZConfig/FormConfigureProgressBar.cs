@@ -116,8 +116,7 @@ namespace EZConfig
         {
             if(disposing)
             {
-                System.ComponentModel.Container p = components;
-                if(p != null) p.Dispose();
+                if(components != null) components.Dispose();
             }
             base.Dispose(disposing);
         }
