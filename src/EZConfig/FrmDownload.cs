@@ -152,16 +152,12 @@ public partial class frmDownload : System.Windows.Forms.Form
 		if(m_bIsAuxDevice == l_bIsPopocketControlsAvailable)
 		{
 			m_nAuxDeviceAdjustment = 30;
-			System.Drawing.Size l_pSize = new System.Drawing.Size(512, 182);
-			m_gbFWDownLoad.Size = l_pSize;
-			System.Drawing.Point l_pLocation = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+88);
-			m_btnDwnToDev.Location = l_pLocation;
+			m_gbFWDownLoad.Size = new System.Drawing.Size(512, 182);
+			m_btnDwnToDev.Location = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+88);
 
-			l_pLocation = new System.Drawing.Point(384,m_nAuxDeviceAdjustment+48);
-			m_btnBrowse.Location = l_pLocation;
+			m_btnBrowse.Location = new System.Drawing.Point(384,m_nAuxDeviceAdjustment+48);
 
-			l_pLocation = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+48);
-			m_tbFilepath.Location = l_pLocation;
+			m_tbFilepath.Location = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+48);
 
 			m_CmbListOfDevices.Visible = l_bIsPopocketControlsAvailable;
 			m_lListOfDevices.Visible = l_bIsPopocketControlsAvailable;
@@ -170,17 +166,13 @@ public partial class frmDownload : System.Windows.Forms.Form
 		else
 		{
 			m_nAuxDeviceAdjustment = 0;
-			System.Drawing.Size l_pSize = new System.Drawing.Size(512, 152);
-			m_gbFWDownLoad.Size = l_pSize;
+			m_gbFWDownLoad.Size = new System.Drawing.Size(512, 152);
 			
-			System.Drawing.Point l_pLocation = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+88);
-			m_btnDwnToDev.Location = l_pLocation;
+			m_btnDwnToDev.Location = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+88);
 
-			l_pLocation = new System.Drawing.Point(384,m_nAuxDeviceAdjustment+48);
-			m_btnBrowse.Location = l_pLocation;
+			m_btnBrowse.Location = new System.Drawing.Point(384,m_nAuxDeviceAdjustment+48);
 
-			l_pLocation = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+48);
-			m_tbFilepath.Location = l_pLocation;
+			m_tbFilepath.Location = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+48);
 
 			m_CmbListOfDevices.Visible = false;
 			m_lListOfDevices.Visible = false;
