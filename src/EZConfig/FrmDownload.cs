@@ -148,8 +148,7 @@ public partial class frmDownload : System.Windows.Forms.Form
 
 	public void UpdateDownloadControls()
 	{
-		bool l_bIsPopocketControlsAvailable = true;
-		if(m_bIsAuxDevice == l_bIsPopocketControlsAvailable)
+		if(m_bIsAuxDevice)
 		{
 			m_nAuxDeviceAdjustment = 30;
 			m_gbFWDownLoad.Size = new System.Drawing.Size(512, 182);
@@ -159,8 +158,8 @@ public partial class frmDownload : System.Windows.Forms.Form
 
 			m_tbFilepath.Location = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+48);
 
-			m_CmbListOfDevices.Visible = l_bIsPopocketControlsAvailable;
-			m_lListOfDevices.Visible = l_bIsPopocketControlsAvailable;
+			m_CmbListOfDevices.Visible = true;
+			m_lListOfDevices.Visible = true;
 
 		}
 		else
