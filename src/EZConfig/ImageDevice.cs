@@ -35,26 +35,24 @@ namespace EZConfig
 			StringBuilder strHHDecoderVar;
 			if (m_pDeviceName.m_strBaseNumber == "31204745")//DocSMIB
 			{
-				DeviceName Device = f_pDevName;
-				if(Device.GetRevNumber() <= 1 && m_pDeviceName.GetRevNumber() <= 1)
+				if(f_pDevName.GetRevNumber() <= 1 && m_pDeviceName.GetRevNumber() <= 1)
 					bCompatible = true;
 
-				if ((Device.GetRevNumber() > 1 && m_pDeviceName.GetRevNumber() > 1) || bCompatible) //rev1.1 - rev2.x
+				if ((f_pDevName.GetRevNumber() > 1 && m_pDeviceName.GetRevNumber() > 1) || bCompatible) //rev1.1 - rev2.x
 				{
-					string strFileDeviceMajorVersion = Device.m_strBaseNumber;
+					string strFileDeviceMajorVersion = f_pDevName.m_strBaseNumber;
 					bCompatible = m_pDeviceName.m_strBaseNumber == strFileDeviceMajorVersion;
 				}
 			}			
 			
 			else if (m_pDeviceName.m_strBaseNumber == "31204741")//miscsm
 			{
-				DeviceName Device = f_pDevName;
-				if(Device.GetRevNumber() <= 1 && m_pDeviceName.GetRevNumber() <= 1)
+				if(f_pDevName.GetRevNumber() <= 1 && m_pDeviceName.GetRevNumber() <= 1)
 					bCompatible = true;
 
-				if ((Device.GetRevNumber() > 1 && m_pDeviceName.GetRevNumber() > 1) || bCompatible) //rev1.1 - rev2.x
+				if ((f_pDevName.GetRevNumber() > 1 && m_pDeviceName.GetRevNumber() > 1) || bCompatible) //rev1.1 - rev2.x
 				{
-					string strFileDeviceMajorVersion = Device.m_strBaseNumber;
+					string strFileDeviceMajorVersion = f_pDevName.m_strBaseNumber;
 					bCompatible = m_pDeviceName.m_strBaseNumber == strFileDeviceMajorVersion;
 				}
 			}			
@@ -63,16 +61,15 @@ namespace EZConfig
 
 			else if (m_pDeviceName.m_strBaseNumber == "31204734")//HD3100
 			{
-				DeviceName Device = f_pDevName;
-				if(Device.GetRevNumber() <= 6 && m_pDeviceName.GetRevNumber() <= 6)
+				if(f_pDevName.GetRevNumber() <= 6 && m_pDeviceName.GetRevNumber() <= 6)
 					bCompatible = true;
 
-				if(Device.GetRevNumber() >= 10 && Device.GetRevNumber() <=15 && m_pDeviceName.GetRevNumber() <= 6) //10 thru 15
+				if(f_pDevName.GetRevNumber() >= 10 && f_pDevName.GetRevNumber() <=15 && m_pDeviceName.GetRevNumber() <= 6) //10 thru 15
 					bCompatible = true;
 
-				if ((Device.GetRevNumber() >= 7 && m_pDeviceName.GetRevNumber() >= 7) || bCompatible) //7 - 10, 16 decoders and up
+				if ((f_pDevName.GetRevNumber() >= 7 && m_pDeviceName.GetRevNumber() >= 7) || bCompatible) //7 - 10, 16 decoders and up
 				{
-					string strFileDeviceMajorVersion = Device.m_strBaseNumber;
+					string strFileDeviceMajorVersion = f_pDevName.m_strBaseNumber;
 					bCompatible = m_pDeviceName.m_strBaseNumber == strFileDeviceMajorVersion;
 				}
 			}			
