@@ -64,7 +64,7 @@ public partial class frmDownload : System.Windows.Forms.Form
 	
 	private OpenFileDialog m_opendlg;
 	private HelpProvider m_pDownLoadhelpprovider;
-	private FormConfigureProgressBar l_pDownloadProgress;
+	private FormConfigureProgressBar m_pDownloadProgress;
 	public string m_strDeviceDetails;
 	public uint m_nDeviceType;
 	public bool m_bIsDownloadThreadFinished;
@@ -131,9 +131,9 @@ public partial class frmDownload : System.Windows.Forms.Form
 		long nPercent = f_iTotalBytesTransmitted * 100L / f_iTotalBytesToBeSent;
 		if(nPercent != (f_iTotalBytesTransmitted - f_iNumberOfBytesSentSinceLastUpdate) * 100L / f_iTotalBytesToBeSent)
 		{
-			l_pDownloadProgress.Invoke(new MethodInvoker(delegate {
-				l_pDownloadProgress.SetRange(0, 100);
-				l_pDownloadProgress.SetPos((int)nPercent);
+			m_pDownloadProgress.Invoke(new MethodInvoker(delegate {
+				m_pDownloadProgress.SetRange(0, 100);
+				m_pDownloadProgress.SetPos((int)nPercent);
 			}));
 		}
 		return m_pDevice.ReportProgress(f_iTransferType, f_iEventType, f_iNumberOfBytesSentSinceLastUpdate, f_iTotalBytesTransmitted, f_iTotalBytesToBeSent);
@@ -148,39 +148,30 @@ public partial class frmDownload : System.Windows.Forms.Form
 
 	public void UpdateDownloadControls()
 	{
-		bool l_bIsPopocketControlsAvailable = true;
-		if(m_bIsAuxDevice == l_bIsPopocketControlsAvailable)
+		if(m_bIsAuxDevice)
 		{
 			m_nAuxDeviceAdjustment = 30;
-			System.Drawing.Size l_pSize = new System.Drawing.Size(512, 182);
-			m_gbFWDownLoad.Size = l_pSize;
-			System.Drawing.Point l_pLocation = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+88);
-			m_btnDwnToDev.Location = l_pLocation;
+			m_gbFWDownLoad.Size = new System.Drawing.Size(512, 182);
+			m_btnDwnToDev.Location = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+88);
 
-			l_pLocation = new System.Drawing.Point(384,m_nAuxDeviceAdjustment+48);
-			m_btnBrowse.Location = l_pLocation;
+			m_btnBrowse.Location = new System.Drawing.Point(384,m_nAuxDeviceAdjustment+48);
 
-			l_pLocation = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+48);
-			m_tbFilepath.Location = l_pLocation;
+			m_tbFilepath.Location = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+48);
 
-			m_CmbListOfDevices.Visible = l_bIsPopocketControlsAvailable;
-			m_lListOfDevices.Visible = l_bIsPopocketControlsAvailable;
+			m_CmbListOfDevices.Visible = true;
+			m_lListOfDevices.Visible = true;
 
 		}
 		else
 		{
 			m_nAuxDeviceAdjustment = 0;
-			System.Drawing.Size l_pSize = new System.Drawing.Size(512, 152);
-			m_gbFWDownLoad.Size = l_pSize;
+			m_gbFWDownLoad.Size = new System.Drawing.Size(512, 152);
 			
-			System.Drawing.Point l_pLocation = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+88);
-			m_btnDwnToDev.Location = l_pLocation;
+			m_btnDwnToDev.Location = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+88);
 
-			l_pLocation = new System.Drawing.Point(384,m_nAuxDeviceAdjustment+48);
-			m_btnBrowse.Location = l_pLocation;
+			m_btnBrowse.Location = new System.Drawing.Point(384,m_nAuxDeviceAdjustment+48);
 
-			l_pLocation = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+48);
-			m_tbFilepath.Location = l_pLocation;
+			m_tbFilepath.Location = new System.Drawing.Point(24,m_nAuxDeviceAdjustment+48);
 
 			m_CmbListOfDevices.Visible = false;
 			m_lListOfDevices.Visible = false;
