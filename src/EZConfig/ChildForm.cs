@@ -90,8 +90,8 @@ namespace EZConfig
 
         public enum ZOOMTYPE {ZOOMOUT, ZOOMIN};
         
-        public  unsafe BITSTRING*    m_Text_1;
-        public string     m_Text_2;
+        public  unsafe BITSTRING*    m_pBitString;
+        public string     m_strText;
         
         public System.Windows.Forms.Cursor m_SCN_Cursor;
         public int m_zoomPer;
@@ -165,10 +165,10 @@ namespace EZConfig
 			Cursor.Current = Cursors.Default;
 		}
 
-        public unsafe void ChildForm_Setval(string tempStr, BITSTRING*    l_pbString)
+        public unsafe void ChildForm_Setval(string f_strText, BITSTRING*    f_pBitString)
         {
-            m_Text_2 = tempStr;
-            m_Text_1 = l_pbString;
+            m_strText = f_strText;
+            m_pBitString = f_pBitString;
         }
 
         public void InitializeControls( bool bStatus)
@@ -244,8 +244,8 @@ namespace EZConfig
 				if (ctrls[i].GetType().Equals(comboType) )
 				{
 					findType = true;
-					System.Windows.Forms.ComboBox textbox = ctrls[i] as System.Windows.Forms.ComboBox;
-					textbox.Text = cmd;
+					System.Windows.Forms.ComboBox pComboBox = ctrls[i] as System.Windows.Forms.ComboBox;
+					pComboBox.Text = cmd;
 					break;
 				}
 			}
@@ -309,12 +309,12 @@ namespace EZConfig
         {
             get
             {
-                System.Drawing.Image m_CurrentImage = new System.Drawing.Bitmap(m_picDisplayImg.Image.Width, 
+                System.Drawing.Image pCurrentImage = new System.Drawing.Bitmap(m_picDisplayImg.Image.Width, 
                     m_picDisplayImg.Image.Height);
-                System.Drawing.Graphics m_Graphics = System.Drawing.Graphics.FromImage(m_CurrentImage);
-                m_Graphics.DrawImage(m_picDisplayImg.Image, 0, 0);
-                m_Graphics.Dispose();
-                return m_CurrentImage;
+                System.Drawing.Graphics pGraphics = System.Drawing.Graphics.FromImage(pCurrentImage);
+                pGraphics.DrawImage(m_picDisplayImg.Image, 0, 0);
+                pGraphics.Dispose();
+                return pCurrentImage;
             }
         }
         private string GetStringLiteral(string f_pStrLiteralId)
