@@ -794,16 +794,14 @@ namespace EZConfig
                 {
                     if (m_pTxtEdgeSharpPer.Text.CompareTo(iTemp.ToString()) == 0)
                     {
-                        Int16 nTemp = iTemp;
-                        m_pTxtEdgeSharpPer.Text = nTemp.ToString();
+                        m_pTxtEdgeSharpPer.Text = iTemp.ToString();
                     }
                 }
                 else
                 {
                     if (!double.TryParse(m_pTxtEdgeSharpPer.Text, out dTemp) || (Int32)dTemp != iTemp)
                     {
-                        Int16 nTemp = iTemp;
-                        m_pTxtEdgeSharpPer.Text = nTemp.ToString();
+                        m_pTxtEdgeSharpPer.Text = iTemp.ToString();
                     }
 
                 }
@@ -813,9 +811,8 @@ namespace EZConfig
                     UpdateImage(m_ImgAttributes);
                 }
             }
-            catch (Exception pExc)
+            catch (Exception)
             {
-                string strEx = pExc.Message;
             }
 			
 		}
@@ -1363,10 +1360,9 @@ namespace EZConfig
 		#region UpdateImage
 		private void UpdateImage(CImageProcessing.ImageSettingAttribute f_ImgAttributes)
 		{
-            bool l_pResult = true;
 			try
 			{
-				if((m_pBitmapOriginal  ==	null) && (l_pResult ==	m_bBaselineImage))
+				if((m_pBitmapOriginal  ==	null) && m_bBaselineImage)
 					m_pBitmapOriginal  =	m_pPicImageView.Image as Bitmap;
 
                 m_pTempBitmap = m_pBaseBitmap;
@@ -1375,7 +1371,7 @@ namespace EZConfig
 				CImageProcessing ip = new CImageProcessing();
 				if(m_bIs8bitGrayScale == true)
 				{
-                    Bitmap  m_tempProcessedbitmap=null;
+                    Bitmap  pProcessedBitmap=null;
 					bool isJPEGFormat = false;
 					isJPEGFormat = IsJPEGFileFormat();
 					m_pTempBitmap = ip.ApplyImageSettings(m_pTempBitmap,f_ImgAttributes, isJPEGFormat);
@@ -1383,7 +1379,7 @@ namespace EZConfig
                     Bitmap  l_pBitmap = null;
                  
                     // Check for Base line or Processed Image and get the image view and convert as Bitmap
-                    if (l_pResult == m_bBaselineImage)
+                    if (m_bBaselineImage)
                     {
                         // Check for the Image Control is Assign to the Baseline Image viewer
                         if (m_pPicImageView.Image != null)
@@ -1391,7 +1387,7 @@ namespace EZConfig
                             Form objFormView = this.frmFullScrnForm;
                             if (objFormView != null)
                             {
-                                if (objFormView.Visible == l_pResult)
+                                if (objFormView.Visible)
                                 {
                                     if (m_pTempBitmap != null)
                                         l_pBitmap = new Bitmap(m_pTempBitmap, (this.tempPicBox.Image.Width), (this.tempPicBox.Image.Height));
@@ -1405,13 +1401,13 @@ namespace EZConfig
                                     if (m_pTempBitmap != null)
                                     {
                                         l_pBitmap = new Bitmap(m_pTempBitmap, (this.m_pPicImageView.Image.Width), (this.m_pPicImageView.Image.Height));
-                                        m_tempProcessedbitmap = new Bitmap(m_pTempBitmap, m_pTempBitmap.Width, m_pTempBitmap.Height);
+                                        pProcessedBitmap = new Bitmap(m_pTempBitmap, m_pTempBitmap.Width, m_pTempBitmap.Height);
                                     }
 
                                     if (null != l_pBitmap)
                                     {
                                         this.m_pPicImageView.Image = l_pBitmap;
-                                        this.m_pBitmapBaseLine = m_tempProcessedbitmap;
+                                        this.m_pBitmapBaseLine = pProcessedBitmap;
                                     }
 
                                 }
@@ -1423,13 +1419,13 @@ namespace EZConfig
                                 if (m_pTempBitmap != null)
                                 {
                                     l_pBitmap = new Bitmap(m_pTempBitmap, (this.m_pPicImageView.Image.Width), (this.m_pPicImageView.Image.Height));
-                                    m_tempProcessedbitmap = new Bitmap(m_pTempBitmap, m_pTempBitmap.Width, m_pTempBitmap.Height);
+                                    pProcessedBitmap = new Bitmap(m_pTempBitmap, m_pTempBitmap.Width, m_pTempBitmap.Height);
                                 }
 
                                 if (null != l_pBitmap)
                                 {
                                     this.m_pPicImageView.Image = l_pBitmap;
-                                    this.m_pBitmapBaseLine = m_tempProcessedbitmap;
+                                    this.m_pBitmapBaseLine = pProcessedBitmap;
                                 }
                             }
 
@@ -1701,9 +1697,8 @@ namespace EZConfig
 					m_pProcessedTab.Focus();
 				}
             }
-            catch (Exception All)
+            catch (Exception)
             {
-                string strgenexp = All.Message;
             }
 		}
 		#endregion
@@ -1794,12 +1789,11 @@ namespace EZConfig
         #region m_pPicProcessedImageView_MouseMove
         private void m_pPicProcessedImageView_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            bool l_pbRes = true;
             int nOriginalWidth = 0;
             int nOriginalHeight = 0;
             m_Img = ((PictureBox)sender).Image;
             m_tempbitmap = m_Img as Bitmap;
-            if ((m_pBtnCaptureImage.Enabled) || (m_pBtnCaptureProcess.Enabled) || (l_pbRes != Module1.g_bDeviceStatus))
+            if ((m_pBtnCaptureImage.Enabled) || (m_pBtnCaptureProcess.Enabled) || (!Module1.g_bDeviceStatus))
             {
                 if (m_Img != null)
                 {
@@ -1821,7 +1815,7 @@ namespace EZConfig
 								iX=(int)Math.Round((e.X*100)/dZoom);
 								iY=(int) Math.Round((e.Y*100)/dZoom);
 								if((iX)<=m_nMaxImgWidth && (iY)<=m_nMaxImgHeight && iX>=0  && iY>=0)
-									objMainWnd.m_panel2.Text = string.Format("( {0},{1} )", ((int)iX), (int)iY ); //Display Mouse coordinates on Status bar    
+									objMainWnd.m_panel2.Text = string.Format("( {0},{1} )", iX, iY ); //Display Mouse coordinates on Status bar    
 								else 
 									objMainWnd.m_panel2.Text = "";
                             }
@@ -1942,7 +1936,6 @@ namespace EZConfig
         #region Performimg Zoom/ZoomOut 
         private void ZoomInZoomOutTempPnl(System.Windows.Forms.PictureBox picBox)
         {
-            bool l_pResult = true;
             if (m_bIsPreviewModeOn == false)
             {
                 this.Cursor = Cursors.WaitCursor;
@@ -1950,7 +1943,7 @@ namespace EZConfig
                 ChangeTempPictureBoxSize(picBox);
                 #endregion
 
-                if (l_pResult == this.m_bBaselineImage)
+                if (this.m_bBaselineImage)
                     UpdateImage(m_ImgAttributes);
 
                 this.Cursor = Cursors.Default;
@@ -1962,7 +1955,7 @@ namespace EZConfig
         {
             double dfMag;
             //if one of the dimenssion, either width or height of the image is greater that the maxSize allowed
-            if (0 == (this.m_MouseButton))
+            if (MouseButton.LeftButton == this.m_MouseButton)
             {
                 if (pImageView.Image != null)
                 {
@@ -2048,10 +2041,9 @@ namespace EZConfig
         #region pnlProcessedView_MouseLeave
         public void pnlProcessView_MouseLeave(object sender, System.EventArgs e)
         {
-            bool l_pbRes = true;
             m_MouseState = MouseState.MouseUp;
             m_MovingLine = MovingLine.None;
-            if ((this.spotMagnifyStatus == true) && (l_pbRes == true))
+            if (this.spotMagnifyStatus == true)
             {
                 m_ZoomedImage.Hide();
             }
@@ -2107,7 +2099,6 @@ namespace EZConfig
         #region m_ptbCtrlImageOps_KeyUp
         private void m_ptbCtrlImageOps_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            bool l_pResult = true;
             if (e.KeyValue == (int)Keys.Tab && !e.Shift)
             {
                 if (m_pnlLeftDockBar != null)
@@ -2131,7 +2122,7 @@ namespace EZConfig
                     
                 }
             }
-            else if ((e.KeyValue == (int)Keys.Tab) && (e.Shift == l_pResult) &&  (m_pchkImgAutoFitImg != null))
+            else if ((e.KeyValue == (int)Keys.Tab) && e.Shift &&  (m_pchkImgAutoFitImg != null))
             {
                 m_iTempCouter++;
                 m_pchkImgAutoFitImg.Focus();
