@@ -26,14 +26,12 @@ namespace EZConfig
             Module1.BitBlt(hdcDest, 0, 0, width, height, hdcSrc, 0, 0, 0x00CC0020);
 
             IntPtr p = new IntPtr(hBitmap);
-            IntPtr dst = new IntPtr(hBitmap);
-            IntPtr src = new IntPtr(hBitmap);
             // The managed Bitmap is built before Cleanup runs, since Cleanup deletes the GDI
             // bitmap it is read from.
             System.Drawing.Bitmap capture;
-            using (System.Drawing.Image pSrc = System.Drawing.Image.FromHbitmap(src), pDst = System.Drawing.Image.FromHbitmap(dst), pImage = System.Drawing.Image.FromHbitmap(p))
+            using (System.Drawing.Image pImage = System.Drawing.Image.FromHbitmap(p))
             {
-                capture = new System.Drawing.Bitmap(pSrc, pDst.Width, pImage.Height);
+                capture = new System.Drawing.Bitmap(pImage, pImage.Width, pImage.Height);
             }
             Cleanup(f_Handle, hBitmap, hdcSrc, hdcDest);
             return capture;
