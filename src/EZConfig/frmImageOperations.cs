@@ -500,7 +500,7 @@ namespace EZConfig
 		#region Combo handle related function
 		private void SetComboHandle()
 		{
-			Form objParent	   = (Form) this.MdiParent;
+			Form objParent	   = this.MdiParent;
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			hComboHandle = objMainWnd.ComboHandel;
 		}
@@ -509,7 +509,7 @@ namespace EZConfig
 		#region   PortSetting Window Handel
 		private void SetPortSettingWinHandle()
 		{
-			Form objParent	   = (Form) this.MdiParent;			
+			Form objParent	   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			m_pnlPortSettings = objMainWnd.PortSettingWinHandel;
 		}
@@ -518,7 +518,7 @@ namespace EZConfig
 		#region ToolBar Window Handel
 		private void SetToolBarHandle()
 		{
-			Form objParent	   = (Form) this.MdiParent;			
+			Form objParent	   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			m_TBScn= objMainWnd.ToolBarHandel;
 		}
@@ -527,7 +527,7 @@ namespace EZConfig
 		#region LeftDockBar Window Handel
 		private void SetLeftDockBarWinHandle()
 		{
-			Form objParent	   = (Form) this.MdiParent;			
+			Form objParent	   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			m_pnlLeftDockBar = objMainWnd.LeftDockBarWinHandel;
 		}
@@ -536,7 +536,7 @@ namespace EZConfig
 		#region ImageSettingsWin Window Handel
 		private void SetImageSettingsWinHandle()
 		{
-			Form objParent	   = (Form) this.MdiParent;			
+			Form objParent	   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			m_pImageSettingsWin=objMainWnd.ImageSettingsWinHandel;
 		}
@@ -545,7 +545,7 @@ namespace EZConfig
 		#region TreeView Display Handle
 		private void SetTreeViewLftDisplayHandle()
 		{
-			Form objParent	   = (Form) this.MdiParent;			
+			Form objParent	   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			if(objMainWnd != null)
 			{
@@ -557,7 +557,7 @@ namespace EZConfig
 		#region autofit check box handle
 		private void SetAutoFitCheckBoxHandle()
 		{
-			Form objParent	   = (Form) this.MdiParent;			
+			Form objParent	   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			
 			if(objMainWnd!=null)
@@ -581,7 +581,7 @@ namespace EZConfig
 		/// </summary>
 		public void RefreshMouseCoordinate()
 		{
-			Form objParent = (Form)this.MdiParent;
+			Form objParent = this.MdiParent;
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			if (objMainWnd != null)
 			{
@@ -597,7 +597,7 @@ namespace EZConfig
 		{
 			bool blnRes=false;
 
-			Form objParent	   = (Form) this.MdiParent;			
+			Form objParent	   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			
 			if(objMainWnd !=null)
@@ -634,7 +634,7 @@ namespace EZConfig
 		#region g_pChkGammCorrection_CheckedChanged
 		private void m_pChkGammCorrection_CheckedChanged(object sender, System.EventArgs e)
 		{
-			Form objParent = (Form)this.MdiParent;
+			Form objParent = this.MdiParent;
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			if(objMainWnd!=null)
 			{
@@ -652,7 +652,7 @@ namespace EZConfig
 		#region private void m_pChkDocFilter_CheckedChanged
 		private void m_pChkDocFilter_CheckedChanged(object sender, System.EventArgs e)
 		{
-			Form objParent = (Form)this.MdiParent;
+			Form objParent = this.MdiParent;
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			if(objMainWnd!=null)
 			{
@@ -670,7 +670,7 @@ namespace EZConfig
 		#region private void m_pChkEdgeSharp_CheckedChanged
 		private void m_pChkEdgeSharp_CheckedChanged(object sender, System.EventArgs e)
 		{
-			Form objParent = (Form)this.MdiParent;
+			Form objParent = this.MdiParent;
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
 			if(objMainWnd!=null)
 			{
@@ -909,7 +909,7 @@ namespace EZConfig
 		private bool DocFilterState()
 		{
 		
-			Form objParent		   = (Form) this.MdiParent;			
+			Form objParent		   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;		
 
 			return objMainWnd.DocFilterEnablerChkState;
@@ -918,7 +918,7 @@ namespace EZConfig
 		#region GammaCorrState
 		private bool GammaCorrState()
 		{
-			Form objParent		   = (Form) this.MdiParent;			
+			Form objParent		   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;	
 			
 			return objMainWnd.GammaCorrEnablerChkState;
@@ -927,7 +927,7 @@ namespace EZConfig
 
 		private bool EdgeSharpState()
 		{
-			Form objParent		   = (Form) this.MdiParent;			
+			Form objParent		   = this.MdiParent;			
 			frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;	
 
 			return objMainWnd.EdgeSharpeningEnablerChkState;
@@ -1804,7 +1804,7 @@ namespace EZConfig
                 {                    
                     if (e != null)
                     {
-                        Form objParent = (Form)this.MdiParent;
+                        Form objParent = this.MdiParent;
                         frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
                         if (objMainWnd != null)
                         {
@@ -1863,7 +1863,7 @@ namespace EZConfig
             // clears the status bar values unless the cursor is waiting during auto capturing of the image
             if (this.m_pPicImageView.Cursor != Cursors.WaitCursor)
             {
-                Form objParent = (Form)this.MdiParent;
+                Form objParent = this.MdiParent;
                 frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
                 objMainWnd.m_panel2.Text = " "; //Display Mouse coordinates on Status bar 
                 objMainWnd.m_panel4.Text = " ";
@@ -1877,7 +1877,7 @@ namespace EZConfig
         {
             if (this.m_pPicProcessedImageView.Cursor == Cursors.Default)
             {
-                Form objParent = (Form)this.MdiParent;
+                Form objParent = this.MdiParent;
                 frmApplicationWindow objMainWnd = objParent as frmApplicationWindow;
                 objMainWnd.m_panel2.Text = " "; //Display Mouse coordinates on Status bar    
                 objMainWnd.m_panel4.Text = " ";
