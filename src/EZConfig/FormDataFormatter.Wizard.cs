@@ -100,7 +100,7 @@ namespace EZConfig
 			(this.button26 = AddControl<Button>(this.AuxPreSufTabPage, "Delete", 396, 98, 92)).Click += new EventHandler(this.OnAuxDelete_Click);
 			(this.button28 = AddControl<Button>(this.AuxPreSufTabPage, "Delete All", 396, 128, 92)).Click += new EventHandler(this.OnAuxDeleteAll_Click);
 
-			this.m_pLstBxAuxTermId = AddControl<ListBox>(this.AuxDataFormatTabPage, "", 8, 8, 380);
+			this.m_pLstBxAuxDataFormat = AddControl<ListBox>(this.AuxDataFormatTabPage, "", 8, 8, 380);
 			(this.button29 = AddControl<Button>(this.AuxDataFormatTabPage, "Add...", 396, 8, 92)).Click += new EventHandler(this.OnDataFormatAdd_Click);
 			(this.button30 = AddControl<Button>(this.AuxDataFormatTabPage, "Edit...", 396, 38, 92)).Click += new EventHandler(this.OnDataFormatEdit_Click);
 			(this.button31 = AddControl<Button>(this.AuxDataFormatTabPage, "Delete", 396, 68, 92)).Click += new EventHandler(this.OnDataFormatDelete_Click);
@@ -358,7 +358,7 @@ namespace EZConfig
 
 		private void UpdateAuxFormatListBox()
 		{
-			FillFormatListBox(m_pLstBxAuxTermId, m_pObArrayAuxFormat);
+			FillFormatListBox(m_pLstBxAuxDataFormat, m_pObArrayAuxFormat);
 		}
 
 		/// <summary>
@@ -419,9 +419,9 @@ namespace EZConfig
 
 		private void OnAuxDataforEditButton()
 		{
-			if (m_pLstBxAuxTermId.SelectedIndex >= 0)
+			if (m_pLstBxAuxDataFormat.SelectedIndex >= 0)
 			{
-				CreateAuxDataFormatPages(ref m_pStrarraySymbology, ref m_pStrarrayTermID, (FormatKeyEntry)m_pObArrayAuxFormat[m_pLstBxAuxTermId.SelectedIndex], m_bAuxPresent);
+				CreateAuxDataFormatPages(ref m_pStrarraySymbology, ref m_pStrarrayTermID, (FormatKeyEntry)m_pObArrayAuxFormat[m_pLstBxAuxDataFormat.SelectedIndex], m_bAuxPresent);
 				m_nCurrentChildFormIndex = 0;
 				((Form)m_pDataFormatterChildForms[0]).ShowDialog();
 			}
@@ -433,7 +433,7 @@ namespace EZConfig
 		private void OnDataFormatDelete_Click(object sender, EventArgs e)
 		{
 			bool bAux = m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format";
-			ListBox pListBox = bAux ? m_pLstBxAuxTermId : m_pLstBxDataFormat;
+			ListBox pListBox = bAux ? m_pLstBxAuxDataFormat : m_pLstBxDataFormat;
 			if (pListBox.SelectedIndex >= 0)
 			{
 				(bAux ? m_pObArrayAuxFormat : m_pObArrayFormat).RemoveAt(pListBox.SelectedIndex);
@@ -457,7 +457,7 @@ namespace EZConfig
 		/// </summary>
 		private void MoveDataFormat(bool f_bAux, int f_nStep)
 		{
-			ListBox pListBox = f_bAux ? m_pLstBxAuxTermId : m_pLstBxDataFormat;
+			ListBox pListBox = f_bAux ? m_pLstBxAuxDataFormat : m_pLstBxDataFormat;
 			ArrayList pObArrayFormat = f_bAux ? m_pObArrayAuxFormat : m_pObArrayFormat;
 			int nIndex = pListBox.SelectedIndex, nNewIndex = nIndex + f_nStep;
 			if (nIndex < 0 || nNewIndex < 0 || nNewIndex >= pObArrayFormat.Count)

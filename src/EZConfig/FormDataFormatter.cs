@@ -134,7 +134,7 @@ namespace EZConfig
 		private System.Windows.Forms.Button button40;
 		private System.Windows.Forms.Button button41;
 		private System.Windows.Forms.ListBox m_pLstBxAuxSymbology;
-		private System.Windows.Forms.ListBox m_pLstBxAuxTermId;
+		private System.Windows.Forms.ListBox m_pLstBxAuxDataFormat;
 		private System.Windows.Forms.GroupBox m_pGrpBxAuxFormatterState;
 		private System.Windows.Forms.RadioButton m_pRadioBtnAuxRequired;
 		private System.Windows.Forms.RadioButton m_pRadioBtnAuxOn;
