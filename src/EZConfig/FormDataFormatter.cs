@@ -716,14 +716,14 @@ namespace EZConfig
 
 			m_bPreSufAdded = true;
 
-			if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+			if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				CreateDataFormatPages(ref m_pStrarraySymbology, ref m_pStrarrayTermID, pNewDataFormat, m_bAux);
 
 				int nDataFormatSize = m_pObArrayFormat.Count;
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format" )
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format" )
 			{
                 CreateAuxDataFormatPages(ref m_pStrarraySymbology, ref m_pStrarrayTermID, pNewDataFormat, m_bAuxPresent);
 
@@ -741,12 +741,12 @@ namespace EZConfig
 		/// </summary>
 		private void OnDataFormatEdit_Click(object sender, System.EventArgs e)
 		{
-            if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+            if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				OnDataforEditButton();
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format" )
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format" )
 			{
 				OnAuxDataforEditButton();
 			}
@@ -757,12 +757,12 @@ namespace EZConfig
 		/// </summary>
 		private void OnDataFormatDeleteAll_Click(object sender, System.EventArgs e)
 		{
-			if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format" )
+			if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format" )
 			{
 				OnDataforDeleteAllButton(true);
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				OnDataforDeleteAllButton(false);
 			}
@@ -773,12 +773,12 @@ namespace EZConfig
 		/// </summary>
 		private void OnDataFormatMoveUp_Click(object sender, System.EventArgs e)
 		{
-			if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format")
+			if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format")
 			{
 				OnDataforMoveupButton(true);
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				OnDataforMoveupButton(false);
 			}
@@ -786,12 +786,12 @@ namespace EZConfig
 
 		private void OnDataFormatMoveDown_Click(object sender, System.EventArgs e)
 		{
-			if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format")
+			if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format")
 			{
 				OnDataforMovedownButton(true);
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				OnDataforMovedownButton(false);
 			}
@@ -1102,22 +1102,22 @@ namespace EZConfig
 		/// </summary>
 		private void OnPrefixEnable_Check(object sender, System.EventArgs e)
 		{
-			m_pStrPrefixOn = Convert.ToInt16(((CheckBox)sender).Checked == false ? 0 : 1).ToString();
+			m_pStrPrefixOn = (((CheckBox)sender).Checked == false ? 0 : 1).ToString();
 		}
 
 		private void OnSuffixEnable_Check(object sender, System.EventArgs e)
 		{
-			m_pStrSuffixOn = Convert.ToInt16(((CheckBox)sender).Checked == false ? 0 : 1).ToString();
+			m_pStrSuffixOn = (((CheckBox)sender).Checked == false ? 0 : 1).ToString();
 		}
 
 		private void OnPrefixCodid_Check(object sender, System.EventArgs e)
 		{
-			m_pStrCodeIDState = Convert.ToInt16(((CheckBox)sender).Checked == false ? 0 : 1).ToString();
+			m_pStrCodeIDState = (((CheckBox)sender).Checked == false ? 0 : 1).ToString();
 		}
 
 		private void OnPrefixAimid_Check(object sender, System.EventArgs e)
 		{
-			m_pStrAimIDState = Convert.ToInt16(((CheckBox)sender).Checked == false ? 0 : 1).ToString();
+			m_pStrAimIDState = (((CheckBox)sender).Checked == false ? 0 : 1).ToString();
 		}
 
 

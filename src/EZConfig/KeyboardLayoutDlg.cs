@@ -670,7 +670,7 @@ namespace EZConfig
 		/// </summary>
 		public string GetEnteredText()
 		{
-			return m_txtKeytext.Text.ToString();
+			return m_txtKeytext.Text;
 		}
 		/// <summary>
 		/// This method returns the Initialized variable value of the
