@@ -343,8 +343,7 @@ namespace EZConfig
 				CreatePrefixSuffixPages(ref pStrarraySymbology, ref pNewPrefixSuffix);
 
 				m_nCurrentChildFormIndex = 0;
-				Form ActiveFormName = m_pDataFormatterChildForms[0] as Form;
-				ActiveFormName.ShowDialog();
+				((Form)m_pDataFormatterChildForms[0]).ShowDialog();
 
 			}
 		}
@@ -377,9 +376,7 @@ namespace EZConfig
 			{
 				do
 				{
-					Form ActiveFormName = m_pDataFormatterChildForms[nCount] as Form;
-
-					ActiveFormName.DialogResult = DialogResult.Cancel;
+					((Form)m_pDataFormatterChildForms[nCount]).DialogResult = DialogResult.Cancel;
 
 					nCount++;
 				}while (nCount < m_pDataFormatterChildForms.Count);
@@ -719,8 +716,6 @@ namespace EZConfig
 			if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				CreateDataFormatPages(ref m_pStrarraySymbology, ref m_pStrarrayTermID, pNewDataFormat, m_bAux);
-
-				int nDataFormatSize = m_pObArrayFormat.Count;
 			}
 
 			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format" )
@@ -732,8 +727,7 @@ namespace EZConfig
 			// Whichever builder ran, the wizard starts at page 0 of m_pDataFormatterChildForms and
 			// blocks here until it closes.
 			m_nCurrentChildFormIndex = 0;
-			Form ActiveFormName = m_pDataFormatterChildForms[0] as Form;
-			ActiveFormName.ShowDialog();
+			((Form)m_pDataFormatterChildForms[0]).ShowDialog();
 		}
  
 		/// <summary>
@@ -1140,8 +1134,7 @@ namespace EZConfig
 				CreateAuxPrefixSuffixPages(ref pStrarraySymbology, ref pNewPrefixSuffix);
 
 				m_nCurrentChildFormIndex = 0;
-				Form ActiveFormName = m_pDataFormatterChildForms[0] as Form;
-				ActiveFormName.ShowDialog();
+				((Form)m_pDataFormatterChildForms[0]).ShowDialog();
 
 			}
 		}
@@ -1344,32 +1337,20 @@ namespace EZConfig
 
 			int nUpper;
 
-			System.Drawing.Size pSize = new System.Drawing.Size();
-
 			if(m_nCurrentChildFormIndex > 0)//we only do this if we have a current child form
 			{
-				Form pActiveForm = m_pDataFormatterChildForms[m_nCurrentChildFormIndex] as Form;
-				string strText = pActiveForm.Text;
-
-				pSize = pActiveForm.Size;
-
 				// An X of 0 is read as no previous point recorded yet.
 				if(m_prevPoint.X == 0)
 				{
 					m_prevPoint = form_loc;
 				}
 
-				pSize.Height = pSize.Height - 20;
-				pSize.Width = pSize.Width - 20;
-
 				nUpper = 0;
 				if (nUpper < m_pDataFormatterChildForms.Count)
 				{
 					do
 					{
-						Form ActiveFormName = m_pDataFormatterChildForms[nUpper] as Form;
-
-						ActiveFormName.Location = form_loc;
+						((Form)m_pDataFormatterChildForms[nUpper]).Location = form_loc;
 					}while (++nUpper < m_pDataFormatterChildForms.Count);
 				}
 				// Records the location applied to the pages for the next call.
