@@ -411,9 +411,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayPrefixSuffix[nUpper] as PreSufEntry;
 
-						string strTempSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strTempSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if(pPrefixSuffix.m_bIsAPrefix == true)
 							{
@@ -493,9 +491,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayPrefixSuffix[nUpper] as PreSufEntry;
 
-						string strTempSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strTempSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if(pPrefixSuffix.m_bIsAPrefix == false)
 							{
@@ -571,9 +567,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayAuxPrefixSuffix[nUpper] as PreSufEntry;
 
-						string strTempSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strTempSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if(pPrefixSuffix.m_bIsAPrefix == true)
 							{
@@ -647,9 +641,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayAuxPrefixSuffix[nUpper] as PreSufEntry;
 
-						string strTempSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strTempSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if(pPrefixSuffix.m_bIsAPrefix == false)
 							{
@@ -880,8 +872,7 @@ namespace EZConfig
 						{
 
 							PreSufEntry pPreSufTemp = m_pObArrayPrefixSuffix[nUpper2] as PreSufEntry;
-							string pStrtemp = pPreSufTemp.m_pStrSymbology;
-							if (m_pStrarraySymbology[nUpper1] == pStrtemp)
+							if (m_pStrarraySymbology[nUpper1] == pPreSufTemp.m_pStrSymbology)
 							{
 								bFound = true;
 								break;
@@ -924,8 +915,7 @@ namespace EZConfig
 						{
 
 							PreSufEntry pPreSufTemp = m_pObArrayAuxPrefixSuffix[nUpper2] as PreSufEntry;
-							string pStrtemp = pPreSufTemp.m_pStrSymbology;
-							if (m_pStrarraySymbology[nUpper1] == pStrtemp)
+							if (m_pStrarraySymbology[nUpper1] == pPreSufTemp.m_pStrSymbology)
 							{
 								bFound = true;
 								break;
@@ -1007,8 +997,6 @@ namespace EZConfig
 
 			PreSufEntry pPrefixSuffix;
 
-			string strSym;
-
 			string strSymbology = null;
 
 			if (GetCurrentSelection(ref strSymbology))
@@ -1021,9 +1009,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayPrefixSuffix[nUpper] as PreSufEntry;
 
-						strSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if (pPrefixSuffix != null)
 							{
@@ -1166,8 +1152,6 @@ namespace EZConfig
 
 			PreSufEntry pPrefixSuffix;
 
-			string strSym;
-
 			string strSymbology = null;
 
 
@@ -1181,9 +1165,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayAuxPrefixSuffix[nUpper] as PreSufEntry;
 
-						strSym = pPrefixSuffix.m_pStrSymbology;
-
-						if (strSymbology == strSym)
+						if (strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if (pPrefixSuffix != null)
 							{
