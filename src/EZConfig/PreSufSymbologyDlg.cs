@@ -51,10 +51,9 @@ namespace EZConfig
 		{
 			if (disposing)
 			{
-				Container container = components;
-				if (container != null)
+				if (components != null)
 				{
-					container.Dispose();
+					components.Dispose();
 				}
 			}
 			base.Dispose(disposing);
