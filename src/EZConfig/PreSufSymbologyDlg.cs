@@ -66,9 +66,9 @@ namespace EZConfig
 		/// </summary>
 		private void OnSymbologySelectionPage_Load(object sender, EventArgs e)
 		{
-			for (int num = 0; num < m_pStrarrSymbologyStrings.Count; num++)
+			for (int nIndex = 0; nIndex < m_pStrarrSymbologyStrings.Count; nIndex++)
 			{
-				m_ComboBxSymbologyList.Items.Add(m_pStrarrSymbologyStrings[num]);
+				m_ComboBxSymbologyList.Items.Add(m_pStrarrSymbologyStrings[nIndex]);
 			}
 			if (m_ComboBxSymbologyList.Items.Count > 0)
 			{
