@@ -80,7 +80,7 @@ namespace EZConfig
 			if (m_pChkBxApplyFormat.Checked)
 			{
 				m_pCmbBxTermId.Enabled = false;
-				int nIndex = m_pCmbBxTermId.FindString("Any Terminal");
+				int nIndex = m_pCmbBxTermId.FindString(m_pStrANY_TERMINAL);
 				m_pCmbBxTermId.SelectedIndex = nIndex;
 				m_pChkBxApplyFormat.Focus();
 			}
