@@ -15,9 +15,9 @@ namespace EZConfig
         public string m_pStrLeft;
         public string m_pStrRight;
 
-        public void SetData( string f_pStrPrefix, string f_pStrLeft, string f_pStrRight )
+        public void SetData( string f_pStrData, string f_pStrLeft, string f_pStrRight )
         {
-            m_pStrData = f_pStrPrefix;
+            m_pStrData = f_pStrData;
             m_pStrLeft  = f_pStrLeft;
             m_pStrRight = f_pStrRight;
         }
