@@ -134,7 +134,7 @@ namespace EZConfig
 		private System.Windows.Forms.Button button40;
 		private System.Windows.Forms.Button button41;
 		private System.Windows.Forms.ListBox m_pLstBxAuxSymbology;
-		private System.Windows.Forms.ListBox m_pLstBxAuxTermId;
+		private System.Windows.Forms.ListBox m_pLstBxAuxDataFormat;
 		private System.Windows.Forms.GroupBox m_pGrpBxAuxFormatterState;
 		private System.Windows.Forms.RadioButton m_pRadioBtnAuxRequired;
 		private System.Windows.Forms.RadioButton m_pRadioBtnAuxOn;
@@ -343,8 +343,7 @@ namespace EZConfig
 				CreatePrefixSuffixPages(ref pStrarraySymbology, ref pNewPrefixSuffix);
 
 				m_nCurrentChildFormIndex = 0;
-				Form ActiveFormName = m_pDataFormatterChildForms[0] as Form;
-				ActiveFormName.ShowDialog();
+				((Form)m_pDataFormatterChildForms[0]).ShowDialog();
 
 			}
 		}
@@ -377,9 +376,7 @@ namespace EZConfig
 			{
 				do
 				{
-					Form ActiveFormName = m_pDataFormatterChildForms[nCount] as Form;
-
-					ActiveFormName.DialogResult = DialogResult.Cancel;
+					((Form)m_pDataFormatterChildForms[nCount]).DialogResult = DialogResult.Cancel;
 
 					nCount++;
 				}while (nCount < m_pDataFormatterChildForms.Count);
@@ -414,9 +411,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayPrefixSuffix[nUpper] as PreSufEntry;
 
-						string strTempSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strTempSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if(pPrefixSuffix.m_bIsAPrefix == true)
 							{
@@ -496,9 +491,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayPrefixSuffix[nUpper] as PreSufEntry;
 
-						string strTempSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strTempSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if(pPrefixSuffix.m_bIsAPrefix == false)
 							{
@@ -574,9 +567,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayAuxPrefixSuffix[nUpper] as PreSufEntry;
 
-						string strTempSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strTempSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if(pPrefixSuffix.m_bIsAPrefix == true)
 							{
@@ -650,9 +641,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayAuxPrefixSuffix[nUpper] as PreSufEntry;
 
-						string strTempSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strTempSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if(pPrefixSuffix.m_bIsAPrefix == false)
 							{
@@ -716,14 +705,12 @@ namespace EZConfig
 
 			m_bPreSufAdded = true;
 
-			if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+			if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				CreateDataFormatPages(ref m_pStrarraySymbology, ref m_pStrarrayTermID, pNewDataFormat, m_bAux);
-
-				int nDataFormatSize = m_pObArrayFormat.Count;
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format" )
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format" )
 			{
                 CreateAuxDataFormatPages(ref m_pStrarraySymbology, ref m_pStrarrayTermID, pNewDataFormat, m_bAuxPresent);
 
@@ -732,8 +719,7 @@ namespace EZConfig
 			// Whichever builder ran, the wizard starts at page 0 of m_pDataFormatterChildForms and
 			// blocks here until it closes.
 			m_nCurrentChildFormIndex = 0;
-			Form ActiveFormName = m_pDataFormatterChildForms[0] as Form;
-			ActiveFormName.ShowDialog();
+			((Form)m_pDataFormatterChildForms[0]).ShowDialog();
 		}
  
 		/// <summary>
@@ -741,12 +727,12 @@ namespace EZConfig
 		/// </summary>
 		private void OnDataFormatEdit_Click(object sender, System.EventArgs e)
 		{
-            if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+            if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				OnDataforEditButton();
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format" )
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format" )
 			{
 				OnAuxDataforEditButton();
 			}
@@ -757,12 +743,12 @@ namespace EZConfig
 		/// </summary>
 		private void OnDataFormatDeleteAll_Click(object sender, System.EventArgs e)
 		{
-			if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format" )
+			if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format" )
 			{
 				OnDataforDeleteAllButton(true);
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				OnDataforDeleteAllButton(false);
 			}
@@ -773,12 +759,12 @@ namespace EZConfig
 		/// </summary>
 		private void OnDataFormatMoveUp_Click(object sender, System.EventArgs e)
 		{
-			if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format")
+			if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format")
 			{
 				OnDataforMoveupButton(true);
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				OnDataforMoveupButton(false);
 			}
@@ -786,12 +772,12 @@ namespace EZConfig
 
 		private void OnDataFormatMoveDown_Click(object sender, System.EventArgs e)
 		{
-			if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Aux Data Format")
+			if (m_TabCntrlDataFormatter.SelectedTab.Text == "Aux Data Format")
 			{
 				OnDataforMovedownButton(true);
 			}
 
-			else if (m_TabCntrlDataFormatter.SelectedTab.Text.ToString() == "Data Format")
+			else if (m_TabCntrlDataFormatter.SelectedTab.Text == "Data Format")
 			{
 				OnDataforMovedownButton(false);
 			}
@@ -886,8 +872,7 @@ namespace EZConfig
 						{
 
 							PreSufEntry pPreSufTemp = m_pObArrayPrefixSuffix[nUpper2] as PreSufEntry;
-							string pStrtemp = pPreSufTemp.m_pStrSymbology;
-							if (m_pStrarraySymbology[nUpper1] == pStrtemp)
+							if (m_pStrarraySymbology[nUpper1] == pPreSufTemp.m_pStrSymbology)
 							{
 								bFound = true;
 								break;
@@ -930,8 +915,7 @@ namespace EZConfig
 						{
 
 							PreSufEntry pPreSufTemp = m_pObArrayAuxPrefixSuffix[nUpper2] as PreSufEntry;
-							string pStrtemp = pPreSufTemp.m_pStrSymbology;
-							if (m_pStrarraySymbology[nUpper1] == pStrtemp)
+							if (m_pStrarraySymbology[nUpper1] == pPreSufTemp.m_pStrSymbology)
 							{
 								bFound = true;
 								break;
@@ -1013,8 +997,6 @@ namespace EZConfig
 
 			PreSufEntry pPrefixSuffix;
 
-			string strSym;
-
 			string strSymbology = null;
 
 			if (GetCurrentSelection(ref strSymbology))
@@ -1027,9 +1009,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayPrefixSuffix[nUpper] as PreSufEntry;
 
-						strSym = pPrefixSuffix.m_pStrSymbology;
-
-						if(strSymbology == strSym)
+						if(strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if (pPrefixSuffix != null)
 							{
@@ -1102,22 +1082,22 @@ namespace EZConfig
 		/// </summary>
 		private void OnPrefixEnable_Check(object sender, System.EventArgs e)
 		{
-			m_pStrPrefixOn = Convert.ToInt16(((CheckBox)sender).Checked == false ? 0 : 1).ToString();
+			m_pStrPrefixOn = (((CheckBox)sender).Checked == false ? 0 : 1).ToString();
 		}
 
 		private void OnSuffixEnable_Check(object sender, System.EventArgs e)
 		{
-			m_pStrSuffixOn = Convert.ToInt16(((CheckBox)sender).Checked == false ? 0 : 1).ToString();
+			m_pStrSuffixOn = (((CheckBox)sender).Checked == false ? 0 : 1).ToString();
 		}
 
 		private void OnPrefixCodid_Check(object sender, System.EventArgs e)
 		{
-			m_pStrCodeIDState = Convert.ToInt16(((CheckBox)sender).Checked == false ? 0 : 1).ToString();
+			m_pStrCodeIDState = (((CheckBox)sender).Checked == false ? 0 : 1).ToString();
 		}
 
 		private void OnPrefixAimid_Check(object sender, System.EventArgs e)
 		{
-			m_pStrAimIDState = Convert.ToInt16(((CheckBox)sender).Checked == false ? 0 : 1).ToString();
+			m_pStrAimIDState = (((CheckBox)sender).Checked == false ? 0 : 1).ToString();
 		}
 
 
@@ -1140,8 +1120,7 @@ namespace EZConfig
 				CreateAuxPrefixSuffixPages(ref pStrarraySymbology, ref pNewPrefixSuffix);
 
 				m_nCurrentChildFormIndex = 0;
-				Form ActiveFormName = m_pDataFormatterChildForms[0] as Form;
-				ActiveFormName.ShowDialog();
+				((Form)m_pDataFormatterChildForms[0]).ShowDialog();
 
 			}
 		}
@@ -1173,8 +1152,6 @@ namespace EZConfig
 
 			PreSufEntry pPrefixSuffix;
 
-			string strSym;
-
 			string strSymbology = null;
 
 
@@ -1188,9 +1165,7 @@ namespace EZConfig
 					{
 						pPrefixSuffix = m_pObArrayAuxPrefixSuffix[nUpper] as PreSufEntry;
 
-						strSym = pPrefixSuffix.m_pStrSymbology;
-
-						if (strSymbology == strSym)
+						if (strSymbology == pPrefixSuffix.m_pStrSymbology)
 						{
 							if (pPrefixSuffix != null)
 							{
@@ -1344,32 +1319,20 @@ namespace EZConfig
 
 			int nUpper;
 
-			System.Drawing.Size pSize = new System.Drawing.Size();
-
 			if(m_nCurrentChildFormIndex > 0)//we only do this if we have a current child form
 			{
-				Form pActiveForm = m_pDataFormatterChildForms[m_nCurrentChildFormIndex] as Form;
-				string strText = pActiveForm.Text;
-
-				pSize = pActiveForm.Size;
-
 				// An X of 0 is read as no previous point recorded yet.
 				if(m_prevPoint.X == 0)
 				{
 					m_prevPoint = form_loc;
 				}
 
-				pSize.Height = pSize.Height - 20;
-				pSize.Width = pSize.Width - 20;
-
 				nUpper = 0;
 				if (nUpper < m_pDataFormatterChildForms.Count)
 				{
 					do
 					{
-						Form ActiveFormName = m_pDataFormatterChildForms[nUpper] as Form;
-
-						ActiveFormName.Location = form_loc;
+						((Form)m_pDataFormatterChildForms[nUpper]).Location = form_loc;
 					}while (++nUpper < m_pDataFormatterChildForms.Count);
 				}
 				// Records the location applied to the pages for the next call.

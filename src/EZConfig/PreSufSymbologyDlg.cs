@@ -51,10 +51,9 @@ namespace EZConfig
 		{
 			if (disposing)
 			{
-				Container container = components;
-				if (container != null)
+				if (components != null)
 				{
-					container.Dispose();
+					components.Dispose();
 				}
 			}
 			base.Dispose(disposing);
@@ -67,9 +66,9 @@ namespace EZConfig
 		/// </summary>
 		private void OnSymbologySelectionPage_Load(object sender, EventArgs e)
 		{
-			for (int num = 0; num < m_pStrarrSymbologyStrings.Count; num++)
+			for (int nIndex = 0; nIndex < m_pStrarrSymbologyStrings.Count; nIndex++)
 			{
-				m_ComboBxSymbologyList.Items.Add(m_pStrarrSymbologyStrings[num]);
+				m_ComboBxSymbologyList.Items.Add(m_pStrarrSymbologyStrings[nIndex]);
 			}
 			if (m_ComboBxSymbologyList.Items.Count > 0)
 			{
