@@ -241,7 +241,7 @@ namespace EZConfig
 			this.m_mnuScnWINDOW.Popup += new EventHandler(this.OnWindowPopup_Click);
 			this.m_mnuScnWINDOW_CASCADE.Click += new EventHandler(this.m_mnuScnWINDOW_CASCADE_Click);
 			this.m_mnuScnWINDOW_TILE.Click += new EventHandler(this.m_mnuScnWINDOW_TILE_Click);
-			this.m_mnuScnWINDOW_CLOSEALL.Click += new EventHandler(this.m_mnuScnFileCloseALL_Click);
+			this.m_mnuScnWINDOW_CLOSEALL.Click += new EventHandler(this.m_mnuScnWINDOW_CLOSEALL_Click);
 			this.mnuItemConfNext.Click += new EventHandler(this.OnWindowNext_Click);
 			this.mnuItemConfPrev.Click += new EventHandler(this.OnWindowPrev_Click);
 			this.m_mnuScnHELP_TOPICS.Click += new EventHandler(this.m_mnuScnHELP_TOPICS_Click);
@@ -709,8 +709,8 @@ namespace EZConfig
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.frmApplicationWindow_Closing);
 			this.Closed += new EventHandler(this.frmApplicationWindow_Closed);
 			this.MdiChildActivate += new EventHandler(this.frmApplicationWindow_MdiChildActivate);
-			this.Activated += new EventHandler(this.frmApplicationWindow_ChildActivate);
-			this.Resize += new EventHandler(this.frmImageOperations_Resize);
+			this.Activated += new EventHandler(this.frmApplicationWindow_Activated);
+			this.Resize += new EventHandler(this.frmApplicationWindow_Resize);
 			this.Load += new EventHandler(this.pnlDockBar_Resize);	// Mono scales the dock bar's controls after its Resize
 			this.ResumeLayout(false);
 		}

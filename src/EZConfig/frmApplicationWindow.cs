@@ -722,7 +722,7 @@ namespace EZConfig {
 		/// </summary>
 		/// <param name="sender">Sender of Event</param>
 		/// <param name="e">Event Arguments</param>
-		private void frmApplicationWindow_ChildActivate(object sender, EventArgs e) {
+		private void frmApplicationWindow_Activated(object sender, EventArgs e) {
 			if(m_pFrmProgressBar != null && !m_pFrmProgressBar.IsDisposed) {
 				m_pFrmProgressBar.Focus();
 			}
@@ -805,7 +805,7 @@ namespace EZConfig {
 			}
 		}
 
-		private void m_mnuScnFileCloseALL_Click(object sender, EventArgs e) {
+		private void m_mnuScnWINDOW_CLOSEALL_Click(object sender, EventArgs e) {
 			int nIndex = 1;
 			int nCount = MdiChildren.Length;
 			while (nIndex < nCount) {
@@ -1008,7 +1008,7 @@ namespace EZConfig {
 		/// </summary>
 		/// <param name="sender">Sender</param>
 		/// <param name="e">Event Arguements</param>
-		private void frmImageOperations_Resize(object sender, EventArgs e) {
+		private void frmApplicationWindow_Resize(object sender, EventArgs e) {
 			bool bIsImgViewActive = true;
 			int max_y;
 			StatusBar psb;
