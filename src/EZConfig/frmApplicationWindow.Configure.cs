@@ -168,7 +168,7 @@ namespace EZConfig
 				return;
 			}
 			GetAllConfigureControlSettings();
-			if (!DisplayErrorMessageForReSync()) {
+			if (!WaitForReSync()) {
 				MessageBox.Show(this, GetStringLiteral("IDS_RESYNC"), Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}

@@ -2470,7 +2470,7 @@ namespace EZConfig {
 		/// <summary>
 		/// Waits up to six seconds for the sub product to be connected again.
 		/// </summary>
-		private bool DisplayErrorMessageForReSync() {
+		private bool WaitForReSync() {
 			uint nStartTime = Module1.GetTickCount();
 			while (m_pDevice.IsSubProductConnected() != true) {
 				if (Module1.GetTickCount() - nStartTime >= 6000u) {
