@@ -215,7 +215,7 @@ namespace EZConfig
 		/// Device > Interface Select: switches the device's automatic interface detection.
 		/// </summary>
 		private void m_mnuScnDEVICE_INTERFACE_SELECT_Click(object sender, EventArgs e) {
-			int nSelection = m_bInterfaceConfigSelection == 1 ? 0 : 1;
+			int nSelection = m_nInterfaceConfigSelection == 1 ? 0 : 1;
 			if (DeviceHandler.GetValue(SendDeviceCommand("CBLSNS" + nSelection, '.')) != null) {
 				FormInterfacePanelString(nSelection, true);
 			}
@@ -228,7 +228,7 @@ namespace EZConfig
 		/// the device has none.
 		/// </summary>
 		private void FormInterfacePanelString(int f_nSelection, bool f_bEnabled) {
-			m_bInterfaceConfigSelection = (short)f_nSelection;
+			m_nInterfaceConfigSelection = (short)f_nSelection;
 			m_strCableType = !f_bEnabled ? "" : GetStringLiteral(f_nSelection == 1 ? "IDS_INTERFACE_AUTO" : "IDS_INTERFACE_FIXED");
 			m_mnuScnDEVICE_INTERFACE_SELECT.Checked = f_bEnabled && f_nSelection == 1;
 			m_panelInterfaceConfigStatus.Text = m_strCableType;

@@ -20,7 +20,7 @@ namespace EZConfig {
 	[PermissionSet(SecurityAction.Demand, Name="FullTrust")]
 	public partial class frmApplicationWindow : Form {
 		// Variable used to store the selection of the serial port
-		private short m_bInterfaceConfigSelection = 0;
+		private short m_nInterfaceConfigSelection = 0;
 
 		#region Controls and Variables
 		private System.Windows.Forms.PictureBox m_PicDeviceImage;
