@@ -240,7 +240,7 @@ namespace EZConfig
 				}
 				if (pNode == null) {
 					pNode = new TreeNode(strParts[0]);
-					pNode.Tag = (int)Enum.Parse(typeof(m_treeKey), strParts[0], true);
+					pNode.Tag = (int)Enum.Parse(typeof(TreeKey), strParts[0], true);
 					m_trvLeftDisplay.Nodes.Insert(m_trvLeftDisplay.Nodes.Count - 2, pNode);
 				}
 				for (int nPart = 1; nPart < strParts.Length; nPart++) {
@@ -283,9 +283,9 @@ namespace EZConfig
 			m_arrTreeNodes = null;
 			for (int idx = m_trvLeftDisplay.Nodes.Count - 1; idx >= 0; idx--) {
 				int nKey = (int)m_trvLeftDisplay.Nodes[idx].Tag;
-				if (nKey == (int)m_treeKey.CONFIGURE) {
+				if (nKey == (int)TreeKey.CONFIGURE) {
 					m_trvLeftDisplay.Nodes[idx].Nodes.Clear();
-				} else if (nKey == (int)m_treeKey.SYMBOLOGIES || nKey == (int)m_treeKey.LINEAR) {
+				} else if (nKey == (int)TreeKey.SYMBOLOGIES || nKey == (int)TreeKey.LINEAR) {
 					m_trvLeftDisplay.Nodes[idx].Remove();
 				}
 			}

@@ -361,10 +361,10 @@ namespace EZConfig
 			this.m_trvLeftDisplay.PathSeparator = ".";
 			this.m_trvLeftDisplay.Nodes.AddRange(new TreeNode[] { new TreeNode("Scan"), new TreeNode("Configure"),
 				new TreeNode("Imaging"), new TreeNode("Download") });
-			this.m_trvLeftDisplay.Nodes[0].Tag = (int)m_treeKey.SCAN;
-			this.m_trvLeftDisplay.Nodes[1].Tag = (int)m_treeKey.CONFIGURE;
-			this.m_trvLeftDisplay.Nodes[2].Tag = (int)m_treeKey.IMAGING;
-			this.m_trvLeftDisplay.Nodes[3].Tag = (int)m_treeKey.DOWNLOAD;
+			this.m_trvLeftDisplay.Nodes[0].Tag = (int)TreeKey.SCAN;
+			this.m_trvLeftDisplay.Nodes[1].Tag = (int)TreeKey.CONFIGURE;
+			this.m_trvLeftDisplay.Nodes[2].Tag = (int)TreeKey.IMAGING;
+			this.m_trvLeftDisplay.Nodes[3].Tag = (int)TreeKey.DOWNLOAD;
 			this.m_trvLeftDisplay.BeforeSelect += new TreeViewCancelEventHandler(this.trvLeftDisplay_BeforeSelect);
 			this.m_trvLeftDisplay.AfterSelect += new TreeViewEventHandler(this.trvLeftDisplay_AfterSelect);
 			this.m_pnlDeviceInfo.Bounds = new Rectangle(8, 430, 185, 104);

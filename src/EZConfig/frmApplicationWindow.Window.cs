@@ -76,14 +76,14 @@ namespace EZConfig
 				pRoot = pRoot.Parent;
 			}
 			m_nCurrentSelModule = (int)pRoot.Tag;
-			switch ((m_treeKey)m_nCurrentSelModule) {
-			case m_treeKey.SCAN:
+			switch ((TreeKey)m_nCurrentSelModule) {
+			case TreeKey.SCAN:
 				m_CurrentNode = CurrentSelection.SCAN_VIEW;
 				break;
-			case m_treeKey.IMAGING:
+			case TreeKey.IMAGING:
 				m_CurrentNode = CurrentSelection.IMAGING_VIEW;
 				break;
-			case m_treeKey.DOWNLOAD:
+			case TreeKey.DOWNLOAD:
 				m_CurrentNode = CurrentSelection.DOWNLOAD_VIEW;
 				break;
 			default:

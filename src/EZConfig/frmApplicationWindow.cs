@@ -1574,12 +1574,12 @@ namespace EZConfig {
 		/// </summary>
 		private void mnuRestoreDefaultLayout_Click(object sender, EventArgs e) {
 			switch (m_nCurrentSelModule) {
-			case (int)m_treeKey.SCAN:
+			case (int)TreeKey.SCAN:
 				SetScanDataDefaultSettings();
 				SetTreeDefaultSettings();
 				m_bRestoreScanModule = false;
 				break;
-			case (int)m_treeKey.IMAGING:
+			case (int)TreeKey.IMAGING:
 				SetTreeDefaultSettings();
 				SetImagingDefaultLayout();
 				break;
@@ -3082,7 +3082,7 @@ namespace EZConfig {
 
 		public delegate void RunOnSameThreadUpdateTreenode();
 
-		public enum m_treeKey : int {
+		public enum TreeKey : int {
 			SCAN = 30,
 			CONFIGURE = 31,
 			SYMBOLOGIES = 32,
