@@ -634,7 +634,6 @@ namespace EZConfig {
 		/// else - hide
 		/// </param>
 		private void ShowPortSettingWindow(bool f_bShow) {
-			bool bIsImgViewActive = true;
 			// Toggole window visible state
 			m_pnlPortSettings.Visible = f_bShow;
 			// Toggle splitter state
@@ -644,7 +643,7 @@ namespace EZConfig {
 			m_mnuScnViewPortSettings.Checked = f_bShow;
 			m_TBScnCommPort.Pushed = f_bShow;
 			if (m_ImagingView != null) {
-				if (m_ImagingView.Visible == bIsImgViewActive) {
+				if (m_ImagingView.Visible) {
 					m_ImagingView.AdjustView();
 				}
 			}
@@ -740,7 +739,6 @@ namespace EZConfig {
 		/// Resizes the controls of the left dock bar.
 		/// </summary>
 		private void pnlDockBar_Resize(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			if (m_bStatus != true) {
 				int nOffset = m_pnlLeftDockBar.Width - 25;
 				m_btnCloseDockBar.Left = m_pnlLeftDockBar.Left + nOffset;
@@ -772,7 +770,7 @@ namespace EZConfig {
 			}
 			m_pnlLeftDockBar.Invalidate();
 			m_pnlDeviceInfo.Invalidate();
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 				m_ImagingView.Invalidate();
 			}
@@ -783,11 +781,10 @@ namespace EZConfig {
 		/// Closes the left dock bar.
 		/// </summary>
 		private void btnCloseDockBar_Click(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			m_pnlLeftDockBar.Hide();
 			m_sptLeftDisplay.Hide();
 			m_bFloating = false;
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 			}
 		}
@@ -1009,7 +1006,6 @@ namespace EZConfig {
 		/// <param name="sender">Sender</param>
 		/// <param name="e">Event Arguements</param>
 		private void frmApplicationWindow_Resize(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			int max_y;
 			StatusBar psb;
 			Panel m_pMDIDockBar = this.m_pnlCurrent;
@@ -1036,7 +1032,7 @@ namespace EZConfig {
 			}
 
 			if(m_ImagingView != null) {
-				if(m_ImagingView.Visible == bIsImgViewActive) {
+				if(m_ImagingView.Visible) {
 					m_ImagingView.AdjustView();
 				}
 			}
@@ -1307,7 +1303,6 @@ namespace EZConfig {
 		/// Show or hide the port settings window from the toolbar
 		/// </summary>
 		private void PortSettingsFromToolbar(object f_sender, EventArgs f_pEvent) {
-			bool bIsImgViewActive = true;
 			if (m_pnlPortSettings.Visible) {
 				m_pnlPortSettings.Visible = false;
 				m_sptPortSetting.Visible = false;
@@ -1317,7 +1312,7 @@ namespace EZConfig {
 			}
 			m_mnuScnViewPortSettings.Checked = m_pnlPortSettings.Visible;
 			m_mnuScnCOMMUNICATIONS_PORTSETTINGS.Checked = m_pnlPortSettings.Visible;
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 				m_ImagingView.Invalidate();
 			}
@@ -1356,12 +1351,11 @@ namespace EZConfig {
 		/// Show or hide the toolbar
 		/// </summary>
 		private void ShowHideToolbar(object f_sender, EventArgs f_pEvent) {
-			bool bIsImgViewActive = true;
 			MenuItem pMenuItem = f_sender as MenuItem;
 			pMenuItem.Checked = !pMenuItem.Checked;
 			m_TBScn.Visible = pMenuItem.Checked;
 			ShowHideGroupTableComboBox(pMenuItem.Checked);
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 			}
 		}
@@ -1440,13 +1434,12 @@ namespace EZConfig {
 		}
 
 		private void PortSetting_Close(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			m_sptPortSetting.Visible = false;
 			m_pnlPortSettings.Visible = false;
 			m_mnuScnViewPortSettings.Checked = false;
 			m_mnuScnCOMMUNICATIONS_PORTSETTINGS.Checked = false;
 			m_TBScnCommPort.Pushed = false;
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 			}
 		}
@@ -1476,7 +1469,6 @@ namespace EZConfig {
 		/// Show or hide the image settings window
 		/// </summary>
 		private void mnuViewImageSettings_Click(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			if (m_CurrentNode == CurrentSelection.IMAGING_VIEW) {
 				MenuItem pMenuItem = sender as MenuItem;
 				m_pImageSettings.Visible = !pMenuItem.Checked;
@@ -1486,7 +1478,7 @@ namespace EZConfig {
 				} else {
 					m_ImagingView.m_bImageSettingWindowVisible = false;
 				}
-				if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+				if (m_ImagingView != null && m_ImagingView.Visible) {
 					m_ImagingView.AdjustView();
 				}
 			}
@@ -2156,9 +2148,8 @@ namespace EZConfig {
 		/// <param name="e"></param>
 		private unsafe void m_mnuScnDEVICE_HOLDPOWER_Click(object sender, System.EventArgs e) {
 			CDeviceHandler* a_pInterface = Module1.GetDeviceInterface();
-			byte l_bStatus = (byte)(!m_bholdpowerstatus ? 1 : 0);
-			m_bholdpowerstatus = l_bStatus != 0;
-			if (l_bStatus != 0) {
+			m_bholdpowerstatus = !m_bholdpowerstatus;
+			if (m_bholdpowerstatus) {
 				Module1.SetHoldPowerOn(a_pInterface);
 				m_mnuScnDEVICE_HOLDPOWER.Checked = m_bholdpowerstatus;
 			} else {
@@ -2175,9 +2166,8 @@ namespace EZConfig {
 		/// <param name="e"></param>
 		private unsafe void m_mnuScnDEVICE_TRIGGERON_Click(object sender, System.EventArgs e) {
 			CDeviceHandler* a_pInterface = Module1.GetDeviceInterface();
-			byte l_bStatus = (byte)(!m_btriggeronstatus ? 1 : 0);
-			m_btriggeronstatus = l_bStatus != 0;
-			if (l_bStatus != 0 ) {
+			m_btriggeronstatus = !m_btriggeronstatus;
+			if (m_btriggeronstatus) {
 				Module1.SetTriggerOn(a_pInterface);
 				m_mnuScnDEVICE_TRIGGERON.Checked = m_btriggeronstatus;
 			} else {
@@ -2196,13 +2186,12 @@ namespace EZConfig {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private unsafe void m_pBtnCaptureProcess_Click(object sender, System.EventArgs e) {
-			bool bDeviceStatus = true ;
 			m_nProcessImgSize = 0;
 			m_ImagingView.ChangeFoucsOfTabPage(false);
 			ChangeCursorToWait();
 			m_pBtnCaptureImage.Enabled = false;
 			m_pBtnCaptureProcess.Enabled = false;
-			if(Module1.g_bDeviceStatus != bDeviceStatus || Module1.GetImagingStatus(Module1.GetDeviceInterface(),0) == 0) {
+			if(!Module1.g_bDeviceStatus || Module1.GetImagingStatus(Module1.GetDeviceInterface(),0) == 0) {
 				ChangeMouseCursorToDefault();
 				EnableImagingOptions(false);
 				EnableColorOptions(false);
@@ -2487,7 +2476,6 @@ namespace EZConfig {
 		/// Docks the moved panel to the nearest side on mouse up
 		/// </summary>
 		private void DockPanelOnMouseUp(object sender, MouseEventArgs e) {
-			bool bIsImgViewActive = true;
 			m_bDock = false;
 			Panel pPanel = m_pnlCurrent;
 			if (pPanel != null) {
@@ -2516,7 +2504,7 @@ namespace EZConfig {
 					m_pnlCurrent.Top = 3;
 				}
 			}
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 				m_ImagingView.Invalidate();
 			}
@@ -2549,14 +2537,13 @@ namespace EZConfig {
 		}
 
 		private void m_pnlPortSettings_MouseDown(object sender, MouseEventArgs e) {
-			bool bIsImgViewActive = true;
 			if (e.X > 5 && e.X < m_pnlPortSettings.Width - 7 && e.Y > 2 && e.Y < 22) {
 				m_pMousePos = e;
 				m_pnlCurrent = m_pnlPortSettings;
 				m_sptCurrent = m_sptPortSetting;
 				PreparePanelTomoveOnMouseDown();
 			}
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 				m_ImagingView.Invalidate();
 			}
@@ -2766,7 +2753,6 @@ namespace EZConfig {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void m_pnlPortSettings_VisibleChanged(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			if (m_pnlPortSettings.Visible) {
 				m_mnuScnViewPortSettings.Checked = true;
 				m_mnuScnCOMMUNICATIONS_PORTSETTINGS.Checked = true;
@@ -2782,7 +2768,7 @@ namespace EZConfig {
 					m_ImagingView.m_bPortWindowVisible = false;
 				}
 				if (m_ImagingView != null) {
-					if (m_ImagingView.Visible == bIsImgViewActive) {
+					if (m_ImagingView.Visible) {
 						m_ImagingView.AdjustView();
 						m_ImagingView.Invalidate();
 					} else {
