@@ -1008,17 +1008,14 @@ namespace EZConfig {
 		private void frmApplicationWindow_Resize(object sender, EventArgs e) {
 			int max_y;
 			StatusBar psb;
-			Panel m_pMDIDockBar = this.m_pnlCurrent;
-			if(m_pMDIDockBar != null) {
-				m_pMDIDockBar.BringToFront();
+			if(m_pnlCurrent != null) {
+				m_pnlCurrent.BringToFront();
 			}
-			Splitter a_sptDockBarSplitter = this.m_sptCurrent;
-			if(a_sptDockBarSplitter != null) {
-				a_sptDockBarSplitter.BringToFront();
+			if(m_sptCurrent != null) {
+				m_sptCurrent.BringToFront();
 			}
-			Panel a_pPortSetting = this.m_pnlPortSettings;
-			if(a_pPortSetting != null) {
-				a_pPortSetting.BringToFront();
+			if(m_pnlPortSettings != null) {
+				m_pnlPortSettings.BringToFront();
 				this.m_pnlPortSettings.Invalidate();
 			}
 			max_y = 0;
@@ -1027,7 +1024,7 @@ namespace EZConfig {
 				int statusBarVerticalMid = psb.Height / 2;
 				max_y = this.m_SBScn.Bottom - statusBarVerticalMid;
 			}
-			if(m_pMDIDockBar != null && m_pMDIDockBar.Top > max_y) {
+			if(m_pnlCurrent != null && m_pnlCurrent.Top > max_y) {
 				this.m_pnlCurrent.Top = max_y;
 			}
 
