@@ -113,7 +113,7 @@ public partial class StringSetModifier : System.Windows.Forms.Form
 
 	private void Save_Click(object f_pSender, System.EventArgs f_pE)
 	{
-		m_cmbStrSet.Items[m_nTempIndex] = m_cmbStrSet.Text.ToString();
+		m_cmbStrSet.Items[m_nTempIndex] = m_cmbStrSet.Text;
 		SaveStrings(m_nTempIndex);
 
 		SetArrayValue(0);
@@ -135,17 +135,17 @@ public partial class StringSetModifier : System.Windows.Forms.Form
 	{
 		if(f_nIndex != -1)
 		{
-			m_strTempStringSet[f_nIndex,0] = m_txtF2.Text as string;
-			m_strTempStringSet[f_nIndex,1] = m_txtF3.Text as string;
-			m_strTempStringSet[f_nIndex,2] = m_txtF4.Text as string;
-			m_strTempStringSet[f_nIndex,3] = m_txtF5.Text as string;
-			m_strTempStringSet[f_nIndex,4] = m_txtF6.Text as string;
-			m_strTempStringSet[f_nIndex,5] = m_txtF7.Text as string;
-			m_strTempStringSet[f_nIndex,6] = m_txtF8.Text as string;
-			m_strTempStringSet[f_nIndex,7] = m_txtF9.Text as string;
-			m_strTempStringSet[f_nIndex,8] = m_txtF10.Text as string;
-			m_strTempStringSet[f_nIndex,9] = m_txtF11.Text as string;
-			m_strTempStringSet[f_nIndex,10] = m_txtF12.Text as string;
+			m_strTempStringSet[f_nIndex,0] = m_txtF2.Text;
+			m_strTempStringSet[f_nIndex,1] = m_txtF3.Text;
+			m_strTempStringSet[f_nIndex,2] = m_txtF4.Text;
+			m_strTempStringSet[f_nIndex,3] = m_txtF5.Text;
+			m_strTempStringSet[f_nIndex,4] = m_txtF6.Text;
+			m_strTempStringSet[f_nIndex,5] = m_txtF7.Text;
+			m_strTempStringSet[f_nIndex,6] = m_txtF8.Text;
+			m_strTempStringSet[f_nIndex,7] = m_txtF9.Text;
+			m_strTempStringSet[f_nIndex,8] = m_txtF10.Text;
+			m_strTempStringSet[f_nIndex,9] = m_txtF11.Text;
+			m_strTempStringSet[f_nIndex,10] = m_txtF12.Text;
 		}
 	}
 	private void UpdateDisplay(int f_nIndex)

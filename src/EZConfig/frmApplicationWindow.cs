@@ -830,7 +830,7 @@ namespace EZConfig {
 		private bool CheckIfFileAlreadyOpen(string f_pStrFileName) {
 			foreach (object objItem in m_ArrImgList) {
 				Form pForm = objItem as Form;
-				if (pForm != null && !pForm.IsDisposed && string.Compare(pForm.Text.ToString(), f_pStrFileName) == 0) {
+				if (pForm != null && !pForm.IsDisposed && string.Compare(pForm.Text, f_pStrFileName) == 0) {
 					return true;
 				}
 			}
@@ -2812,7 +2812,7 @@ namespace EZConfig {
 					m_bCmbBoxDevTableExists = false;
 				}
 			} catch(Exception exp) {
-				System.Windows.Forms.MessageBox.Show(exp.Message.ToString());
+				System.Windows.Forms.MessageBox.Show(exp.Message);
 			}
 		}
 		#endregion

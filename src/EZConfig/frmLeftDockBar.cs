@@ -138,7 +138,7 @@ namespace EZConfig
 			for(int i = 0;i < trvAppItem.Nodes.Count;i++)
 			{
 				f_ArrListNextLevel.Add(trvAppItem.Nodes[i].Nodes);
-				if(m_pStrSelectedItem == trvAppItem.Nodes[i].Text.ToString())
+				if(m_pStrSelectedItem == trvAppItem.Nodes[i].Text)
 				{
 					trvAppItem.SelectedNode = trvAppItem.Nodes[i];
                     trvAppItem.Select();
@@ -157,9 +157,7 @@ namespace EZConfig
 
         private static string GetStringLiteral(string f_pStrLiteralId)
         {
-            string retVal = CApplicationSettings.GetStringLiteral(f_pStrLiteralId);
-
-            return (retVal);
+            return CApplicationSettings.GetStringLiteral(f_pStrLiteralId);
         }
 
 	}
