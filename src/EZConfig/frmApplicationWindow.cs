@@ -1938,8 +1938,7 @@ namespace EZConfig {
 		/// </summary>
 		private void OnSymbologyPriorityWizard() {
 			PreferedSymbology l_PreferedSymbology = m_pPreferedSymbology;
-			System.Collections.Specialized.StringCollection l_AllSymbologyList = null;
-			l_AllSymbologyList = new System.Collections.Specialized.StringCollection();
+			System.Collections.Specialized.StringCollection l_AllSymbologyList = new System.Collections.Specialized.StringCollection();
 			// get all the symbologies from the device
 			m_pDevice.GetAllSymbologies(ref l_AllSymbologyList);
 			// Display the Wizard
@@ -1995,10 +1994,10 @@ namespace EZConfig {
 								if(pDevSetting.m_strarrayList.Count <= nGroupIndex) {
 									break;
 								}
-								string str2 = pDevSetting.m_strarrayList[nGroupIndex].ToString();
-								string str1 = pDevSetting.GetCurrentValue(m_pDevice).ToString();
-								string str3 = System.Convert.ToString(Module1.ConvertAToI(str2));
-								if(str1.CompareTo(str3) != 0) {
+								string strListValue = pDevSetting.m_strarrayList[nGroupIndex].ToString();
+								string strCurrentValue = pDevSetting.GetCurrentValue(m_pDevice);
+								string strListNumber = System.Convert.ToString(Module1.ConvertAToI(strListValue));
+								if(strCurrentValue.CompareTo(strListNumber) != 0) {
 									break;
 								}
 								pForm.DefaultAllRadioButtons(nTabIndex);
