@@ -68,12 +68,9 @@ namespace EZConfig
             // back to the default colour.
             try
             {
-                string tempValue = IniReadValue("Settings", "TextColorR");
-                string tempValue2 = IniReadValue("Settings", "TextColorG");
-                string tempValue3 = IniReadValue("Settings", "TextColorB");
-                r = int.Parse(tempValue);
-                g = int.Parse(tempValue2);
-                b = int.Parse(tempValue3);
+                r = int.Parse(IniReadValue("Settings", "TextColorR"));
+                g = int.Parse(IniReadValue("Settings", "TextColorG"));
+                b = int.Parse(IniReadValue("Settings", "TextColorB"));
 
                 // If any single channel is out of range, all three are reset, not just that one.
                 // The check runs before the byte casts, which would otherwise wrap, for example
@@ -93,18 +90,10 @@ namespace EZConfig
             // The same colour is applied to the four labels and to the form itself.
             Color myWordsColor = Color.FromArgb(br, bg, by);
             this.m_lRelease.ForeColor = myWordsColor;
-
-            Color myWordsColor2 = Color.FromArgb(br, bg, by);
-            this.m_lhhpDcrp_2.ForeColor = myWordsColor2;
-
-            Color myWordsColor3 = Color.FromArgb(br, bg, by);
-            this.m_lemailid.ForeColor = myWordsColor3;
-
-            Color myWordsColor4 = Color.FromArgb(br, bg, by);
-            this.m_lLicence.ForeColor = myWordsColor4;
-
-            Color myWordsColor5 = Color.FromArgb(br, bg, by);
-            this.ForeColor = myWordsColor5;
+            this.m_lhhpDcrp_2.ForeColor = myWordsColor;
+            this.m_lemailid.ForeColor = myWordsColor;
+            this.m_lLicence.ForeColor = myWordsColor;
+            this.ForeColor = myWordsColor;
         }
 
        
