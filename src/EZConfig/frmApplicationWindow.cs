@@ -717,7 +717,7 @@ namespace EZConfig {
 		
 		/// -------------------------------------------------------------------------
 		/// <summary>
-		/// Event Handler for Activate the child Window
+		/// Event Handler for the activation of the application window
 		/// </summary>
 		/// <param name="sender">Sender of Event</param>
 		/// <param name="e">Event Arguments</param>
