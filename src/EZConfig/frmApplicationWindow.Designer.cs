@@ -252,7 +252,7 @@ namespace EZConfig
 			this.m_TBScn = new ToolBar();
 			this.m_scnImgList = new ImageList(this.components);
 			for (int nImage = 0; nImage < 19; nImage++) {
-				// blank placeholders; 17 and 18 are the spot magnifier off and on
+				// blank images; 17 and 18 are the spot magnifier off and on
 				this.m_scnImgList.Images.Add(new Bitmap(16, 16));
 			}
 			this.m_TBScnOPEN = new ToolBarButton();

@@ -1,5 +1,5 @@
 /*
- * Connecting to and disconnecting from the device, and the Device menu jobs that go to it.
+ * Connecting to and disconnecting from the device, and the Device menu commands that go to it.
  */
 using System;
 using System.Text;

@@ -1,5 +1,5 @@
 /*
- * Jobs of the main window itself: closing, errors, module switch, string sets, layout and port settings.
+ * The main window's own handlers: closing, errors, module switch, string sets, layout and port settings.
  */
 using System;
 using System.Collections;
