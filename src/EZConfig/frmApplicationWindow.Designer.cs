@@ -241,7 +241,7 @@ namespace EZConfig
 			this.m_mnuScnWINDOW.Popup += new EventHandler(this.OnWindowPopup_Click);
 			this.m_mnuScnWINDOW_CASCADE.Click += new EventHandler(this.m_mnuScnWINDOW_CASCADE_Click);
 			this.m_mnuScnWINDOW_TILE.Click += new EventHandler(this.m_mnuScnWINDOW_TILE_Click);
-			this.m_mnuScnWINDOW_CLOSEALL.Click += new EventHandler(this.m_mnuScnFileCloseALL_Click);
+			this.m_mnuScnWINDOW_CLOSEALL.Click += new EventHandler(this.m_mnuScnWINDOW_CLOSEALL_Click);
 			this.mnuItemConfNext.Click += new EventHandler(this.OnWindowNext_Click);
 			this.mnuItemConfPrev.Click += new EventHandler(this.OnWindowPrev_Click);
 			this.m_mnuScnHELP_TOPICS.Click += new EventHandler(this.m_mnuScnHELP_TOPICS_Click);
@@ -252,7 +252,7 @@ namespace EZConfig
 			this.m_TBScn = new ToolBar();
 			this.m_scnImgList = new ImageList(this.components);
 			for (int nImage = 0; nImage < 19; nImage++) {
-				// blank placeholders; 17 and 18 are the spot magnifier off and on
+				// blank images; 17 and 18 are the spot magnifier off and on
 				this.m_scnImgList.Images.Add(new Bitmap(16, 16));
 			}
 			this.m_TBScnOPEN = new ToolBarButton();
@@ -361,10 +361,10 @@ namespace EZConfig
 			this.m_trvLeftDisplay.PathSeparator = ".";
 			this.m_trvLeftDisplay.Nodes.AddRange(new TreeNode[] { new TreeNode("Scan"), new TreeNode("Configure"),
 				new TreeNode("Imaging"), new TreeNode("Download") });
-			this.m_trvLeftDisplay.Nodes[0].Tag = (int)m_treeKey.SCAN;
-			this.m_trvLeftDisplay.Nodes[1].Tag = (int)m_treeKey.CONFIGURE;
-			this.m_trvLeftDisplay.Nodes[2].Tag = (int)m_treeKey.IMAGING;
-			this.m_trvLeftDisplay.Nodes[3].Tag = (int)m_treeKey.DOWNLOAD;
+			this.m_trvLeftDisplay.Nodes[0].Tag = (int)TreeKey.SCAN;
+			this.m_trvLeftDisplay.Nodes[1].Tag = (int)TreeKey.CONFIGURE;
+			this.m_trvLeftDisplay.Nodes[2].Tag = (int)TreeKey.IMAGING;
+			this.m_trvLeftDisplay.Nodes[3].Tag = (int)TreeKey.DOWNLOAD;
 			this.m_trvLeftDisplay.BeforeSelect += new TreeViewCancelEventHandler(this.trvLeftDisplay_BeforeSelect);
 			this.m_trvLeftDisplay.AfterSelect += new TreeViewEventHandler(this.trvLeftDisplay_AfterSelect);
 			this.m_pnlDeviceInfo.Bounds = new Rectangle(8, 430, 185, 104);
@@ -709,8 +709,8 @@ namespace EZConfig
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.frmApplicationWindow_Closing);
 			this.Closed += new EventHandler(this.frmApplicationWindow_Closed);
 			this.MdiChildActivate += new EventHandler(this.frmApplicationWindow_MdiChildActivate);
-			this.Activated += new EventHandler(this.frmApplicationWindow_ChildActivate);
-			this.Resize += new EventHandler(this.frmImageOperations_Resize);
+			this.Activated += new EventHandler(this.frmApplicationWindow_Activated);
+			this.Resize += new EventHandler(this.frmApplicationWindow_Resize);
 			this.Load += new EventHandler(this.pnlDockBar_Resize);	// Mono scales the dock bar's controls after its Resize
 			this.ResumeLayout(false);
 		}

@@ -20,7 +20,7 @@ namespace EZConfig {
 	[PermissionSet(SecurityAction.Demand, Name="FullTrust")]
 	public partial class frmApplicationWindow : Form {
 		// Variable used to store the selection of the serial port
-		private short m_bInterfaceConfigSelection = 0;
+		private short m_nInterfaceConfigSelection = 0;
 
 		#region Controls and Variables
 		private System.Windows.Forms.PictureBox m_PicDeviceImage;
@@ -634,7 +634,6 @@ namespace EZConfig {
 		/// else - hide
 		/// </param>
 		private void ShowPortSettingWindow(bool f_bShow) {
-			bool bIsImgViewActive = true;
 			// Toggole window visible state
 			m_pnlPortSettings.Visible = f_bShow;
 			// Toggle splitter state
@@ -644,7 +643,7 @@ namespace EZConfig {
 			m_mnuScnViewPortSettings.Checked = f_bShow;
 			m_TBScnCommPort.Pushed = f_bShow;
 			if (m_ImagingView != null) {
-				if (m_ImagingView.Visible == bIsImgViewActive) {
+				if (m_ImagingView.Visible) {
 					m_ImagingView.AdjustView();
 				}
 			}
@@ -718,11 +717,11 @@ namespace EZConfig {
 		
 		/// -------------------------------------------------------------------------
 		/// <summary>
-		/// Event Handler for Activate the child Window
+		/// Event Handler for the activation of the application window
 		/// </summary>
 		/// <param name="sender">Sender of Event</param>
 		/// <param name="e">Event Arguments</param>
-		private void frmApplicationWindow_ChildActivate(object sender, EventArgs e) {
+		private void frmApplicationWindow_Activated(object sender, EventArgs e) {
 			if(m_pFrmProgressBar != null && !m_pFrmProgressBar.IsDisposed) {
 				m_pFrmProgressBar.Focus();
 			}
@@ -740,7 +739,6 @@ namespace EZConfig {
 		/// Resizes the controls of the left dock bar.
 		/// </summary>
 		private void pnlDockBar_Resize(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			if (m_bStatus != true) {
 				int nOffset = m_pnlLeftDockBar.Width - 25;
 				m_btnCloseDockBar.Left = m_pnlLeftDockBar.Left + nOffset;
@@ -772,7 +770,7 @@ namespace EZConfig {
 			}
 			m_pnlLeftDockBar.Invalidate();
 			m_pnlDeviceInfo.Invalidate();
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 				m_ImagingView.Invalidate();
 			}
@@ -783,11 +781,10 @@ namespace EZConfig {
 		/// Closes the left dock bar.
 		/// </summary>
 		private void btnCloseDockBar_Click(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			m_pnlLeftDockBar.Hide();
 			m_sptLeftDisplay.Hide();
 			m_bFloating = false;
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 			}
 		}
@@ -805,7 +802,7 @@ namespace EZConfig {
 			}
 		}
 
-		private void m_mnuScnFileCloseALL_Click(object sender, EventArgs e) {
+		private void m_mnuScnWINDOW_CLOSEALL_Click(object sender, EventArgs e) {
 			int nIndex = 1;
 			int nCount = MdiChildren.Length;
 			while (nIndex < nCount) {
@@ -833,7 +830,7 @@ namespace EZConfig {
 		private bool CheckIfFileAlreadyOpen(string f_pStrFileName) {
 			foreach (object objItem in m_ArrImgList) {
 				Form pForm = objItem as Form;
-				if (pForm != null && !pForm.IsDisposed && string.Compare(pForm.Text.ToString(), f_pStrFileName) == 0) {
+				if (pForm != null && !pForm.IsDisposed && string.Compare(pForm.Text, f_pStrFileName) == 0) {
 					return true;
 				}
 			}
@@ -1008,21 +1005,17 @@ namespace EZConfig {
 		/// </summary>
 		/// <param name="sender">Sender</param>
 		/// <param name="e">Event Arguements</param>
-		private void frmImageOperations_Resize(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
+		private void frmApplicationWindow_Resize(object sender, EventArgs e) {
 			int max_y;
 			StatusBar psb;
-			Panel m_pMDIDockBar = this.m_pnlCurrent;
-			if(m_pMDIDockBar != null) {
-				m_pMDIDockBar.BringToFront();
+			if(m_pnlCurrent != null) {
+				m_pnlCurrent.BringToFront();
 			}
-			Splitter a_sptDockBarSplitter = this.m_sptCurrent;
-			if(a_sptDockBarSplitter != null) {
-				a_sptDockBarSplitter.BringToFront();
+			if(m_sptCurrent != null) {
+				m_sptCurrent.BringToFront();
 			}
-			Panel a_pPortSetting = this.m_pnlPortSettings;
-			if(a_pPortSetting != null) {
-				a_pPortSetting.BringToFront();
+			if(m_pnlPortSettings != null) {
+				m_pnlPortSettings.BringToFront();
 				this.m_pnlPortSettings.Invalidate();
 			}
 			max_y = 0;
@@ -1031,12 +1024,12 @@ namespace EZConfig {
 				int statusBarVerticalMid = psb.Height / 2;
 				max_y = this.m_SBScn.Bottom - statusBarVerticalMid;
 			}
-			if(m_pMDIDockBar != null && m_pMDIDockBar.Top > max_y) {
+			if(m_pnlCurrent != null && m_pnlCurrent.Top > max_y) {
 				this.m_pnlCurrent.Top = max_y;
 			}
 
 			if(m_ImagingView != null) {
-				if(m_ImagingView.Visible == bIsImgViewActive) {
+				if(m_ImagingView.Visible) {
 					m_ImagingView.AdjustView();
 				}
 			}
@@ -1307,7 +1300,6 @@ namespace EZConfig {
 		/// Show or hide the port settings window from the toolbar
 		/// </summary>
 		private void PortSettingsFromToolbar(object f_sender, EventArgs f_pEvent) {
-			bool bIsImgViewActive = true;
 			if (m_pnlPortSettings.Visible) {
 				m_pnlPortSettings.Visible = false;
 				m_sptPortSetting.Visible = false;
@@ -1317,7 +1309,7 @@ namespace EZConfig {
 			}
 			m_mnuScnViewPortSettings.Checked = m_pnlPortSettings.Visible;
 			m_mnuScnCOMMUNICATIONS_PORTSETTINGS.Checked = m_pnlPortSettings.Visible;
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 				m_ImagingView.Invalidate();
 			}
@@ -1356,12 +1348,11 @@ namespace EZConfig {
 		/// Show or hide the toolbar
 		/// </summary>
 		private void ShowHideToolbar(object f_sender, EventArgs f_pEvent) {
-			bool bIsImgViewActive = true;
 			MenuItem pMenuItem = f_sender as MenuItem;
 			pMenuItem.Checked = !pMenuItem.Checked;
 			m_TBScn.Visible = pMenuItem.Checked;
 			ShowHideGroupTableComboBox(pMenuItem.Checked);
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 			}
 		}
@@ -1440,13 +1431,12 @@ namespace EZConfig {
 		}
 
 		private void PortSetting_Close(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			m_sptPortSetting.Visible = false;
 			m_pnlPortSettings.Visible = false;
 			m_mnuScnViewPortSettings.Checked = false;
 			m_mnuScnCOMMUNICATIONS_PORTSETTINGS.Checked = false;
 			m_TBScnCommPort.Pushed = false;
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 			}
 		}
@@ -1476,7 +1466,6 @@ namespace EZConfig {
 		/// Show or hide the image settings window
 		/// </summary>
 		private void mnuViewImageSettings_Click(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			if (m_CurrentNode == CurrentSelection.IMAGING_VIEW) {
 				MenuItem pMenuItem = sender as MenuItem;
 				m_pImageSettings.Visible = !pMenuItem.Checked;
@@ -1486,7 +1475,7 @@ namespace EZConfig {
 				} else {
 					m_ImagingView.m_bImageSettingWindowVisible = false;
 				}
-				if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+				if (m_ImagingView != null && m_ImagingView.Visible) {
 					m_ImagingView.AdjustView();
 				}
 			}
@@ -1574,12 +1563,12 @@ namespace EZConfig {
 		/// </summary>
 		private void mnuRestoreDefaultLayout_Click(object sender, EventArgs e) {
 			switch (m_nCurrentSelModule) {
-			case (int)m_treeKey.SCAN:
+			case (int)TreeKey.SCAN:
 				SetScanDataDefaultSettings();
 				SetTreeDefaultSettings();
 				m_bRestoreScanModule = false;
 				break;
-			case (int)m_treeKey.IMAGING:
+			case (int)TreeKey.IMAGING:
 				SetTreeDefaultSettings();
 				SetImagingDefaultLayout();
 				break;
@@ -1949,8 +1938,7 @@ namespace EZConfig {
 		/// </summary>
 		private void OnSymbologyPriorityWizard() {
 			PreferedSymbology l_PreferedSymbology = m_pPreferedSymbology;
-			System.Collections.Specialized.StringCollection l_AllSymbologyList = null;
-			l_AllSymbologyList = new System.Collections.Specialized.StringCollection();
+			System.Collections.Specialized.StringCollection l_AllSymbologyList = new System.Collections.Specialized.StringCollection();
 			// get all the symbologies from the device
 			m_pDevice.GetAllSymbologies(ref l_AllSymbologyList);
 			// Display the Wizard
@@ -2006,10 +1994,10 @@ namespace EZConfig {
 								if(pDevSetting.m_strarrayList.Count <= nGroupIndex) {
 									break;
 								}
-								string str2 = pDevSetting.m_strarrayList[nGroupIndex].ToString();
-								string str1 = pDevSetting.GetCurrentValue(m_pDevice).ToString();
-								string str3 = System.Convert.ToString(Module1.ConvertAToI(str2));
-								if(str1.CompareTo(str3) != 0) {
+								string strListValue = pDevSetting.m_strarrayList[nGroupIndex].ToString();
+								string strCurrentValue = pDevSetting.GetCurrentValue(m_pDevice);
+								string strListNumber = System.Convert.ToString(Module1.ConvertAToI(strListValue));
+								if(strCurrentValue.CompareTo(strListNumber) != 0) {
 									break;
 								}
 								pForm.DefaultAllRadioButtons(nTabIndex);
@@ -2156,9 +2144,8 @@ namespace EZConfig {
 		/// <param name="e"></param>
 		private unsafe void m_mnuScnDEVICE_HOLDPOWER_Click(object sender, System.EventArgs e) {
 			CDeviceHandler* a_pInterface = Module1.GetDeviceInterface();
-			byte l_bStatus = (byte)(!m_bholdpowerstatus ? 1 : 0);
-			m_bholdpowerstatus = l_bStatus != 0;
-			if (l_bStatus != 0) {
+			m_bholdpowerstatus = !m_bholdpowerstatus;
+			if (m_bholdpowerstatus) {
 				Module1.SetHoldPowerOn(a_pInterface);
 				m_mnuScnDEVICE_HOLDPOWER.Checked = m_bholdpowerstatus;
 			} else {
@@ -2175,9 +2162,8 @@ namespace EZConfig {
 		/// <param name="e"></param>
 		private unsafe void m_mnuScnDEVICE_TRIGGERON_Click(object sender, System.EventArgs e) {
 			CDeviceHandler* a_pInterface = Module1.GetDeviceInterface();
-			byte l_bStatus = (byte)(!m_btriggeronstatus ? 1 : 0);
-			m_btriggeronstatus = l_bStatus != 0;
-			if (l_bStatus != 0 ) {
+			m_btriggeronstatus = !m_btriggeronstatus;
+			if (m_btriggeronstatus) {
 				Module1.SetTriggerOn(a_pInterface);
 				m_mnuScnDEVICE_TRIGGERON.Checked = m_btriggeronstatus;
 			} else {
@@ -2196,13 +2182,12 @@ namespace EZConfig {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private unsafe void m_pBtnCaptureProcess_Click(object sender, System.EventArgs e) {
-			bool bDeviceStatus = true ;
 			m_nProcessImgSize = 0;
 			m_ImagingView.ChangeFoucsOfTabPage(false);
 			ChangeCursorToWait();
 			m_pBtnCaptureImage.Enabled = false;
 			m_pBtnCaptureProcess.Enabled = false;
-			if(Module1.g_bDeviceStatus != bDeviceStatus || Module1.GetImagingStatus(Module1.GetDeviceInterface(),0) == 0) {
+			if(!Module1.g_bDeviceStatus || Module1.GetImagingStatus(Module1.GetDeviceInterface(),0) == 0) {
 				ChangeMouseCursorToDefault();
 				EnableImagingOptions(false);
 				EnableColorOptions(false);
@@ -2470,7 +2455,7 @@ namespace EZConfig {
 		/// <summary>
 		/// Waits up to six seconds for the sub product to be connected again.
 		/// </summary>
-		private bool DisplayErrorMessageForReSync() {
+		private bool WaitForReSync() {
 			uint nStartTime = Module1.GetTickCount();
 			while (m_pDevice.IsSubProductConnected() != true) {
 				if (Module1.GetTickCount() - nStartTime >= 6000u) {
@@ -2487,7 +2472,6 @@ namespace EZConfig {
 		/// Docks the moved panel to the nearest side on mouse up
 		/// </summary>
 		private void DockPanelOnMouseUp(object sender, MouseEventArgs e) {
-			bool bIsImgViewActive = true;
 			m_bDock = false;
 			Panel pPanel = m_pnlCurrent;
 			if (pPanel != null) {
@@ -2516,7 +2500,7 @@ namespace EZConfig {
 					m_pnlCurrent.Top = 3;
 				}
 			}
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 				m_ImagingView.Invalidate();
 			}
@@ -2549,14 +2533,13 @@ namespace EZConfig {
 		}
 
 		private void m_pnlPortSettings_MouseDown(object sender, MouseEventArgs e) {
-			bool bIsImgViewActive = true;
 			if (e.X > 5 && e.X < m_pnlPortSettings.Width - 7 && e.Y > 2 && e.Y < 22) {
 				m_pMousePos = e;
 				m_pnlCurrent = m_pnlPortSettings;
 				m_sptCurrent = m_sptPortSetting;
 				PreparePanelTomoveOnMouseDown();
 			}
-			if (m_ImagingView != null && m_ImagingView.Visible == bIsImgViewActive) {
+			if (m_ImagingView != null && m_ImagingView.Visible) {
 				m_ImagingView.AdjustView();
 				m_ImagingView.Invalidate();
 			}
@@ -2766,7 +2749,6 @@ namespace EZConfig {
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
 		private void m_pnlPortSettings_VisibleChanged(object sender, EventArgs e) {
-			bool bIsImgViewActive = true;
 			if (m_pnlPortSettings.Visible) {
 				m_mnuScnViewPortSettings.Checked = true;
 				m_mnuScnCOMMUNICATIONS_PORTSETTINGS.Checked = true;
@@ -2782,7 +2764,7 @@ namespace EZConfig {
 					m_ImagingView.m_bPortWindowVisible = false;
 				}
 				if (m_ImagingView != null) {
-					if (m_ImagingView.Visible == bIsImgViewActive) {
+					if (m_ImagingView.Visible) {
 						m_ImagingView.AdjustView();
 						m_ImagingView.Invalidate();
 					} else {
@@ -2829,7 +2811,7 @@ namespace EZConfig {
 					m_bCmbBoxDevTableExists = false;
 				}
 			} catch(Exception exp) {
-				System.Windows.Forms.MessageBox.Show(exp.Message.ToString());
+				System.Windows.Forms.MessageBox.Show(exp.Message);
 			}
 		}
 		#endregion
@@ -3082,7 +3064,7 @@ namespace EZConfig {
 
 		public delegate void RunOnSameThreadUpdateTreenode();
 
-		public enum m_treeKey : int {
+		public enum TreeKey : int {
 			SCAN = 30,
 			CONFIGURE = 31,
 			SYMBOLOGIES = 32,
