@@ -176,7 +176,7 @@ namespace EZConfig
             
             // Each window adds one entry, titled with its caption, under top-level menu 5.
             // Clicking the entry brings this window to the front through My_Click.
-            MenuItem l_pParentMenu = this.MdiParent.Menu.MenuItems[5] as MenuItem;
+            MenuItem l_pParentMenu = this.MdiParent.Menu.MenuItems[5];
                        
             m_mnuTemp = new MenuItem(this.Text, new EventHandler(My_Click));
 
@@ -220,14 +220,12 @@ namespace EZConfig
             // m_Img must be set before the first paint. Example: with a zoom of 200×100, the form
             // becomes 210×125.
             Graphics g = f_pE.Graphics;
-            System.Drawing.Rectangle rSrc = new Rectangle();
             Rectangle rDest = new Rectangle(0, 0, m_nZoomWd, m_nZoomHt);
-            rSrc = rDest;
 
             m_picBarCode.Width = m_nZoomWd;
             m_picBarCode.Height = m_nZoomHt;
 
-            g.DrawImage(m_Img, rSrc);
+            g.DrawImage(m_Img, rDest);
 
             this.Width = m_picBarCode.Width + 10;
             this.Height = m_picBarCode.Height + 25;

@@ -120,8 +120,7 @@ namespace EZConfig
         {
             m_buttonNextImage.Enabled = false;
             m_buttonPrevImage.Enabled = true;
-            Color whiteBackGroundColor = Color.White;
-            m_PicBoxBarCode.BackColor = whiteBackGroundColor;
+            m_PicBoxBarCode.BackColor = Color.White;
             m_PicBoxBarCode.Image = m_bmImageDataFormat;
         }
 
@@ -129,8 +128,7 @@ namespace EZConfig
         {
             m_buttonNextImage.Enabled = true;
             m_buttonPrevImage.Enabled = false;
-            Color whiteBackGroundColor = Color.White;
-            m_PicBoxBarCode.BackColor = whiteBackGroundColor;
+            m_PicBoxBarCode.BackColor = Color.White;
             m_PicBoxBarCode.Image = m_bmImageConfig;
         }
 

@@ -91,10 +91,9 @@ namespace EZConfig
 		{
 			if (disposing)
 			{
-				IContainer container = this.components;
-				if (container != null)
+				if (this.components != null)
 				{
-					container.Dispose();
+					this.components.Dispose();
 				}
 			}
 			base.Dispose(disposing);
@@ -107,25 +106,21 @@ namespace EZConfig
 		/// </summary>
 		private void OnControlChar_Click(object sender, EventArgs e)
 		{
-			string strData1;
 			ControlCharSelectionDlg dlg = new ControlCharSelectionDlg(false);
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
-				string strData2;
 				int nFocus = this.m_pFocus;
 				if (nFocus != (int) FOCUSED_TXT_BOX.TxtBx_DATA1)
 				{
 					if (nFocus == (int) FOCUSED_TXT_BOX.TxtBx_DATA2)
 					{
-						strData2 = this.m_pStrData2 + dlg.m_pStrExpandedAscii;
-						this.m_pStrData2 = strData2;
-						this.m_pTxtBxData2.Text = strData2;
+						this.m_pStrData2 = this.m_pStrData2 + dlg.m_pStrExpandedAscii;
+						this.m_pTxtBxData2.Text = this.m_pStrData2;
 					}
 					return;
 				}
-				strData1 = this.m_pStrData1 + dlg.m_pStrExpandedAscii;
-				this.m_pStrData1 = strData1;
-				this.m_pTxtBxData1.Text = strData1;
+				this.m_pStrData1 = this.m_pStrData1 + dlg.m_pStrExpandedAscii;
+				this.m_pTxtBxData1.Text = this.m_pStrData1;
 			}
 		}
 
@@ -157,8 +152,7 @@ namespace EZConfig
 		private void OnDataFormatCmd_Load(object sender, EventArgs e)
 		{
 			this.m_pLabFormatCmd.Text = this.m_pStrTitle;
-			Color captionColor = SystemColors.ActiveCaption;
-			this.m_pLabFormatCmd.ForeColor = captionColor;
+			this.m_pLabFormatCmd.ForeColor = SystemColors.ActiveCaption;
 			this.m_pLabFormatCmdDesc.Text = this.m_pStrDescription;
 			this.m_pLabBox1Desc.Text = this.m_pStrBox1;
 			this.m_pLabBox2Desc.Text = this.m_pStrBox2;
@@ -251,10 +245,9 @@ namespace EZConfig
 		{
 			if (disposing)
 			{
-				IContainer container = this.components;
-				if (container != null)
+				if (this.components != null)
 				{
-					container.Dispose();
+					this.components.Dispose();
 				}
 			}
 			base.Dispose(disposing);
@@ -298,13 +291,12 @@ namespace EZConfig
 
 		private void CodeLengthSelectionDlg_LocationChanged(object sender, EventArgs e)
 		{
-			Point location = base.Location;
 			// The handler is copied to a local before the null test, so a subscriber removed
 			// between the test and the call cannot cause a null invocation.
 			FormLocationchangedEventHandler handler = this.m_pEventHandler;
 			if (handler != null)
 			{
-				handler(sender, location);
+				handler(sender, base.Location);
 			}
 		}
 
@@ -564,7 +556,7 @@ namespace EZConfig
 		/// </summary>
 		private void m_btnBuildCommandBarCode_Click(object f_pSender, EventArgs f_pE)
 		{
-			string strCommand = this.m_cmbComm.Text.ToString();
+			string strCommand = this.m_cmbComm.Text;
 			this.m_strCmd = strCommand;
 			this.BuildBarCode(strCommand);
 			this.StoreCmd();
@@ -744,7 +736,7 @@ namespace EZConfig
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool StoreCmd()
 		{
-			if (this.m_cmbComm.Text.Trim().ToString().Length > 0)
+			if (this.m_cmbComm.Text.Trim().Length > 0)
 			{
 				int nIndex = 0;
 				if (this.m_cmbComm.Items.Count == 0)
@@ -1056,7 +1048,6 @@ namespace EZConfig
 				while (f_rStrInput[*f_rPosition] != Convert.ToChar(this.m_strSeparator));
 			}
 			f_pStrReturn = f_pStrReturn.TrimStart(null);
-			f_pStrReturn = f_pStrReturn.TrimEnd(null);
 			f_pStrReturn = f_pStrReturn.TrimEnd(null);
 			return true;
 		}

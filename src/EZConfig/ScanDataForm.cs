@@ -354,7 +354,6 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 
 	private void ScanDataForm_SizeChanged(object f_pSender, System.EventArgs f_pE)
 	{
-		int l_nButtonHeight = m_btnScanDataFonts.Height;
 		Point l_pClearButtonLocation = new Point();
 		Point l_pFontButtonLocation = new Point();
 		Point l_pCheckBoxLocation = new Point();
@@ -567,8 +566,6 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 
 
 		//Save
-		MenuItem l_mnuFile = (MenuItem)m_micItems[0];
-
 		m_mnuSave.Enabled = f_enable;
 		m_mnuSaveAs.Enabled = f_enable;
 		m_mnuPrintSetup.Enabled = f_enable;
@@ -576,7 +573,7 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 		m_mnuPrint.Enabled = f_enable;
 		
 		//Editem
-		MenuItem l_mnuEdit = (MenuItem)m_micItems[1];
+		MenuItem l_mnuEdit = m_micItems[1];
 		m_mnuSubitems = l_mnuEdit;
 		MenuItem.MenuItemCollection l_mnuEDTItem = l_mnuEdit.MenuItems;
 		m_mnuSubitemsList = l_mnuEDTItem;
@@ -587,7 +584,7 @@ public partial class ScanDataForm : System.Windows.Forms.Form
 		m_mnuMainWndCopy.Enabled = f_enable;
 		m_mnuMainWndPaste.Enabled = f_enable;
 
-		MenuItem l_mnuView = (MenuItem)m_micItems[2];
+		MenuItem l_mnuView = m_micItems[2];
 		m_mnuViewitems = l_mnuView;
 		MenuItem.MenuItemCollection l_mnuViewItem = l_mnuView.MenuItems;
 		m_mnuViewitemsList = l_mnuViewItem;
