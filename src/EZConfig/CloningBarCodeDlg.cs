@@ -100,19 +100,19 @@ namespace EZConfig
 
         private void m_BtnPrint_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if(e.KeyChar == 27)
+            if(e.KeyChar == (char)Keys.Escape)
                 Close();
         }
 
         private void button3_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
                 Close();
         }
 
         private void m_TrackBarCodeSize_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
                 Close();
         }
 
