@@ -564,7 +564,7 @@ namespace EZConfig
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		private unsafe bool CalculateFinalBitmapSize(Hashtable image, int* MaxWidth, int* MaxHeight, int* MaxColumn, int* NoofRows)
+		private unsafe bool CalculateFinalBitmapSize(Hashtable image, int* MaxWidth, int* MaxHeight, int* f_pnPerColumn, int* f_pnColumns)
 		{
 			int nCommandCount = this.strbcCommands.Length;
 			int nIndex = 0;
@@ -573,7 +573,7 @@ namespace EZConfig
 			while (*MaxWidth < 30000)
 			{
 				int nHeight = 0;
-				this.MaxWidthInColumn[*NoofRows + 1] = 0;
+				this.MaxWidthInColumn[*f_pnColumns + 1] = 0;
 				while (nIndex < nCommandCount)
 				{
 					// Commands with no image, or whose entry is not a Bitmap, are skipped and add
@@ -584,15 +584,15 @@ namespace EZConfig
 						if (bitmap != null)
 						{
 							int nColumnWidth;
-							if (bitmap.Width > this.MaxWidthInColumn[*NoofRows + 1])
+							if (bitmap.Width > this.MaxWidthInColumn[*f_pnColumns + 1])
 							{
 								nColumnWidth = bitmap.Width;
 							}
 							else
 							{
-								nColumnWidth = this.MaxWidthInColumn[*NoofRows + 1];
+								nColumnWidth = this.MaxWidthInColumn[*f_pnColumns + 1];
 							}
-							this.MaxWidthInColumn[*NoofRows + 1] = nColumnWidth;
+							this.MaxWidthInColumn[*f_pnColumns + 1] = nColumnWidth;
 							// The image that does not fit has already widened this column, and
 							// breaking leaves nIndex on it so it opens the next column. Example:
 							// images 9000 high give heights 9020, 18040 and 27060; a fourth would
@@ -607,20 +607,20 @@ namespace EZConfig
 					}
 					nIndex++;
 				}
-				int nRowWidth = this.MaxWidthInColumn[*NoofRows + 1] + 200;
+				int nColumnStep = this.MaxWidthInColumn[*f_pnColumns + 1] + 200;
 				// Example: three images 100 pixels high give nHeight 360, so MaxHeight becomes 370
 				// on the first column.
 				if (*MaxHeight == 0)
 				{
 					*MaxHeight = nHeight + 10;
 				}
-				if (*MaxColumn == 0)
+				if (*f_pnPerColumn == 0)
 				{
-					*MaxColumn = nColumnCount;
+					*f_pnPerColumn = nColumnCount;
 				}
-				*NoofRows = *NoofRows + 1;
-				int nNewWidth = nRowWidth + *MaxWidth;
-				// A column that would push the total past 30000 is counted in NoofRows but not
+				*f_pnColumns = *f_pnColumns + 1;
+				int nNewWidth = nColumnStep + *MaxWidth;
+				// A column that would push the total past 30000 is counted in f_pnColumns but not
 				// added to MaxWidth, and the method then returns false unless all commands were
 				// already placed.
 				if (nNewWidth > 30000)
