@@ -100,19 +100,19 @@ namespace EZConfig
 
         private void m_BtnPrint_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if(e.KeyChar == 27)
+            if(e.KeyChar == (char)Keys.Escape)
                 Close();
         }
 
         private void button3_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
                 Close();
         }
 
         private void m_TrackBarCodeSize_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 27)
+            if (e.KeyChar == (char)Keys.Escape)
                 Close();
         }
 
@@ -120,8 +120,7 @@ namespace EZConfig
         {
             m_buttonNextImage.Enabled = false;
             m_buttonPrevImage.Enabled = true;
-            Color whiteBackGroundColor = Color.White;
-            m_PicBoxBarCode.BackColor = whiteBackGroundColor;
+            m_PicBoxBarCode.BackColor = Color.White;
             m_PicBoxBarCode.Image = m_bmImageDataFormat;
         }
 
@@ -129,8 +128,7 @@ namespace EZConfig
         {
             m_buttonNextImage.Enabled = true;
             m_buttonPrevImage.Enabled = false;
-            Color whiteBackGroundColor = Color.White;
-            m_PicBoxBarCode.BackColor = whiteBackGroundColor;
+            m_PicBoxBarCode.BackColor = Color.White;
             m_PicBoxBarCode.Image = m_bmImageConfig;
         }
 

@@ -91,10 +91,9 @@ namespace EZConfig
 		{
 			if (disposing)
 			{
-				IContainer container = this.components;
-				if (container != null)
+				if (this.components != null)
 				{
-					container.Dispose();
+					this.components.Dispose();
 				}
 			}
 			base.Dispose(disposing);
@@ -107,25 +106,21 @@ namespace EZConfig
 		/// </summary>
 		private void OnControlChar_Click(object sender, EventArgs e)
 		{
-			string strData1;
 			ControlCharSelectionDlg dlg = new ControlCharSelectionDlg(false);
 			if (dlg.ShowDialog() == DialogResult.OK)
 			{
-				string strData2;
 				int nFocus = this.m_pFocus;
 				if (nFocus != (int) FOCUSED_TXT_BOX.TxtBx_DATA1)
 				{
 					if (nFocus == (int) FOCUSED_TXT_BOX.TxtBx_DATA2)
 					{
-						strData2 = this.m_pStrData2 + dlg.m_pStrExpandedAscii;
-						this.m_pStrData2 = strData2;
-						this.m_pTxtBxData2.Text = strData2;
+						this.m_pStrData2 = this.m_pStrData2 + dlg.m_pStrExpandedAscii;
+						this.m_pTxtBxData2.Text = this.m_pStrData2;
 					}
 					return;
 				}
-				strData1 = this.m_pStrData1 + dlg.m_pStrExpandedAscii;
-				this.m_pStrData1 = strData1;
-				this.m_pTxtBxData1.Text = strData1;
+				this.m_pStrData1 = this.m_pStrData1 + dlg.m_pStrExpandedAscii;
+				this.m_pTxtBxData1.Text = this.m_pStrData1;
 			}
 		}
 
@@ -157,8 +152,7 @@ namespace EZConfig
 		private void OnDataFormatCmd_Load(object sender, EventArgs e)
 		{
 			this.m_pLabFormatCmd.Text = this.m_pStrTitle;
-			Color captionColor = SystemColors.ActiveCaption;
-			this.m_pLabFormatCmd.ForeColor = captionColor;
+			this.m_pLabFormatCmd.ForeColor = SystemColors.ActiveCaption;
 			this.m_pLabFormatCmdDesc.Text = this.m_pStrDescription;
 			this.m_pLabBox1Desc.Text = this.m_pStrBox1;
 			this.m_pLabBox2Desc.Text = this.m_pStrBox2;
@@ -251,10 +245,9 @@ namespace EZConfig
 		{
 			if (disposing)
 			{
-				IContainer container = this.components;
-				if (container != null)
+				if (this.components != null)
 				{
-					container.Dispose();
+					this.components.Dispose();
 				}
 			}
 			base.Dispose(disposing);
@@ -298,13 +291,12 @@ namespace EZConfig
 
 		private void CodeLengthSelectionDlg_LocationChanged(object sender, EventArgs e)
 		{
-			Point location = base.Location;
 			// The handler is copied to a local before the null test, so a subscriber removed
 			// between the test and the call cannot cause a null invocation.
 			FormLocationchangedEventHandler handler = this.m_pEventHandler;
 			if (handler != null)
 			{
-				handler(sender, location);
+				handler(sender, base.Location);
 			}
 		}
 
@@ -564,7 +556,7 @@ namespace EZConfig
 		/// </summary>
 		private void m_btnBuildCommandBarCode_Click(object f_pSender, EventArgs f_pE)
 		{
-			string strCommand = this.m_cmbComm.Text.ToString();
+			string strCommand = this.m_cmbComm.Text;
 			this.m_strCmd = strCommand;
 			this.BuildBarCode(strCommand);
 			this.StoreCmd();
@@ -572,7 +564,7 @@ namespace EZConfig
 		}
 
 		[return: MarshalAs(UnmanagedType.U1)]
-		private unsafe bool CalculateFinalBitmapSize(Hashtable image, int* MaxWidth, int* MaxHeight, int* MaxColumn, int* NoofRows)
+		private unsafe bool CalculateFinalBitmapSize(Hashtable image, int* MaxWidth, int* MaxHeight, int* f_pnPerColumn, int* f_pnColumns)
 		{
 			int nCommandCount = this.strbcCommands.Length;
 			int nIndex = 0;
@@ -581,7 +573,7 @@ namespace EZConfig
 			while (*MaxWidth < 30000)
 			{
 				int nHeight = 0;
-				this.MaxWidthInColumn[*NoofRows + 1] = 0;
+				this.MaxWidthInColumn[*f_pnColumns + 1] = 0;
 				while (nIndex < nCommandCount)
 				{
 					// Commands with no image, or whose entry is not a Bitmap, are skipped and add
@@ -592,15 +584,15 @@ namespace EZConfig
 						if (bitmap != null)
 						{
 							int nColumnWidth;
-							if (bitmap.Width > this.MaxWidthInColumn[*NoofRows + 1])
+							if (bitmap.Width > this.MaxWidthInColumn[*f_pnColumns + 1])
 							{
 								nColumnWidth = bitmap.Width;
 							}
 							else
 							{
-								nColumnWidth = this.MaxWidthInColumn[*NoofRows + 1];
+								nColumnWidth = this.MaxWidthInColumn[*f_pnColumns + 1];
 							}
-							this.MaxWidthInColumn[*NoofRows + 1] = nColumnWidth;
+							this.MaxWidthInColumn[*f_pnColumns + 1] = nColumnWidth;
 							// The image that does not fit has already widened this column, and
 							// breaking leaves nIndex on it so it opens the next column. Example:
 							// images 9000 high give heights 9020, 18040 and 27060; a fourth would
@@ -615,20 +607,20 @@ namespace EZConfig
 					}
 					nIndex++;
 				}
-				int nRowWidth = this.MaxWidthInColumn[*NoofRows + 1] + 200;
+				int nColumnStep = this.MaxWidthInColumn[*f_pnColumns + 1] + 200;
 				// Example: three images 100 pixels high give nHeight 360, so MaxHeight becomes 370
 				// on the first column.
 				if (*MaxHeight == 0)
 				{
 					*MaxHeight = nHeight + 10;
 				}
-				if (*MaxColumn == 0)
+				if (*f_pnPerColumn == 0)
 				{
-					*MaxColumn = nColumnCount;
+					*f_pnPerColumn = nColumnCount;
 				}
-				*NoofRows = *NoofRows + 1;
-				int nNewWidth = nRowWidth + *MaxWidth;
-				// A column that would push the total past 30000 is counted in NoofRows but not
+				*f_pnColumns = *f_pnColumns + 1;
+				int nNewWidth = nColumnStep + *MaxWidth;
+				// A column that would push the total past 30000 is counted in f_pnColumns but not
 				// added to MaxWidth, and the method then returns false unless all commands were
 				// already placed.
 				if (nNewWidth > 30000)
@@ -744,7 +736,7 @@ namespace EZConfig
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool StoreCmd()
 		{
-			if (this.m_cmbComm.Text.Trim().ToString().Length > 0)
+			if (this.m_cmbComm.Text.Trim().Length > 0)
 			{
 				int nIndex = 0;
 				if (this.m_cmbComm.Items.Count == 0)
@@ -1056,7 +1048,6 @@ namespace EZConfig
 				while (f_rStrInput[*f_rPosition] != Convert.ToChar(this.m_strSeparator));
 			}
 			f_pStrReturn = f_pStrReturn.TrimStart(null);
-			f_pStrReturn = f_pStrReturn.TrimEnd(null);
 			f_pStrReturn = f_pStrReturn.TrimEnd(null);
 			return true;
 		}
