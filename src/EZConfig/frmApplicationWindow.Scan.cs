@@ -1,5 +1,5 @@
 /*
- * File jobs of the Scan view, printing of the active window, and the F2..F12 strings.
+ * File commands of the Scan view, printing of the active window, and the F2..F12 strings.
  */
 using System;
 using System.Drawing;

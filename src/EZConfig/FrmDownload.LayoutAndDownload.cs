@@ -1,5 +1,5 @@
 /*
- * The download window's layout and jobs: the connected device's firmware revision, choosing a
+ * The download window's layout and work: the connected device's firmware revision, choosing a
  * firmware file, and downloading it to the device.
  */
 using System;
