@@ -218,14 +218,14 @@ namespace EZConfig
                 {
                     var pDevice = new MatrixDevice();
                     ret = pDevice.GetType();
-                    if (pDevice != null) { pDevice.ReleaseResources2(); pDevice = null; };
+                    if (pDevice != null) { pDevice.ReleaseResources(); pDevice = null; };
                     return ret;
                 }
                 if (m_strRuntimeClass == "MatrixRFBaseDevice")
                 {
                     var pDevice = new MatrixRFBaseDevice();
                     ret = pDevice.GetType();
-                    if (pDevice != null) { pDevice.ReleaseResources3(); pDevice = null; };
+                    if (pDevice != null) { pDevice.ReleaseResources(); pDevice = null; };
                     return ret;
                 }
                 // If it is none of the above available classes

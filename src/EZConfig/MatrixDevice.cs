@@ -54,7 +54,7 @@ namespace EZConfig
 				return "DEFALT;";
 		}
 
-		public void ReleaseResources2()
+		public void ReleaseResources()
 		{
 			GC.SuppressFinalize(this);
 		}

@@ -46,7 +46,7 @@ namespace EZConfig
 			return m_nDongleDeviceCount > 0;
 		}
 
-		public void ReleaseResources3()
+		public void ReleaseResources()
 		{
 			GC.SuppressFinalize(this);
 		}
