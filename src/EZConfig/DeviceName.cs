@@ -57,10 +57,9 @@ namespace EZConfig
         {
             // Copies only the base number, revision and product ID; the index, device ID, linear
             // flag and runtime class keep their defaults.
-            DeviceName l_pCurrentObj = Name;
-            m_strBaseNumber = l_pCurrentObj.m_strBaseNumber;
-            m_nRevNumber = l_pCurrentObj.m_nRevNumber;            
-            m_strProdID = l_pCurrentObj.m_strProdID;
+            m_strBaseNumber = Name.m_strBaseNumber;
+            m_nRevNumber = Name.m_nRevNumber;            
+            m_strProdID = Name.m_strProdID;
         }
 
 
