@@ -177,11 +177,11 @@ namespace EZConfig
 			if (f_bAllTables)
 			{
 				// The table count is fixed at 9 here and does not come from m_nTables.
-				for (int num = 0; num < 9; num++)
+				for (int nTable = 0; nTable < 9; nTable++)
 				{
-					for (int i = 0; i < m_ObArrayPrefixSuffix[num].Count; i++)
+					for (int i = 0; i < m_ObArrayPrefixSuffix[nTable].Count; i++)
 					{
-						PreSufEntry preSufEntry = m_ObArrayPrefixSuffix[num][i] as PreSufEntry;
+						PreSufEntry preSufEntry = m_ObArrayPrefixSuffix[nTable][i] as PreSufEntry;
 						// Items that are not a PreSufEntry are skipped by the as-cast but are
 						// still removed by the Clear that follows.
 						if (preSufEntry != null)
@@ -191,54 +191,54 @@ namespace EZConfig
 					}
 					// Clearing after the dispose loop keeps disposed entries from staying in the
 					// list.
-					m_ObArrayPrefixSuffix[num].Clear();
-					for (int j = 0; j < m_ObArrayFormat[num].Count; j++)
+					m_ObArrayPrefixSuffix[nTable].Clear();
+					for (int j = 0; j < m_ObArrayFormat[nTable].Count; j++)
 					{
-						FormatKeyEntry formatKeyEntry = m_ObArrayFormat[num][j] as FormatKeyEntry;
+						FormatKeyEntry formatKeyEntry = m_ObArrayFormat[nTable][j] as FormatKeyEntry;
 						if (formatKeyEntry != null)
 						{
 							formatKeyEntry.DisposeKeyEntry();
 						}
 					}
-					m_ObArrayFormat[num].Clear();
+					m_ObArrayFormat[nTable].Clear();
 				}
 			}
 			else
 			{
 				for (int i = 0; i < m_ObArrayPrefixSuffix[m_nCurrentTable].Count; i++)
 				{
-					PreSufEntry preSufEntry2 = m_ObArrayPrefixSuffix[m_nCurrentTable][i] as PreSufEntry;
-					if (preSufEntry2 != null)
+					PreSufEntry preSufEntry = m_ObArrayPrefixSuffix[m_nCurrentTable][i] as PreSufEntry;
+					if (preSufEntry != null)
 					{
-						preSufEntry2.DisposePreSufEntry();
+						preSufEntry.DisposePreSufEntry();
 					}
 				}
 				m_ObArrayPrefixSuffix[m_nCurrentTable].Clear();
 				for (int j = 0; j < m_ObArrayFormat[m_nCurrentTable].Count; j++)
 				{
-					FormatKeyEntry formatKeyEntry2 = m_ObArrayFormat[m_nCurrentTable][j] as FormatKeyEntry;
-					if (formatKeyEntry2 != null)
+					FormatKeyEntry formatKeyEntry = m_ObArrayFormat[m_nCurrentTable][j] as FormatKeyEntry;
+					if (formatKeyEntry != null)
 					{
-						formatKeyEntry2.DisposeKeyEntry();
+						formatKeyEntry.DisposeKeyEntry();
 					}
 				}
 				m_ObArrayFormat[m_nCurrentTable].Clear();
 			}
 			for (int k = 0; k < m_ObArrayAuxPrefixSuffix.Count; k++)
 			{
-				PreSufEntry preSufEntry3 = m_ObArrayAuxPrefixSuffix[k] as PreSufEntry;
-				if (preSufEntry3 != null)
+				PreSufEntry preSufEntry = m_ObArrayAuxPrefixSuffix[k] as PreSufEntry;
+				if (preSufEntry != null)
 				{
-					preSufEntry3.DisposePreSufEntry();
+					preSufEntry.DisposePreSufEntry();
 				}
 			}
 			m_ObArrayAuxPrefixSuffix.Clear();
 			for (int l = 0; l < m_ObArrayAuxFormat.Count; l++)
 			{
-				FormatKeyEntry formatKeyEntry3 = m_ObArrayAuxFormat[l] as FormatKeyEntry;
-				if (formatKeyEntry3 != null)
+				FormatKeyEntry formatKeyEntry = m_ObArrayAuxFormat[l] as FormatKeyEntry;
+				if (formatKeyEntry != null)
 				{
-					formatKeyEntry3.DisposeKeyEntry();
+					formatKeyEntry.DisposeKeyEntry();
 				}
 			}
 			m_ObArrayAuxFormat.Clear();
@@ -280,9 +280,9 @@ namespace EZConfig
 		/// </summary>
 		public void SetPrefixCommands(ref string f_pStrPrefixOn, ref string f_pStrSuffixOn, ref string f_pStrCodeIDState, ref string f_pStrAimIDState)
 		{
-			for (int num = 0; num < m_ObArraySettings.Count; num++)
+			for (int i = 0; i < m_ObArraySettings.Count; i++)
 			{
-				DeviceSetting deviceSetting = (DeviceSetting)m_ObArraySettings[num];
+				DeviceSetting deviceSetting = (DeviceSetting)m_ObArraySettings[i];
 				if (deviceSetting.m_strCmd == "PRE_EN")
 				{
 					deviceSetting.SetCurrentValue(this, f_pStrPrefixOn);
@@ -310,9 +310,9 @@ namespace EZConfig
 		public bool IsAuxPortPresent()
 		{
 			bool result = false;
-			for (int num = 0; num < m_ObArraySettings.Count; num++)
+			for (int i = 0; i < m_ObArraySettings.Count; i++)
 			{
-				if ((m_ObArraySettings[num] as DeviceSetting).m_strCmd == "AXPBK2")
+				if ((m_ObArraySettings[i] as DeviceSetting).m_strCmd == "AXPBK2")
 				{
 					result = true;
 				}
@@ -326,9 +326,9 @@ namespace EZConfig
 		/// </summary>
 		public void GetTerminalIDs(ref ArrayList f_pStrarrayTerminalIDs)
 		{
-			for (int num = 0; num < m_ObArraySettings.Count; num++)
+			for (int i = 0; i < m_ObArraySettings.Count; i++)
 			{
-				DeviceSetting deviceSetting = m_ObArraySettings[num] as DeviceSetting;
+				DeviceSetting deviceSetting = m_ObArraySettings[i] as DeviceSetting;
 				if (deviceSetting.m_strCmd == "TERMID")
 				{
 					f_pStrarrayTerminalIDs = (deviceSetting.m_strarrayFileList.Clone() as ArrayList);
@@ -343,16 +343,16 @@ namespace EZConfig
 		/// </summary>
 		public void FilterPSDFCommandsForPrint(ref ArrayList f_strarrayCommands)
 		{
-			for (int num = 0; num < f_strarrayCommands.Count; num++)
+			for (int i = 0; i < f_strarrayCommands.Count; i++)
 			{
-				string text = f_strarrayCommands[num].ToString();
-				if (text.IndexOf("PRECA2") == 0 || text.IndexOf("SUFCA2") == 0 || text.IndexOf("AXPCA2") == 0 || text.IndexOf("AXSCA2") == 0 || text.IndexOf("DFMCA3") == 0 || text.IndexOf("AXDCA3") == 0 || text.IndexOf("PRE_EN1") == 0 || text.IndexOf("SUF_EN1") == 0 || text.IndexOf("AXP_EN1") == 0 || text.IndexOf("AXS_EN1") == 0 || text.IndexOf("DFM_EN1") == 0 || text.IndexOf("AXD_EN1") == 0 || text.IndexOf("DFMRQD1") == 0 || text.IndexOf("AIMIDX0") == 0 || text.IndexOf("CODIDX0") == 0)
+				string strCommand = f_strarrayCommands[i].ToString();
+				if (strCommand.IndexOf("PRECA2") == 0 || strCommand.IndexOf("SUFCA2") == 0 || strCommand.IndexOf("AXPCA2") == 0 || strCommand.IndexOf("AXSCA2") == 0 || strCommand.IndexOf("DFMCA3") == 0 || strCommand.IndexOf("AXDCA3") == 0 || strCommand.IndexOf("PRE_EN1") == 0 || strCommand.IndexOf("SUF_EN1") == 0 || strCommand.IndexOf("AXP_EN1") == 0 || strCommand.IndexOf("AXS_EN1") == 0 || strCommand.IndexOf("DFM_EN1") == 0 || strCommand.IndexOf("AXD_EN1") == 0 || strCommand.IndexOf("DFMRQD1") == 0 || strCommand.IndexOf("AIMIDX0") == 0 || strCommand.IndexOf("CODIDX0") == 0)
 				{
-					f_strarrayCommands.RemoveAt(num);
+					f_strarrayCommands.RemoveAt(i);
 					// Stepping back re-checks the item that RemoveAt moved into this slot. For
 					// example, ["PRE_EN1","SUF_EN1","X"] removes both of the first two and leaves
 					// ["X"].
-					num--;
+					i--;
 				}
 			}
 		}
@@ -457,8 +457,7 @@ namespace EZConfig
 		public virtual bool IsRevisionCompatible(ref DeviceName f_pDevName)
 		{
 			bool result;
-			string strBaseNumber = f_pDevName.m_strBaseNumber;
-			if (m_pDeviceName.m_strBaseNumber == strBaseNumber)
+			if (m_pDeviceName.m_strBaseNumber == f_pDevName.m_strBaseNumber)
 			{
 				result = true;
 			}
@@ -579,26 +578,26 @@ namespace EZConfig
 		/// </summary>
 		private void SetDataEditWizardMode()
 		{
-			bool flag = false;
-			bool flag2 = false;
-			bool flag3 = false;
-			for (int num = 0; num < m_ObArraySettings.Count; num++)
+			bool bFormat = false;
+			bool bPrefix = false;
+			bool bSuffix = false;
+			for (int i = 0; i < m_ObArraySettings.Count; i++)
 			{
-				DeviceSetting deviceSetting = m_ObArraySettings[num] as DeviceSetting;
+				DeviceSetting deviceSetting = m_ObArraySettings[i] as DeviceSetting;
 				if (deviceSetting.m_strCmd == "DFMBK3")
 				{
-					flag = true;
+					bFormat = true;
 				}
 				else if (deviceSetting.m_strCmd == "PREBK2")
 				{
-					flag2 = true;
+					bPrefix = true;
 				}
 				else if (deviceSetting.m_strCmd == "SUFBK2")
 				{
-					flag3 = true;
+					bSuffix = true;
 				}
 			}
-			if (flag && flag2 && flag3)
+			if (bFormat && bPrefix && bSuffix)
 			{
 				m_bDataEditWizardMode = true;
 				return;
