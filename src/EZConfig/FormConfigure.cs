@@ -121,12 +121,12 @@ namespace EZConfig
 		}
 
 
-		protected void raise_m_pEventHandler(object i1, int i2, System.EventArgs i3)
+		protected void raise_m_pEventHandler(object sender, int eventIndex, System.EventArgs e)
 		{
 			ConfigureFormEventHandler handler = m_pfnEventHandler;
 			if (handler != null)
 			{
-				handler(i1, i2, i3);
+				handler(sender, eventIndex, e);
 			}
 		}
 
@@ -168,11 +168,11 @@ namespace EZConfig
 				strPostEditSizeControl = aSetting.GetCurrentValue(Device); 
 			}
 			strPostEditSizeControl = strPostEditSizeControl + "WW";
-            pEditSize = (SizeF)MfxStringToDialogUnits(strPostEditSizeControl, 20, m_strFont);
+            pEditSize = MfxStringToDialogUnits(strPostEditSizeControl, 20, m_strFont);
 			pEditSize.Height += 3;
 			
 			string strStaticControl = strControl + "W";
-            pStaticTextSize =  (SizeF)MfxStringToDialogUnits(strStaticControl, 20, m_strFont);
+            pStaticTextSize =  MfxStringToDialogUnits(strStaticControl, 20, m_strFont);
 			pStaticTextSize.Height += 3;
 
 			if(strControl.CompareTo("Minimum Length")==0)
@@ -188,8 +188,7 @@ namespace EZConfig
 
 		public void DetermineControlSize(string f_pStrControlName, ref Size Control)
 		{
-			Size pControl = new Size();
-            pControl = (Size)MfxStringToDialogUnits(f_pStrControlName, 20, m_strFont); 
+            Size pControl = MfxStringToDialogUnits(f_pStrControlName, 20, m_strFont); 
 			
 			// Store the resulting size
 			Control.Width = pControl.Width + 17;
@@ -243,7 +242,7 @@ namespace EZConfig
                 (String.Compare(m_oStaticGroup[f_nGroupBoxNum].m_strName, "None") != 0))
             {
                 // need to add this control to the list of controls stored for this object                
-                this.Controls.Add((Control)m_oStaticGroup[f_nGroupBoxNum].m_pGbStaticGroupBox);
+                this.Controls.Add(m_oStaticGroup[f_nGroupBoxNum].m_pGbStaticGroupBox);
 
             }
         }
@@ -269,7 +268,7 @@ namespace EZConfig
 			string	strStringValue;
 			int nPos;
 			int nNumberOfSavedItems, nMaxWidth, nWidth;
-			string nSelectedItem = null;
+			string strSelectedItem = null;
 			int nSetIndex = 0;
 			pComboBox.Items.Clear();
 			nNumberOfSavedItems = f_pSetting.m_strarrayFileList.Count;
@@ -305,14 +304,14 @@ namespace EZConfig
 						{
 							// We found the right string, so find the right file name in the same position in
 							// the file list
-							nSelectedItem = (string) f_pSetting.m_strarrayFileList[nIndex];
+							strSelectedItem = (string) f_pSetting.m_strarrayFileList[nIndex];
 							break;
 						}
 					}
 
 					for (nPos = 0; nPos < pComboBox.Items.Count; nPos++)
 					{
-						if ((string) (pComboBox.Items[nPos]) == nSelectedItem )
+						if ((string) (pComboBox.Items[nPos]) == strSelectedItem )
 						{
 							nSetIndex = nPos;
 							break;
