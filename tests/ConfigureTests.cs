@@ -302,4 +302,34 @@ public class ConfigureTests : IDisposable
 		Assert.Contains("Write Settings", ShownItems("Device"));
 		Assert.DoesNotContain("Modify String Sets...", ShownItems("Edit"));
 	}
+
+	/// <summary>Connected, a page shown maximized and then the Scan view, whose scan data window Mono maximizes too.</summary>
+	private TreeView ScanViewAfterAPage()
+	{
+		Connect("");
+		TreeView pTree = Field<TreeView>("m_trvLeftDisplay");
+		pTree.SelectedNode = PageNode("Configure.Interface");
+		ShownMenu(m_pMain, "Device");
+		pTree.SelectedNode = pTree.Nodes[0];
+		return pTree;
+	}
+
+	[Fact]
+	public void DeviceMenuOfAMaximizedScanWindowOpensDisconnected()
+	{
+		ScanViewAfterAPage();
+		Field<MenuItem>("m_mnuScnDEVICE_DISCONNECT").PerformClick();
+		MenuItem pDevice = ShownMenu(m_pMain, "Device");
+		typeof(MenuItem).GetMethod("OnPopup", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(pDevice, new object[] { EventArgs.Empty });
+		Assert.True(pDevice.MenuItems[1].Enabled && !pDevice.MenuItems[3].Enabled);
+	}
+
+	[Fact]
+	public void CloseAllInTheScanViewKeepsThePages()
+	{
+		TreeView pTree = ScanViewAfterAPage();
+		Field<MenuItem>("m_mnuScnWINDOW_CLOSEALL").PerformClick();
+		pTree.SelectedNode = PageNode("Configure.Reading");
+		Assert.True(((Form)pTree.SelectedNode.Tag).Visible);
+	}
 }

@@ -166,6 +166,26 @@ public class FilesTests : IDisposable
 	}
 
 	[Fact]
+	public void ExitFromTheScanViewAsksOnceAndCancelKeepsTheWindows()
+	{
+		Connect();
+		Check("CBLSNS", false);
+		Field<TreeView>("m_trvLeftDisplay").SelectedNode = Field<TreeView>("m_trvLeftDisplay").Nodes[0];
+		int nAsked = 0;
+		System.Windows.Forms.Timer pAgain = null;
+		DeviceTests.OnDialog(pForm => pForm.GetType().Name.Contains("MessageBox"), pForm =>
+		{
+			nAsked++;
+			pAgain = DeviceTests.OnDialog(pNext => pNext != pForm && pNext.GetType().Name.Contains("MessageBox"), pNext => { nAsked++; pNext.DialogResult = DialogResult.Cancel; });
+			pForm.DialogResult = DialogResult.Cancel;
+		});
+		Click("m_mnuScnFileExit");
+		pAgain.Stop();
+		Assert.Equal(1, nAsked);
+		Assert.True(m_pMain.Visible && frmApplicationWindow.m_frmData.Visible && frmApplicationWindow.m_CmdForm.Visible);
+	}
+
+	[Fact]
 	public void FileOfAnotherDeviceIsRefusedWithTheScannerConnected()
 	{
 		Connect();

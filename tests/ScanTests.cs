@@ -248,6 +248,23 @@ public class ScanTests : IDisposable
 	}
 
 	[Fact]
+	public void MaximizedCommandBarcodeWindowKeepsItsSizeZoomsAndRestoresToItsOwnSize()
+	{
+		Send("m_btnBuildCommandBarCode", "V5HANGTEST");
+		BarCodeWindow pWindow = Commands.m_BarWin;
+		pWindow.WindowState = FormWindowState.Maximized;
+		Size szMaximized = pWindow.Size;
+		int nWidth = pWindow.m_nZoomWd;
+		Raise(Field<ToolBar>(m_pMain, "m_TBScn"), "OnButtonClick", new ToolBarButtonClickEventArgs(Field<ToolBarButton>(m_pMain, "m_TBScnZoomIn")));
+		pWindow.m_picBarCode.Refresh();
+		Assert.Equal(szMaximized, pWindow.Size);
+		Assert.Equal(2 * nWidth, pWindow.m_picBarCode.Width);
+		pWindow.WindowState = FormWindowState.Normal;
+		pWindow.m_picBarCode.Refresh();
+		Assert.Equal(2 * nWidth + 10, pWindow.Width);
+	}
+
+	[Fact]
 	public void FunctionKeySendsActiveStringSetString()
 	{
 		Connect();

@@ -227,6 +227,9 @@ namespace EZConfig
 
             g.DrawImage(m_Img, rDest);
 
+            // a maximized or minimized window keeps the size its parent gives it
+            if (WindowState != FormWindowState.Normal)
+                return;
             this.Width = m_picBarCode.Width + 10;
             this.Height = m_picBarCode.Height + 25;
         }

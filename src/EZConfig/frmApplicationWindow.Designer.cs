@@ -166,6 +166,7 @@ namespace EZConfig
 				this.mnuItemConfWriteAllTables, this.m_mnuScnStopReader, this.m_mnuForceReaderToBootMode, this.mnuDeviceSep2,
 				this.m_mnuScnDEVICE_HOLDPOWER, this.mnuDeviceSep3, this.m_mnuScnDEVICE_TRIGGERON, this.mnuDeviceSep4,
 				this.m_mnuScnDEVICE_SERIALPORT, this.m_mnuScnDEVICE_SHIP });
+			this.m_mnuScnDEVICE.Popup += new EventHandler(this.OnDevicePopup);
 			this.m_mnuScnDEVICE_SHIP.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnDEVICE_Buffer1, this.m_mnuScnDEVICE_Buffer2 });
 			this.m_mnuScnCOMMUNICATIONS.MenuItems.Add(this.m_mnuScnCOMMUNICATIONS_PORTSETTINGS);
 			this.m_mnuScnWINDOW.MenuItems.AddRange(new MenuItem[] { this.m_mnuScnWINDOW_CASCADE, this.m_mnuScnWINDOW_TILE,

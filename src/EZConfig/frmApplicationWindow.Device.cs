@@ -143,6 +143,20 @@ namespace EZConfig
 			EnableScanOptions(f_bConnected);
 		}
 
+		/// <summary>
+		/// Opens the Device menu with its items as they are now: while a child is maximized Mono
+		/// shows a copy of the menu, taken when that child was first maximized.
+		/// </summary>
+		private void OnDevicePopup(object sender, EventArgs e) {
+			Menu.MenuItemCollection pShown = ((MenuItem)sender).MenuItems;
+			for (int idx = 0; idx < pShown.Count; idx++) {
+				MenuItem pItem = m_mnuScnDEVICE.MenuItems[idx];
+				pShown[idx].Enabled = pItem.Enabled;
+				pShown[idx].Checked = pItem.Checked;
+				pShown[idx].Visible = pItem.Visible;
+			}
+		}
+
 		private unsafe void CancelConnectionOperation() {
 			CSDKWrapper* pSDKWrapper = NativeModule.GetSDKWrapper(NativeModule.GetApplication());
 			if (pSDKWrapper != null) {

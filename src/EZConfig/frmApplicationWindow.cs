@@ -798,6 +798,9 @@ namespace EZConfig {
 			} else {
 				Module1.g_bMdiClose = true;
 				frmApplicationWindow_Closing(sender, null);
+				if (!m_bApplicationIsClosing) {	// cancelled: Application.Exit would ask again
+					return;
+				}
 				Application.Exit();
 			}
 		}
@@ -806,7 +809,9 @@ namespace EZConfig {
 			int nIndex = 1;
 			int nCount = MdiChildren.Length;
 			while (nIndex < nCount) {
-				MdiChildren[nIndex].Close();
+				if (MdiChildren[nIndex].Visible) {	// the windows of the other views, which the module switch hid, stay
+					MdiChildren[nIndex].Close();
+				}
 				if (nCount < MdiChildren.Length) {
 					break;
 				}
